@@ -1,0 +1,83 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.Networking;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using System;
+using UnityEngine.Advertisements;
+using TMPro;
+using Newtonsoft.Json;
+using Random = UnityEngine.Random;
+using UnityEngine.Audio;
+
+public partial class Gra : MonoBehaviour
+{
+    /// <summary>
+    /// Coroutine; run with StartCoroutine. Each record from the server takes three fields, and only
+    /// the first field of each record is checked.
+    /// </summary>
+    public IEnumerator SprawdzZadaniaSkoro()
+    {
+        string url = instancja.adres + "skorowidz" + WWW.EscapeURL(spolka, System.Text.Encoding.UTF8);
+        WWW www = new WWW(url);
+        yield return www;
+        string tekst = www.text.Replace("\n", " ");
+        tekst = tekst.Remove(0, 0);
+        string[] dane = tekst.Split('Ŕ');
+        List<string> daneLista = dane.ToList<string>();
+        // The reply ends with a separator, so the last split piece is empty and is dropped. An
+        // empty reply still gives one piece, so this never removes from an empty list.
+        daneLista.RemoveAt(daneLista.Count - 1);
+        for (int i = 0; i < daneLista.Count; i += 3)
+        {
+            if (daneLista[i] == nick)
+            {
+                // Scanning stops at the player's own nick, so only entries listed before it can
+                // raise mail.
+                break;
+            }
+            else if (daneLista[i + 0] == "ZastepcaPrezesa")
+            {
+                string temp = daneLista[i] + "Loop" + Gra.instancja.spolka;
+                // The key is per trainee and company, so the mail is sent once, not on every
+                // check.
+                if (!PlayerPrefs.HasKey(temp))
+                {
+                    Poczta.instancja.DodajWiadomosc("Trwa szkolenie:", false, true, daneLista[i], "", "", "");
+                    PlayerPrefs.SetString(temp, "7");
+                    PlayerPrefsManager.Save();
+                }
+            }
+        }
+    }
+    public IEnumerator RozwiazSpolke()
+    {
+        string url = instancja.adres + "SpolkaZostalaRozwiazana.php?spolka=" + WWW.EscapeURL(spolka, System.Text.Encoding.UTF8);
+        WWW www = new WWW(url);
+        yield return www;
+        // Only the exact reply "tak" counts; anything else, including a failed request, changes
+        // nothing.
+        if (www.text == "tak")
+        {
+            // The mail is added before spolka is cleared, so it still carries the company name.
+            Poczta.instancja.DodajWiadomosc("Spółka /1/ została rozwiązana.", true, false, spolka, "", "", "");
+            spolka = "";
+            PlayerPrefs.SetString("Spolka", "");
+            PlayerPrefsManager.Save();
+            if (spolkaZakladki.activeInHierarchy == true)
+            {
+                spolkaZakladki.SetActive(false);
+                dolneMenu.SetActive(true);
+            }
+        }
+    }
+    public IEnumerator PonowPobierzNazweKraju()
+    {
+        // Waits one frame before restarting the lookup.
+        yield return null;
+        StartCoroutine("PobierzNazweKraju");
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+public class MerchantData
+{
+	public DateTime nextDateTimeOfAppearance;
+
+	public bool dateWasSelected;
+}

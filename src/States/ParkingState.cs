@@ -1,0 +1,12 @@
+namespace States
+{
+    /// <summary>
+    /// None is 0, so it is the default. The numbers follow declaration order.
+    /// </summary>
+    public enum ParkingState
+    {
+        None,
+        Ready,
+        Upgrading
+    }
+}

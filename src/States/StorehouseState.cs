@@ -1,0 +1,13 @@
+namespace States
+{
+    /// <summary>
+    /// None is 0, so it is the default. The numbers follow declaration order.
+    /// </summary>
+    public enum StorehouseState
+    {
+        None,
+        Ready,
+        Upgrading,
+        Production
+    }
+}
