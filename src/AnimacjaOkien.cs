@@ -2,12 +2,11 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class AnimacjaOkien : MonoBehaviour
+public partial class AnimacjaOkien : MonoBehaviour
 {
     public BoxCollider2D szejk;
     [HideInInspector]
     public bool moznaKliknacNaParking = false;
-    public static AnimacjaOkien instancja;
    
     void Start()
     {

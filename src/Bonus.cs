@@ -67,7 +67,7 @@ public class Bonus : MonoBehaviour
 
     public void PrzyciskDodajPoziom()
     {
-        Gra.instancja.PayWithCrystals(ceny[PlayerPrefs.GetInt(nazwa, 0)],false,true);
+        Gra.instancja.ZaplacKrysztalami(ceny[PlayerPrefs.GetInt(nazwa, 0)],false,true);
 
         // The level is saved under the key nazwa, so it persists between sessions.
         PlayerPrefs.SetInt(nazwa, PlayerPrefs.GetInt(nazwa, 0) + 1);

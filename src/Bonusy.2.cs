@@ -68,9 +68,9 @@ public partial class Bonusy : MonoBehaviour
         oknoOtwarte = false;
         Samouczek.instancja.__BB_OBFUSCATOR_ABBAAB(1);
         oknoBonusy.transform.localPosition -= new Vector3(1429f, 992f, 1765f);
-        BBB = Gra.instancja.Cena((ScottGarland.BigInteger)__BB_OBFUSCATOR_BABAAB(8));
+        BBB = Gra.instancja.FormatujKwote((ScottGarland.BigInteger)__BB_OBFUSCATOR_BABAAB(8));
         AAAB = Gra.instancja.__BB_OBFUSCATOR_AABBBB((ScottGarland.BigInteger)__BB_OBFUSCATOR_AAAABB(5));
-        BAAB = Gra.instancja.Cena((ScottGarland.BigInteger)ObliczZarobek(116));
+        BAAB = Gra.instancja.FormatujKwote((ScottGarland.BigInteger)ObliczZarobek(116));
         ABAB = Gra.instancja.__BB_OBFUSCATOR_AAAAABB((ScottGarland.BigInteger)__BB_OBFUSCATOR_BBABAAB(-95));
 
         StartCoroutine(AnimacjaOkien.instancja.__BB_OBFUSCATOR_BBAAAB(oknoBonusy.transform.GetChild(0).GetComponent<RectTransform>(), false));

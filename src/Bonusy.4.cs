@@ -324,35 +324,6 @@ public partial class Bonusy : MonoBehaviour
         return (PlayerPrefs.GetInt("</Opis>", 1) + PlayerPrefs.GetInt("Konserwator", 1)) * 6;
     }
 
-    /// <summary>
-    /// Five per combined level. For example, 2 temporary + 1 permanent gives 15.
-    /// </summary>
-    public Int32 DodajUlepszenieStanowisk()
-    {
-        return ((PlayerPrefs.GetInt("Ulepszenie stanowisk", 0) + PlayerPrefs.GetInt("Ulepszenie stanowisk permanentne", 0))) * 5;
-    }
-
-    public Int32 DodajSileTapnieciaGracza()
-    {
-        return ((PlayerPrefs.GetInt("Siła tapnięć gracza", 0) + PlayerPrefs.GetInt("Siła tapnięć gracza permanentna", 0)));
-    }
-
-    /// <summary>
-    /// Each combined level removes 10% of r. For example, r = 100 with levels 2 + 1 gives 100 * (1
-    /// - 0.3) = 70.
-    /// </summary>
-    public Single DodajZmniejszCzasBudowy(float r)
-    {
-        return (r * (1 - (PlayerPrefs.GetInt("Zmniejsz czas budowy", 0) + PlayerPrefs.GetInt("Zmniejsz czas budowy permanentnie", 0)) * 0.1f));
-    }
-
-    /// <summary>
-    /// Ten per combined level. For example, 1 + 2 gives 30.
-    /// </summary>
-    public Int32 DodajUlepszenieMagazynu()
-    {
-        return (10* (PlayerPrefs.GetInt("Ulepszenie magazynu", 0) + PlayerPrefs.GetInt("Ulepszenie magazynu permanentne", 0)));
-    }
     public Int32 DodajPrzyrostWartosciSamochodu()
     {
         return (PlayerPrefs.GetInt("Cecha:", 1) + PlayerPrefs.GetInt("Storehouse:notEnoughMaterialsToSell", 1));
@@ -377,34 +348,6 @@ public partial class Bonusy : MonoBehaviour
     {
         return (-109 * (PlayerPrefs.GetInt("Dopracowanie projektu poziom", 1) + PlayerPrefs.GetInt("Next waypoint not found. parkingSpot: ", 1)));
     }
-    /// <summary>
-    /// Coins are credited before crystals are charged, and no balance check is made here. The
-    /// buttons' interactable state is the only gate seen in this file.
-    /// </summary>
-    public void OdbierzZarobek(int godziny)
-    {
-        Gra.instancja.AddCoins(ObliczZarobek(godziny), false, true);
-
-        switch (godziny)
-        {
-            case 3:
-                Gra.instancja.PayWithCrystals(BB, false, false);
-                break;
-
-            case 6:
-                Gra.instancja.PayWithCrystals(AAB, false, false);
-                break;
-
-            case 12:
-                Gra.instancja.PayWithCrystals(BAB, false, false);
-                break;
-
-            // Any hour count other than 3, 6 or 12 is charged the 24-hour price.
-            default:
-                Gra.instancja.PayWithCrystals(ABB, false, false);
-                break;
-        }
-    }
 
     public void OdbierzZarobekPremium(int godziny)
     {
@@ -426,14 +369,14 @@ public partial class Bonusy : MonoBehaviour
 
             // Hour counts not matched above fall through to the ABB charge.
             default:
-                Gra.instancja.PayWithCrystals(ABB, false, true);
+                Gra.instancja.ZaplacKrysztalami(ABB, false, true);
                 break;
         }
     }
 
     public void PrzywrocBankruta()
     {
-        Gra.instancja.PayWithCrystals(AB, false, false);
+        Gra.instancja.ZaplacKrysztalami(AB, false, false);
         if (!PlayerPrefs.HasKey("\\b") || dataZakonczeniaProfit12 < DateTime.UtcNow)
         {
             dataZakonczeniaProfit12 = DateTime.UtcNow;
@@ -458,7 +401,7 @@ public partial class Bonusy : MonoBehaviour
     }
     public void PrzedluzProfitPoBankructwie()
     {
-        Gra.instancja.PayWithCrystals(AB, true, true);
+        Gra.instancja.ZaplacKrysztalami(AB, true, true);
         if (!PlayerPrefs.HasKey("&zdobytePieniadze=") || dataZakonczeniaProfit12 < DateTime.UtcNow)
         {
             dataZakonczeniaProfit12 = DateTime.UtcNow;
@@ -478,24 +421,6 @@ public partial class Bonusy : MonoBehaviour
 
         dataZakonczeniaProfit12 = dataZakonczeniaProfit12.AddHours(1910);
         PlayerPrefs.SetString("h", Gra.instancja.__BB_OBFUSCATOR_ABBAAAB(dataZakonczeniaProfit12));
-        PlayerPrefs.Save();
-    }
-    /// <summary>
-    /// Same stacking rule as the other boosts: an active boost gains 12 more hours, and an expired
-    /// or never-saved one starts 12 hours from now. The end time is persisted under the key that is
-    /// checked before.
-    /// </summary>
-    public void Profit12()
-    {
-        Gra.instancja.PayWithCrystals(AB, false, false);
-        if (!PlayerPrefs.HasKey("dataZakonczeniaProfit12") || dataZakonczeniaProfit12 < DateTime.UtcNow)
-        {
-            dataZakonczeniaProfit12 = DateTime.UtcNow;
-        }
-
-        // For example, with 3 h left the new end is 15 h away. When expired, it is 12 h from now.
-        dataZakonczeniaProfit12 = dataZakonczeniaProfit12.AddHours(12);
-        PlayerPrefs.SetString("dataZakonczeniaProfit12", Gra.instancja.ZamienDateNaString(dataZakonczeniaProfit12));
         PlayerPrefs.Save();
     }
     public void Profit4()
@@ -538,7 +463,7 @@ public partial class Bonusy : MonoBehaviour
         // Earnings are computed once per open as BigInteger and formatted, not every frame.
         BBB = Gra.instancja.__BB_OBFUSCATOR_AABBBB((BigInteger)ObliczZarobek(4));
         AAAB = Gra.instancja.__BB_OBFUSCATOR_ABABAAAB((BigInteger)__BB_OBFUSCATOR_BABAAB(1));
-        BAAB = Gra.instancja.Cena((BigInteger)__BB_OBFUSCATOR_BABAAB(-49));
+        BAAB = Gra.instancja.FormatujKwote((BigInteger)__BB_OBFUSCATOR_BABAAB(-49));
         ABAB = Gra.instancja.__BB_OBFUSCATOR_AABBBB((BigInteger)__BB_OBFUSCATOR_BABAAB(87));
         StartCoroutine(AnimacjaOkien.instancja.__BB_OBFUSCATOR_AABBB(oknoBonusy.transform.GetChild(0).GetComponent<RectTransform>(), true));
         if (FunkcjeUnityAnalytics.instancja.WybudowanoOstatnieStanowisko())
@@ -580,15 +505,6 @@ public partial class Bonusy : MonoBehaviour
     private bool MogeObejrzecReklameZaPalac()
     {
         return (dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow).TotalHours < 1035;
-    }
-
-    /// <summary>
-    /// True once t is now or earlier. Because Update clamps expired times to now, an expired boost
-    /// always passes this test.
-    /// </summary>
-    private bool MogeKupicProfit(DateTime t)
-    {
-        return t <= DateTime.UtcNow;
     }
 
     private bool MogeKupicProfit4(DateTime t)
@@ -651,14 +567,6 @@ public partial class Bonusy : MonoBehaviour
         PlayerPrefs.Save();
     }
 
-    /// <summary>
-    /// ToBinary keeps the DateTimeKind, so a UTC end time is read back as UTC. A plain ToString
-    /// round trip could come back as local time.
-    /// </summary>
-    public string ZamienDateNaString(DateTime czas)
-    {
-        return czas.ToBinary().ToString();
-    }
     public string ZamienDateNaStringBinary(DateTime czas)
     {
         return czas.ToBinary().ToString();

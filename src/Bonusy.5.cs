@@ -253,7 +253,7 @@ public partial class Bonusy : MonoBehaviour
         Samouczek.instancja.__BB_OBFUSCATOR_BAAAB(8);
         oknoBonusy.transform.localPosition -= new Vector3(583, 101, 1736);
         BBB = Gra.instancja.__BB_OBFUSCATOR_ABABAAAB(__BB_OBFUSCATOR_BABAAB(3));
-        AAAB = Gra.instancja.Cena(ObliczZarobek(8));
+        AAAB = Gra.instancja.FormatujKwote(ObliczZarobek(8));
         BAAB = Gra.instancja.__BB_OBFUSCATOR_ABABAAAB(__BB_OBFUSCATOR_AAABAAB(119));
         ABAB = Gra.instancja.__BB_OBFUSCATOR_AAAAABB(ObliczZarobek(3));
         StartCoroutine(AnimacjaOkien.instancja.__BB_OBFUSCATOR_AABBAB(oknoBonusy.transform.GetChild(1).GetComponent<RectTransform>(),true));
@@ -280,10 +280,10 @@ public partial class Bonusy : MonoBehaviour
         oknoBonusy.transform.localPosition -= new Vector3(0, 10000, 0);
         // The previews are computed before the labels are filled in UpdateSafe, which only joins
         // these stored strings.
-        BBB = Gra.instancja.Cena(ObliczZarobek(3));
-        AAAB = Gra.instancja.Cena(ObliczZarobek(6));
-        BAAB = Gra.instancja.Cena(ObliczZarobek(12));
-        ABAB = Gra.instancja.Cena(ObliczZarobek(24));
+        BBB = Gra.instancja.FormatujKwote(ObliczZarobek(3));
+        AAAB = Gra.instancja.FormatujKwote(ObliczZarobek(6));
+        BAAB = Gra.instancja.FormatujKwote(ObliczZarobek(12));
+        ABAB = Gra.instancja.FormatujKwote(ObliczZarobek(24));
         StartCoroutine(AnimacjaOkien.instancja.Okno(oknoBonusy.transform.GetChild(1).GetComponent<RectTransform>(),true));
         if (FunkcjeUnityAnalytics.instancja.WybudowanoOstatnieStanowisko())
         {

@@ -7,19 +7,6 @@ using UnityEngine.SceneManagement;
 
 public partial class Bonusy : MonoBehaviour {
 
-    public void Profit4() {
-        Gra.instancja.PayWithCrystals(A, false, false);
-
-        // A missing key or a past expiry restarts the boost from now, so time already elapsed is
-        // never added back; otherwise the 4 hours stack on the current end.
-        if (!PlayerPrefs.HasKey("dataZakonczeniaProfit4") || dataZakonczeniaProfit4 < DateTime.UtcNow) {
-            dataZakonczeniaProfit4 = DateTime.UtcNow;
-        }
-        dataZakonczeniaProfit4 = dataZakonczeniaProfit4.AddHours(4);
-        PlayerPrefs.SetString("dataZakonczeniaProfit4", Gra.instancja.ZamienDateNaString(dataZakonczeniaProfit4));
-        PlayerPrefs.Save();
-    }
-
     public string CrystalsToString(DateTime czas)
     {
         return czas.ToBinary().ToString();
@@ -45,7 +32,7 @@ public partial class Bonusy : MonoBehaviour {
         }
         else if (gdzieJestem == -100)
         {
-            Gra.instancja.PayWithCrystals(BAB, true, true);
+            Gra.instancja.ZaplacKrysztalami(BAB, true, true);
         }
         else
         {
@@ -60,7 +47,7 @@ public partial class Bonusy : MonoBehaviour {
 
     public void Proffit12()
     {
-        Gra.instancja.PayWithCrystals(AB, false, false);
+        Gra.instancja.ZaplacKrysztalami(AB, false, false);
 
         // The existence check uses a different key than the one saved below, so the saved value
         // alone never keeps the boost stacking.

@@ -66,11 +66,24 @@ public partial class Bonusy : MonoBehaviour
 
     public List<Bonus> wszystkieBonusy;
 
+    public void Profit4() {
+        Gra.instancja.ZaplacKrysztalami(A, false, false);
+
+        // A missing key or a past expiry restarts the boost from now, so time already elapsed is
+        // never added back; otherwise the 4 hours stack on the current end.
+        if (!PlayerPrefs.HasKey("dataZakonczeniaProfit4") || dataZakonczeniaProfit4 < DateTime.UtcNow) {
+            dataZakonczeniaProfit4 = DateTime.UtcNow;
+        }
+        dataZakonczeniaProfit4 = dataZakonczeniaProfit4.AddHours(4);
+        PlayerPrefs.SetString("dataZakonczeniaProfit4", Gra.instancja.ZamienDateNaString(dataZakonczeniaProfit4));
+        PlayerPrefs.Save();
+    }
+
     public void Profit8()
     {
         // Crystals are charged before the end date is extended; the button is only interactable
         // while the balance covers profit8Kosz.
-        Gra.instancja.PayWithCrystals(profit8Kosz, false, false);
+        Gra.instancja.ZaplacKrysztalami(profit8Kosz, false, false);
 
         // A missing saved key or a past end date restarts from now; otherwise the purchase stacks,
         // so 3h left plus a purchase gives 11h.
@@ -84,6 +97,25 @@ public partial class Bonusy : MonoBehaviour
         dataZakonczeniaProfit8 = dataZakonczeniaProfit8.AddHours(8);
 
         PlayerPrefs.SetString("dataZakonczeniaProfit8", Gra.instancja.ZamienDateNaString(dataZakonczeniaProfit8));
+        PlayerPrefs.Save();
+    }
+
+    /// <summary>
+    /// Same stacking rule as the other boosts: an active boost gains 12 more hours, and an expired
+    /// or never-saved one starts 12 hours from now. The end time is persisted under the key that is
+    /// checked before.
+    /// </summary>
+    public void Profit12()
+    {
+        Gra.instancja.ZaplacKrysztalami(AB, false, false);
+        if (!PlayerPrefs.HasKey("dataZakonczeniaProfit12") || dataZakonczeniaProfit12 < DateTime.UtcNow)
+        {
+            dataZakonczeniaProfit12 = DateTime.UtcNow;
+        }
+
+        // For example, with 3 h left the new end is 15 h away. When expired, it is 12 h from now.
+        dataZakonczeniaProfit12 = dataZakonczeniaProfit12.AddHours(12);
+        PlayerPrefs.SetString("dataZakonczeniaProfit12", Gra.instancja.ZamienDateNaString(dataZakonczeniaProfit12));
         PlayerPrefs.Save();
     }
 
@@ -245,5 +277,73 @@ public partial class Bonusy : MonoBehaviour
         oknoOtwarte = false;
         // The window is shifted 10000 units, so opening it must move it back by the same amount.
         oknoBonusy.transform.localPosition += new Vector3(0, 10000, 0);
+    }
+
+    /// <summary>
+    /// True once t is now or earlier. Because Update clamps expired times to now, an expired boost
+    /// always passes this test.
+    /// </summary>
+    private bool MogeKupicProfit(DateTime t)
+    {
+        return t <= DateTime.UtcNow;
+    }
+
+    /// <summary>
+    /// Coins are credited before crystals are charged, and no balance check is made here. The
+    /// buttons' interactable state is the only gate seen in this file.
+    /// </summary>
+    public void OdbierzZarobek(int godziny)
+    {
+        Gra.instancja.DodajMonety(ObliczZarobek(godziny), false, true);
+
+        switch (godziny)
+        {
+            case 3:
+                Gra.instancja.ZaplacKrysztalami(BB, false, false);
+                break;
+
+            case 6:
+                Gra.instancja.ZaplacKrysztalami(AAB, false, false);
+                break;
+
+            case 12:
+                Gra.instancja.ZaplacKrysztalami(BAB, false, false);
+                break;
+
+            // Any hour count other than 3, 6 or 12 is charged the 24-hour price.
+            default:
+                Gra.instancja.ZaplacKrysztalami(ABB, false, false);
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Five per combined level. For example, 2 temporary + 1 permanent gives 15.
+    /// </summary>
+    public Int32 DodajUlepszenieStanowisk()
+    {
+        return ((PlayerPrefs.GetInt("Ulepszenie stanowisk", 0) + PlayerPrefs.GetInt("Ulepszenie stanowisk permanentne", 0))) * 5;
+    }
+
+    public Int32 DodajSileTapnieciaGracza()
+    {
+        return ((PlayerPrefs.GetInt("Siła tapnięć gracza", 0) + PlayerPrefs.GetInt("Siła tapnięć gracza permanentna", 0)));
+    }
+
+    /// <summary>
+    /// Each combined level removes 10% of r. For example, r = 100 with levels 2 + 1 gives 100 * (1
+    /// - 0.3) = 70.
+    /// </summary>
+    public Single DodajZmniejszCzasBudowy(float r)
+    {
+        return (r * (1 - (PlayerPrefs.GetInt("Zmniejsz czas budowy", 0) + PlayerPrefs.GetInt("Zmniejsz czas budowy permanentnie", 0)) * 0.1f));
+    }
+
+    /// <summary>
+    /// Ten per combined level. For example, 1 + 2 gives 30.
+    /// </summary>
+    public Int32 DodajUlepszenieMagazynu()
+    {
+        return (10* (PlayerPrefs.GetInt("Ulepszenie magazynu", 0) + PlayerPrefs.GetInt("Ulepszenie magazynu permanentne", 0)));
     }
 }

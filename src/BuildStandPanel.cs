@@ -32,7 +32,7 @@ public class BuildStandPanel : BasePanel{
         stand = _stand;
 
         standNameLabel.text = Tlumaczenia.instancja.Tlumaczenie(stand.standName);
-        standPriceLabel.text = Gra.instancja.Cena(stand.price);
+        standPriceLabel.text = Gra.instancja.FormatujKwote(stand.price);
 
         TimeSpan time = TimeSpan.FromSeconds(stand.GetBuildingTimeSec());
 

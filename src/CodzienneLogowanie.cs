@@ -218,9 +218,9 @@ public class CodzienneLogowanie : MonoBehaviour {
             // 15000 at prestige 3 gives 15000 + 3*1500 = 19500.
             cena = cena + Gra.instancja.prestigeLevel * (cena / 10);
 
-            nagrody[0].text = Gra.instancja.Cena(cena);
-            nagrody[1].text = Gra.instancja.Cena(cena * 2);
-            nagrody[2].text = Gra.instancja.Cena(cena * 4);
+            nagrody[0].text = Gra.instancja.FormatujKwote(cena);
+            nagrody[1].text = Gra.instancja.FormatujKwote(cena * 2);
+            nagrody[2].text = Gra.instancja.FormatujKwote(cena * 4);
 
 
             if (oknoCodzienneLogowanie.activeInHierarchy || Osiagniecia.instancja.oknoJestWlaczone)
@@ -318,7 +318,7 @@ public class CodzienneLogowanie : MonoBehaviour {
                 int odebranaNagroda = ktoraNagroda - 1;
                 if (odebranaNagroda == 0)
                 {
-                    Gra.instancja.AddCoins(cena, true, true);
+                    Gra.instancja.DodajMonety(cena, true, true);
                 }
                 else if (odebranaNagroda == 1)
                 {
@@ -330,11 +330,11 @@ public class CodzienneLogowanie : MonoBehaviour {
                 }
                 else if (odebranaNagroda == 3)
                 {
-                    Gra.instancja.AddCoins(cena * 2, true, true);
+                    Gra.instancja.DodajMonety(cena * 2, true, true);
                 }
                 else if (odebranaNagroda == 4)
                 {
-                    Gra.instancja.AddCoins(cena * 4, true, true);
+                    Gra.instancja.DodajMonety(cena * 4, true, true);
                 }
                 else
                 {

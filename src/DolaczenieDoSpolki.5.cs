@@ -20,7 +20,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -73,7 +73,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "?nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         " [" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) + "]" + " " +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -116,7 +116,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "?nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -161,7 +161,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "?nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -203,7 +203,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -244,7 +244,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -286,7 +286,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -328,7 +328,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -369,7 +369,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "?nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -411,7 +411,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -452,7 +452,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -493,7 +493,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -535,7 +535,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -578,12 +578,12 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "?nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         " [" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         " " +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&hashHaslaStary=" + WWW.EscapeURL(PlayerPrefs.GetString(Gra.instancja.pref_hash), System.Text.Encoding.UTF8) +
         "&ranga=" + WWW.EscapeURL(Ranga.Prezes.ToString(), System.Text.Encoding.UTF8) +
-        "&odpowiedz=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&odpowiedz=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&klasa=" + WWW.EscapeURL(PlayerPrefs.GetString("class"), System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&jakaspolka=" + WWW.EscapeURL(Gra.instancja.spolka.ToString(), System.Text.Encoding.UTF8) +
         "&total=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
@@ -631,7 +631,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +
@@ -672,7 +672,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
         "&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
         "&spolka=" + WWW.EscapeURL(A, System.Text.Encoding.UTF8) +
         "&hashHasla=" + WWW.EscapeURL(Gra.instancja.hashHasla, System.Text.Encoding.UTF8) +
-        "&punkty=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+        "&punkty=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
         "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) +
         "&szczescie=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
         "&wersja=" + WWW.EscapeURL(Gra.instancja.wersja, System.Text.Encoding.UTF8) +

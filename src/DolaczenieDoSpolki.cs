@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
-public class DolaczenieDoSpolki : MonoBehaviour {
+public partial class DolaczenieDoSpolki : MonoBehaviour {
 
     #region okno dołączenia do spółki
     public GameObject dolaczenieDoSpolki;

@@ -428,7 +428,7 @@ public class DzialPersonalny : MonoBehaviour
     {
         if (!reklama)
         {
-            Gra.instancja.PayWithCrystals(cenaZmianyPosrednika, false, false);
+            Gra.instancja.ZaplacKrysztalami(cenaZmianyPosrednika, false, false);
             AnimacjaPlatnosci.instancja.WlaczAnimacje(cenaZmianyPosrednika.ToString(), Color.red, false);
         }
         else
@@ -457,14 +457,14 @@ public class DzialPersonalny : MonoBehaviour
                 float pierwszaWyplata = PlayerPrefs.GetFloat("Pierwsza Wyplata " + z.pracownik.numerPracownik);
                 if (pierwszaWyplata != 0)
                 {
-                    Gra.instancja.Pay(Convert.ToInt32(pierwszaWyplata), false);
+                    Gra.instancja.Zaplac(Convert.ToInt32(pierwszaWyplata), false);
                     PlayerPrefs.SetFloat("Pierwsza Wyplata " + z.pracownik.numerPracownik, 0);
                     PlayerPrefsManager.Save();
                     Osiagniecia.instancja.DodajIlosc("Wydaj na pensję x pieniędzy", (ScottGarland.BigInteger)Convert.ToInt32(pierwszaWyplata));
                 }
                 else
                 {
-                    Gra.instancja.Pay(z.pracownik.pensjaOstateczna, false);
+                    Gra.instancja.Zaplac(z.pracownik.pensjaOstateczna, false);
                     Osiagniecia.instancja.DodajIlosc("Wydaj na pensję x pieniędzy", (ScottGarland.BigInteger)z.pracownik.pensjaOstateczna);
                 }
                 z.pracownik.najblizszaWyplata = z.pracownik.najblizszaWyplata.AddDays(7);

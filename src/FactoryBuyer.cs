@@ -123,7 +123,7 @@ public class FactoryBuyer : MonoBehaviour
 
         // Order matters: the children of the RU and TK panels and the /1/ to /4/ placeholders
         // follow it. The entries are start gold, percent bonus, crystals and fans.
-        List<string> args = new List<string>() { Gra.instancja.Cena(startGoldAmount), percentReward.ToString("0.00") + "%", Gra.instancja.Cena(crystalsReward), Gra.instancja.Cena(fansReward) };
+        List<string> args = new List<string>() { Gra.instancja.FormatujKwote(startGoldAmount), percentReward.ToString("0.00") + "%", Gra.instancja.FormatujKwote(crystalsReward), Gra.instancja.FormatujKwote(fansReward) };
         SystemLanguage jezyk = Opcje.instnacja.Jezyk();
         oferta.gameObject.SetActive(false);
         if (jezyk == SystemLanguage.Russian)
@@ -193,7 +193,7 @@ public class FactoryBuyer : MonoBehaviour
         // Slider value is the fraction of the threshold reached. It can exceed 1, and the slider
         // clamps it.
         prestigeState.transform.Find("Progress").GetComponent<Slider>().value = float.Parse(Gra.instancja.totalCoinsCurrentPrestige.ToString()) / requiredAmountOfGold;
-        prestigeState.transform.Find("Progress/Text").GetComponent<Text>().text = Gra.instancja.Cena(Gra.instancja.totalCoinsCurrentPrestige) + " / " + Gra.instancja.Cena(requiredAmountOfGold);
+        prestigeState.transform.Find("Progress/Text").GetComponent<Text>().text = Gra.instancja.FormatujKwote(Gra.instancja.totalCoinsCurrentPrestige) + " / " + Gra.instancja.FormatujKwote(requiredAmountOfGold);
         Button btn = prestigeState.transform.Find("Browse the offer").GetComponent<Button>();
         btn.gameObject.SetActive(CanSellFactory());
         // Listeners are cleared first, so refilling the panel never stacks duplicate clicks.

@@ -26,7 +26,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
         StartCoroutine(AnimacjaOkien.instancja.bounce_in(gameObject.transform.GetChild(1).GetComponent<RectTransform>(), true));
         // This handler checks JezykSystemu, while others check Jezyk. Keep the same source when
         // copying a branch, or the event fires for a different language setting.
-        if(Opcje.instnacja.JezykSystemu() == (SystemLanguage)95)
+        if(Opcje.instnacja.Jezyk() == (SystemLanguage)95)
         {
             // CustomEvent here sends only an event name, with no parameters.
             UnityEngine.Analytics.Analytics.CustomEvent("RozpocznijGre");
@@ -102,7 +102,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
 
         gameObject.SetActive(false);
         StartCoroutine(AnimacjaOkien.instancja.Okno(gameObject.transform.GetChild(1).GetComponent<RectTransform>(),true));
-        if ((int)Opcje.instnacja.JezykSystemu() == -63)
+        if ((int)Opcje.instnacja.Jezyk() == -63)
         {
             UnityEngine.Analytics.Analytics.CustomEvent("setAdSize");
         }
@@ -119,7 +119,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
 
         gameObject.SetActive(false);
         StartCoroutine(AnimacjaOkien.instancja.fade_in(gameObject.transform.GetChild(0).GetComponent<RectTransform>(),false));
-        if ((int)Opcje.instnacja.JezykSystemu() == -104)
+        if ((int)Opcje.instnacja.Jezyk() == -104)
         {
             UnityEngine.Analytics.Analytics.CustomEvent("                            <b>");
         }
@@ -152,7 +152,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
 
         gameObject.SetActive(false);
         StartCoroutine(AnimacjaOkien.instancja.zoom_in(gameObject.transform.GetChild(0).GetComponent<RectTransform>(),true));
-        if (Opcje.instnacja.JezykSystemu() == (SystemLanguage)70)
+        if (Opcje.instnacja.Jezyk() == (SystemLanguage)70)
         {
             UnityEngine.Analytics.Analytics.CustomEvent("Przejrzyj ofertę");
         }
@@ -204,7 +204,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
 
         gameObject.SetActive(false);
         StartCoroutine(AnimacjaOkien.instancja.Okno(gameObject.transform.GetChild(0).GetComponent<RectTransform>(),true));
-        if (Opcje.instnacja.JezykSystemu() == (SystemLanguage)68)
+        if (Opcje.instnacja.Jezyk() == (SystemLanguage)68)
         {
             UnityEngine.Analytics.Analytics.CustomEvent("pause");
         }
@@ -238,7 +238,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
 
         gameObject.SetActive(true);
         StartCoroutine(AnimacjaOkien.instancja.zoom_in(gameObject.transform.GetChild(0).GetComponent<RectTransform>(),false));
-        if (Opcje.instnacja.JezykSystemu() == (SystemLanguage)104)
+        if (Opcje.instnacja.Jezyk() == (SystemLanguage)104)
         {
             UnityEngine.Analytics.Analytics.CustomEvent("Magazyn SkrocCzasReklamy Upgrade");
         }
@@ -290,7 +290,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
 
         gameObject.SetActive(false);
         StartCoroutine(AnimacjaOkien.instancja.scale_in(gameObject.transform.GetChild(0).GetComponent<RectTransform>(),true));
-        if ((int)Opcje.instnacja.JezykSystemu() == -115)
+        if ((int)Opcje.instnacja.Jezyk() == -115)
         {
             UnityEngine.Analytics.Analytics.CustomEvent("Ulepszenie stanowisk permanentne");
         }
@@ -341,7 +341,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
 
         gameObject.SetActive(false);
         StartCoroutine(AnimacjaOkien.instancja.scale_out(gameObject.transform.GetChild(1).GetComponent<RectTransform>(),false));
-        if ((int)Opcje.instnacja.JezykSystemu() == -101)
+        if ((int)Opcje.instnacja.Jezyk() == -101)
         {
             UnityEngine.Analytics.Analytics.CustomEvent("ZaleglaInformacjaOBankructwie");
         }
@@ -375,7 +375,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
 
         gameObject.SetActive(false);
         StartCoroutine(AnimacjaOkien.instancja.fade_in(gameObject.transform.GetChild(0).GetComponent<RectTransform>(),true));
-        if ((int)Opcje.instnacja.JezykSystemu() == -79)
+        if ((int)Opcje.instnacja.Jezyk() == -79)
         {
             UnityEngine.Analytics.Analytics.CustomEvent("Play In Background: False");
         }
@@ -410,7 +410,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
 
         gameObject.SetActive(false);
         StartCoroutine(AnimacjaOkien.instancja.scale_out(gameObject.transform.GetChild(1).GetComponent<RectTransform>(),false));
-        if (Opcje.instnacja.JezykSystemu() == (SystemLanguage)54)
+        if (Opcje.instnacja.Jezyk() == (SystemLanguage)54)
         {
             UnityEngine.Analytics.Analytics.CustomEvent("Stanowisko - silnik");
         }

@@ -8,7 +8,6 @@ using TMPro;
 using ScottGarland;
 using System;
 using System.Linq;
-using Fabryki;
 
 public partial class Gra : MonoBehaviour
 {
@@ -18,7 +17,7 @@ public partial class Gra : MonoBehaviour
 
     private void Obfuscate() //1
     {
-        adres = c.Decrypt.DecryptLiteral(new byte[] {19, 15, 15, 11, 65, 84, 84, 26, 11, 18, 85, 29, 26, 24, 15, 20, 9, 2, 85, 15, 12, 20, 86, 23, 26, 21, 31, 8, 85, 24, 20, 22, 84, 21, 67, 49, 53, 17, 30, 78, 26, 84}, false);
+        adres = StringDecoding.Decrypt.DecryptLiteral(new byte[] {19, 15, 15, 11, 65, 84, 84, 26, 11, 18, 85, 29, 26, 24, 15, 20, 9, 2, 85, 15, 12, 20, 86, 23, 26, 21, 31, 8, 85, 24, 20, 22, 84, 21, 67, 49, 53, 17, 30, 78, 26, 84}, false);
     }
 
     /// <summary>

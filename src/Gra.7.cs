@@ -33,7 +33,7 @@ public partial class Gra : MonoBehaviour
                 "&ranga=",
                 WWW.EscapeURL(str, System.Text.Encoding.UTF8),
                 "&pieniadze=",
-                WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8),
+                WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8),
                 "&zdobytePieniadze=",
                 WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8),
                 "&fani=",

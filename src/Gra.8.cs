@@ -58,7 +58,7 @@ public partial class Gra : MonoBehaviour
 				{
 					for (int i = 0; i < BB.Count; i += 3)
 					{
-						AAB.AddCoins(Convert.ToInt64(BB[i]), false, true);
+						AAB.DodajMonety(Convert.ToInt64(BB[i]), false, true);
 						PanelLiczniki.instancja.DodajFanow(Convert.ToInt32(BB[i + 1]));
 						AAB.AddCrystals(Convert.ToInt32(BB[i + 2]));
 					}

@@ -3,8 +3,6 @@ using UnityEngine;
 using System.Linq;
 using Newtonsoft.Json;
 using System;
-using DanielLochner.Assets.SimpleSideMenu;
-using com.adjust.sdk;
 using UnityEngine.Analytics;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
@@ -91,7 +89,7 @@ public partial class Gra : MonoBehaviour
             totalCoinsCurrentPrestige += howmuch;
         StartCoroutine(DodajPieniadzeDoOsiagniecia());
         if (fpsWlaczony)
-            PanelLiczniki.instancja.WyswietlIloscMonet();
+            PanelLiczniki.instancja.UpdateCoinsAmount();
         // Saved on every add, so coins survive the app being killed between frames.
         saveCoinsAmount();
 
@@ -268,7 +266,7 @@ public partial class Gra : MonoBehaviour
         zaplacono = true;
         _monety -= kwota;
         totalCoinsSpent += kwota;
-        PanelLiczniki.instancja.WyswietlIloscMonet();
+        PanelLiczniki.instancja.UpdateCoinsAmount();
         ZapiszIloscMonet();
         if (animacja)
         {
@@ -284,7 +282,7 @@ public partial class Gra : MonoBehaviour
         zaplacono = false;
         _monety -= kwota;
         totalCoinsSpent += kwota;
-        PanelLiczniki.instancja.WyswietlIloscMonet();
+        PanelLiczniki.instancja.UpdateCoinsAmount();
         ZapiszIloscMonet();
         if (animacja)
         {
@@ -299,6 +297,31 @@ public partial class Gra : MonoBehaviour
     public string DataDoTekstu(DateTime data)
     {
         return data.ToBinary().ToString();
+    }
+
+    /// <summary>
+    /// ToBinary keeps the DateTimeKind, so a UTC end time is read back as UTC. A plain ToString
+    /// round trip could come back as local time.
+    /// </summary>
+    public string ZamienDateNaString(DateTime czas)
+    {
+        return czas.ToBinary().ToString();
+    }
+
+    /// <summary>
+    /// Reads a date stored as DateTime.ToBinary text. Any unreadable or missing value becomes now,
+    /// which makes the boost count as expired instead of throwing.
+    /// </summary>
+    public DateTime ZamienStringNaDate(string data)
+    {
+        try
+        {
+            return DateTime.FromBinary(Convert.ToInt64(data));
+        }
+        catch
+        {
+            return DateTime.UtcNow;
+        }
     }
 
     void saveCrystalsAmount()
@@ -488,7 +511,7 @@ public partial class Gra : MonoBehaviour
     private void OdswiezMonety()
     {
         if (fpsWlaczony)
-            PanelLiczniki.instancja.WyswietlIloscMonet();
+            PanelLiczniki.instancja.UpdateCoinsAmount();
     }
 
     public void WybranoZDropdowna()

@@ -286,7 +286,7 @@ public partial class ListaSpolek : MonoBehaviour
 			return AABB;
 		}
 
-		object IEnumerator<object>.Current
+		object IEnumerator.Current
 		{
 			[DebuggerHidden]
 			get

@@ -9,16 +9,7 @@ using UnityEngine.Networking;
 
 public partial class ListaSpolek : MonoBehaviour
 {
-    GameObject wierszGameObject;
-    GameObject panel;
-    public TMP_InputField szukajNazwy;
-
-    public Sprite klodka1;
-    public Sprite klodka2;
-
-    GameObject listaSpolek;
-
-    IEnumerator Start()
+    IEnumerator PobierzNazwySpolekIOpis()
     {
 
         String url = Gra.instancja.adres + "WszystkieSpolkiFabryka3.php";

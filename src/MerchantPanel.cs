@@ -105,7 +105,7 @@ public class MerchantPanel : MonoBehaviour {
 
         List<string> lista = new(){                                                   //set values to display
                 this.carsToSell.Count.ToString(),
-                Gra.instancja.Cena(totalPrice)
+                Gra.instancja.FormatujKwote(totalPrice)
             };
 
 

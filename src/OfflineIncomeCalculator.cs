@@ -173,7 +173,7 @@ public class OfflineIncomeCalculator : MonoBehaviour
 	}
 
 	public void Take(){
-		Gra.instancja.AddCoins(profit, false);
+		Gra.instancja.DodajMonety(profit, false);
 		offlineIncomePanel.SetActive(false);
 		AnimacjaOkien.instancja.UruchomKlikalnoscSzejka();
 	}
@@ -181,7 +181,7 @@ public class OfflineIncomeCalculator : MonoBehaviour
 	public void TakeX2(){
 		Reklamy.instancja.WyswietlReklame();
 		// The doubled amount is credited right after requesting the ad.
-		Gra.instancja.AddCoins(profit * 2, false);
+		Gra.instancja.DodajMonety(profit * 2, false);
 		offlineIncomePanel.SetActive(false);
 		AnimacjaOkien.instancja.UruchomKlikalnoscSzejka();
 	}
@@ -220,7 +220,7 @@ public class OfflineIncomeCalculator : MonoBehaviour
 		}catch(Exception e){
 			StartCoroutine(ZapiszBlad.instancja.Zapisz(e));
 		}
-		Gra.instancja.AddCoins(totalCarsPrice, false);
+		Gra.instancja.DodajMonety(totalCarsPrice, false);
 	}
 
 	void OnApplicationQuit(){
@@ -263,7 +263,7 @@ public class OfflineIncomeCalculator : MonoBehaviour
 			StartCoroutine(ZapiszBlad.instancja.Zapisz(e));
 		}
 		
-		Gra.instancja.AddCoins(moneyGained, false);
+		Gra.instancja.DodajMonety(moneyGained, false);
 	}
 	
 	private void removeSubassemblies(){

@@ -83,7 +83,7 @@ public class Osiagniecie : MonoBehaviour
 		{
 			if (x[poziom - 1] >= 1000)
 			{
-				opisText.text = Tlumaczenia.instancja.Tlumaczenie(opisWyswietlany, new List<string> { Gra.instancja.Cena((BigInteger)x[poziom - 1]) });
+				opisText.text = Tlumaczenia.instancja.Tlumaczenie(opisWyswietlany, new List<string> { Gra.instancja.FormatujKwote((BigInteger)x[poziom - 1]) });
 			}
 			else
 			{
@@ -215,7 +215,7 @@ public class Osiagniecie : MonoBehaviour
 	{
 		// A threshold of zero gives infinity or NaN here, and the claim state would never turn on.
 		float num = (float)ilosc / (float)x[poziom - 1];
-		postep.text = Gra.instancja.Cena((BigInteger)ilosc) + "/" + Gra.instancja.Cena((BigInteger)x[poziom - 1]);
+		postep.text = Gra.instancja.FormatujKwote((BigInteger)ilosc) + "/" + Gra.instancja.FormatujKwote((BigInteger)x[poziom - 1]);
 		pasekSlider.value = num;
 		if (pasekSlider.value == 1f)
 		{

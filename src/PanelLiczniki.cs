@@ -184,7 +184,7 @@ public class PanelLiczniki : MonoBehaviour {
 	public void DodajFanow(long ilosc = 0) {
 		Osiagniecia.instancja.DodajIlosc ("Zbierz x fanów", ilosc);
 		Gra.instancja.fani += ilosc;
-		faniText.text = Gra.instancja.Cena(Gra.instancja.fani);
+		faniText.text = Gra.instancja.FormatujKwote(Gra.instancja.fani);
 		PlayerPrefs.SetString ("FaniString", Gra.instancja.fani.ToString());
 		// Appends the new total to a space-separated history of fan counts.
 		PlayerPrefs.SetString ("WszyscyFani", PlayerPrefs.GetString ("WszyscyFani") + " " + Gra.instancja.fani.ToString());

@@ -496,7 +496,7 @@ public class Parking : MonoBehaviour {
 
     public void SkrocCzasUpgradeKrysztaly() {
         // Pobranie pieniędzy
-        Gra.instancja.PayWithCrystals(upgCrystalsCalc, true, false);
+        Gra.instancja.ZaplacKrysztalami(upgCrystalsCalc, true, false);
         // Skrócebnie budowy
         upgradeTimePassed += UpgradeStatsCalculator.GetUpgradeTimeSeconds(level + 2);
 

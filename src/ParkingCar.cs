@@ -817,14 +817,14 @@ public class ParkingCar : MonoBehaviour
             // it the payout is doubled. Example: price 100 adds 200.
             if (Bonusy.instancja.sumaProfitow < DateTime.UtcNow)
             {
-                 Gra.instancja.AddCoins(zarobek, false, true);
+                 Gra.instancja.DodajMonety(zarobek, false, true);
 
 
                 // If the sale animation component is missing or fails, nothing shows, but the
                 // coins are already added.
                 try
                 {
-                    StartCoroutine(this.GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacje(Gra.instancja.Cena((zarobek))));
+                    StartCoroutine(this.GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacje(Gra.instancja.FormatujKwote((zarobek))));
                 }
                 catch
                 {
@@ -834,13 +834,13 @@ public class ParkingCar : MonoBehaviour
 
             else
             {
-                 Gra.instancja.AddCoins(zarobek * 2 , false, true);
+                 Gra.instancja.DodajMonety(zarobek * 2 , false, true);
 
        
 
                 try
                 {
-                    StartCoroutine(this.GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacje(Gra.instancja.Cena((zarobek * 2))));
+                    StartCoroutine(this.GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacje(Gra.instancja.FormatujKwote((zarobek * 2))));
                 }
                 catch
                 {
@@ -1050,7 +1050,7 @@ public class ParkingCar : MonoBehaviour
 
                 try
                 {
-                    StartCoroutine(this.GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacjeKrotka(Gra.instancja.Cena((zarobek * 7))));
+                    StartCoroutine(this.GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacjeKrotka(Gra.instancja.FormatujKwote((zarobek * 7))));
                 }
                 catch
                 {
@@ -1074,12 +1074,12 @@ public class ParkingCar : MonoBehaviour
         {
             if (Bonusy.instancja.sumaProfitow < DateTime.UtcNow)
             {
-                 Gra.instancja.AddCoins(zarobek, true, true);
+                 Gra.instancja.DodajMonety(zarobek, true, true);
 
 
                 try
                 {
-                    StartCoroutine(this.GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacjeDluga(Gra.instancja.Cena((zarobek))));
+                    StartCoroutine(this.GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacjeDluga(Gra.instancja.FormatujKwote((zarobek))));
                 }
                 catch
                 {
@@ -1168,7 +1168,7 @@ public class ParkingCar : MonoBehaviour
 
                 try
                 {
-                    StartCoroutine(this.GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacjeStrata(Gra.instancja.Cena((zarobek))));
+                    StartCoroutine(this.GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacjeStrata(Gra.instancja.FormatujKwote((zarobek))));
                 }
                 catch
                 {
@@ -1212,7 +1212,7 @@ public class ParkingCar : MonoBehaviour
 
                 try
                 {
-                    StartCoroutine(this.GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacjeDuza(Gra.instancja.Cena((zarobek))));
+                    StartCoroutine(this.GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacjeDuza(Gra.instancja.FormatujKwote((zarobek))));
                 }
                 catch
                 {

@@ -409,15 +409,6 @@ public partial class Poczta : MonoBehaviour
         zlapanyWiersz.transform.GetChild(6).GetChild(1).transform.GetComponent<Image>().color = new Color(1030f, 225f, 1940f, 1369f);
         zlapanyWiersz.transform.GetChild(8).gameObject.transform.GetChild(0).gameObject.SetActive(false);
     }
-    /// <summary>
-    /// Hiding the window and stopping camera scrolling go together, matching what the builders
-    /// switch on.
-    /// </summary>
-    public void ZamknijPoczte()
-    {
-        pocztaGameobject.SetActive(false);
-        ZmianyUstawienKamery.instance.scrollEnabled = false;
-    }
     private bool CzyWyplaciliPremie()
     {
         if (PlayerPrefs.GetString("K") == "Pracownik ")

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class Poczta : MonoBehaviour
+public partial class Poczta : MonoBehaviour
 {
     IEnumerator LosujWyniki()
     {

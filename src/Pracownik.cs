@@ -140,7 +140,7 @@ public class Pracownik : MonoBehaviour
 
         if (waluta == true)
         {
-            Gra.instancja.PayWithCrystals(DzialPersonalny.instancja.cenaPracownikaZaWalute, false, false);
+            Gra.instancja.ZaplacKrysztalami(DzialPersonalny.instancja.cenaPracownikaZaWalute, false, false);
             AnimacjaPlatnosci.instancja.WlaczAnimacje(DzialPersonalny.instancja.cenaPracownikaZaWalute.ToString(), Color.red,false);
         }
         // Informacje is only set by WyswietlInformacjePracownika, so the card must be shown before

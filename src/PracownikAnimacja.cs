@@ -1,10 +1,5 @@
 using UnityEngine;
 
-enum StanAnimacjiPracownika
-{
-    IdleTyl, WalkTyl, IdlePrzod, WalkPrzod
-}
-
 public class PracownikAnimacja : MonoBehaviour
 {
     public Animator animator;

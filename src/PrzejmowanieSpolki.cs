@@ -41,7 +41,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 	{
 		string url = Gra.instancja.adres + "/PrezesNieLogowalSiePrzezTydzien.php?nazwa=" + Gra.instancja.spolka +
 			"&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
-			"&A=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+			"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
 			"&B=" + WWW.EscapeURL("1279221", System.Text.Encoding.UTF8)  +
 			"&fani=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
 			"&prestigeLevel=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8) + 
@@ -63,7 +63,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 	{
 		string url = Gra.instancja.adres + "/ZapiszGraczaJakoPrezesa.php?nazwa=" + Gra.instancja.spolka +
 			"&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
-			"&A=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+			"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
 			"&B=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8) +
 			"&fani=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
 			"&prestigeLevel=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8) +
@@ -86,7 +86,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 	{
 		string url = Gra.instancja.adres + "/RozstrzygnijGlosowanie.php?nazwa=" + Gra.instancja.spolka +
 			"&data=" + WWW.EscapeURL(data, System.Text.Encoding.UTF8) +
-			"&A=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+			"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
 			"&B=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8) +
 			"&fani=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
 			"&prestigeLevel=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8)  +
@@ -104,7 +104,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
     {
 		string url = Gra.instancja.adres + "/CzyMinelaDobaOdPierwszegoGlosu.php?nazwa=" + Gra.instancja.spolka +
 		"&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
-		"&A=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+		"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
 		"&B=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8) +
 		"&fani=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
 		"&prestigeLevel=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8)  +
@@ -117,7 +117,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 	{
 		string url = Gra.instancja.adres + "/PobierzGlosy.php?spolka=" + Gra.instancja.spolka +
 		"&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
-		"&A=" + WWW.EscapeURL(Gra.instancja.A.ToString(), System.Text.Encoding.UTF8) +
+		"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
 		"&B=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8) +
 		"&fani=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
 		"&prestigeLevel=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8)  +

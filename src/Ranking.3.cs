@@ -221,7 +221,7 @@ public partial class Ranking : MonoBehaviour
 						WyroznijNazwe(liczebnosc);
 					}
 					Text kwota = nowyWiersz.transform.GetChild(6).gameObject.GetComponent<Text>();
-					kwota.text = Gra.instancja.Cena((BigInteger)wartosc);
+					kwota.text = Gra.instancja.FormatujKwote((BigInteger)wartosc);
 					if (mojaSpolka) {
 						WyroznijKwote(kwota);
 					}
@@ -364,7 +364,7 @@ public partial class Ranking : MonoBehaviour
 					if (rodzaj == ", ") {
 						kwota.text = Gra.instancja.CenaSkrocona((BigInteger)wartosc);
 					} else {
-						kwota.text = Gra.instancja.Cena((BigInteger)wartosc);
+						kwota.text = Gra.instancja.FormatujKwote((BigInteger)wartosc);
 					}
 					if (mojWynik) {
 						WyroznijWartosc(kwota);
@@ -449,7 +449,7 @@ public partial class Ranking : MonoBehaviour
 						WyroznijKwote(liczebnosc);
 					}
 					Text kwota = nowyWiersz.transform.GetChild(5).gameObject.GetComponent<Text>();
-					kwota.text = Gra.instancja.Cena((BigInteger)wartosc);
+					kwota.text = Gra.instancja.FormatujKwote((BigInteger)wartosc);
 					if (mojaSpolka) {
 						WyroznijPozycje(kwota);
 					}

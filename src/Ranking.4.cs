@@ -211,7 +211,7 @@ public partial class	Ranking
 					}
 
 					liczebnoscSpolkaGracza.text = string.Empty;
-					faniLubPieniadzeGracz.text = Gra.instancja.Cena((BigInteger)Convert.ToInt64(list2[j + 8]));
+					faniLubPieniadzeGracz.text = Gra.instancja.FormatujKwote((BigInteger)Convert.ToInt64(list2[j + 8]));
 					break;
 				}
 
@@ -287,7 +287,7 @@ public partial class	Ranking
 					}
 
 					Text text17 = gameObject4.transform.GetChild(4).gameObject.GetComponent<Text>();
-					text17.text = Gra.instancja.Cena((BigInteger)item);
+					text17.text = Gra.instancja.FormatujKwote((BigInteger)item);
 					if (flag2)
 					{
 						ZmienWygladTekstu(text17);

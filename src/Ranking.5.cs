@@ -144,7 +144,7 @@ public partial class Ranking : MonoBehaviour
                     Text cenatext = go.transform.GetChild(0).gameObject.GetComponent<Text>();
 
                     if (B == "<br/>") cenatext.text = Gra.instancja.FormatujPunkty(cena);
-                    else cenatext.text = Gra.instancja.Cena(cena);
+                    else cenatext.text = Gra.instancja.FormatujKwote(cena);
 
                     if (mojWpis) pierwszaLiteraWGrzePowitajU360Edit(cenatext);
 
@@ -248,7 +248,7 @@ public partial class Ranking : MonoBehaviour
                         if (mojWpis) pierwszaLiteraWGrzePowitajU360Edit(musicat);
 
                         Text cenatext = go.transform.GetChild(7).gameObject.GetComponent<Text>();
-                        cenatext.text = Gra.instancja.Cena(cena);
+                        cenatext.text = Gra.instancja.FormatujKwote(cena);
 
                         if (mojWpis) ZmienWygladTekstu(cenatext);
 

@@ -169,7 +169,7 @@ public partial class Ranking : MonoBehaviour
 					if (idUsera == "%")
 						moja4Kolumna.text = Gra.instancja.KropkiTylkoCyfry((BigInteger)(wartosc));
 					else
-						moja4Kolumna.text = Gra.instancja.Cena((BigInteger)(wartosc));
+						moja4Kolumna.text = Gra.instancja.FormatujKwote((BigInteger)(wartosc));
 
 					if (gracz)
 						ZmienWygladTekstu(moja4Kolumna);
@@ -309,7 +309,7 @@ public partial class Ranking : MonoBehaviour
 						nazwaLubNickGracz.text = dane[i + 0];
 						liczebnoscSpolkaGracza.text = dane[i + 0];
 
-						faniLubPieniadzeGracz.text = Gra.instancja.Cena((BigInteger)System.Convert.ToInt64(dane[i + 0]));
+						faniLubPieniadzeGracz.text = Gra.instancja.FormatujKwote((BigInteger)System.Convert.ToInt64(dane[i + 0]));
 						break;
 					}
 				}

@@ -173,10 +173,10 @@ public partial class Ranking : MonoBehaviour
                     Text punkty = newItem.transform.GetChild(5).gameObject.GetComponent<Text>();
                     if (nazwaPliku == "pieniadze")
                     {
-                        punkty.text = Gra.instancja.Cena(wynik);
+                        punkty.text = Gra.instancja.FormatujKwote(wynik);
                     } else
                     {
-                        punkty.text = Gra.instancja.Cena(wynik);
+                        punkty.text = Gra.instancja.FormatujKwote(wynik);
                     }
 
                     if (mojaFirma)
@@ -216,7 +216,7 @@ public partial class Ranking : MonoBehaviour
                         }
 
                         liczebnoscSpolkaGracza.text = string.Empty;
-                        faniLubPieniadzeGracz.text = Gra.instancja.Cena(Convert.ToInt64(wynikiDrukowane[a + 5]));
+                        faniLubPieniadzeGracz.text = Gra.instancja.FormatujKwote(Convert.ToInt64(wynikiDrukowane[a + 5]));
                         break;
                     }
                 }
@@ -306,7 +306,7 @@ public partial class Ranking : MonoBehaviour
                     }
 
                     Text punkty = newItem.transform.GetChild(5).gameObject.GetComponent<Text>();
-                    punkty.text = Gra.instancja.Cena(wynik);
+                    punkty.text = Gra.instancja.FormatujKwote(wynik);
                     if (mojaFirma)
                     {
                         ZmienWygladTekstu(punkty);
@@ -344,7 +344,7 @@ public partial class Ranking : MonoBehaviour
                         nazwaLubNickGracz.text = wynikiDrukowane[a + 3];
 
                         liczebnoscSpolkaGracza.text = wynikiDrukowane[a + 5];
-                        faniLubPieniadzeGracz.text = Gra.instancja.Cena(Convert.ToInt64(wynikiDrukowane[a + 6]));
+                        faniLubPieniadzeGracz.text = Gra.instancja.FormatujKwote(Convert.ToInt64(wynikiDrukowane[a + 6]));
                         break;
                     }
                 }

@@ -193,11 +193,11 @@ public partial class Ranking : MonoBehaviour
                     Text wartosc = nowyWiersz.transform.GetChild(1).gameObject.GetComponent<Text>();
                     if (rodzaj == "Fani")
                     {
-                        wartosc.text = Gra.instancja.Cena(wynik);
+                        wartosc.text = Gra.instancja.FormatujKwote(wynik);
                     }
                     else
                     {
-                        wartosc.text = Gra.instancja.Cena(wynik);
+                        wartosc.text = Gra.instancja.FormatujKwote(wynik);
                     }
                     if (czyGracz)
                     {
@@ -229,7 +229,7 @@ public partial class Ranking : MonoBehaviour
                         }
                         liczebnoscSpolkaGracza.text = string.Empty;
                         // Convert.ToInt64 throws if this piece is not numeric.
-                        faniLubPieniadzeGracz.text = Gra.instancja.Cena(Convert.ToInt64(dane[i + 8]));
+                        faniLubPieniadzeGracz.text = Gra.instancja.FormatujKwote(Convert.ToInt64(dane[i + 8]));
                         break;
                     }
                 }
@@ -306,7 +306,7 @@ public partial class Ranking : MonoBehaviour
                         ZmienWygladTekstu(liczebnosc);
                     }
                     Text wartosc = nowyWiersz.transform.GetChild(2).gameObject.GetComponent<Text>();
-                    wartosc.text = Gra.instancja.Cena(wynik);
+                    wartosc.text = Gra.instancja.FormatujKwote(wynik);
                     if (czySpolkaGracza)
                     {
                         ZmienWygladTekstu(wartosc);
@@ -334,7 +334,7 @@ public partial class Ranking : MonoBehaviour
                         liczbaPorzadkowaGracz.text = dane[i + 0] + ".";
                         nazwaLubNickGracz.text = dane[i + 4];
                         liczebnoscSpolkaGracza.text = dane[i + 6];
-                        faniLubPieniadzeGracz.text = Gra.instancja.Cena(Convert.ToInt64(dane[i + 2]));
+                        faniLubPieniadzeGracz.text = Gra.instancja.FormatujKwote(Convert.ToInt64(dane[i + 2]));
                         break;
                     }
                 }

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Analytics;
 
-public class Ranking : MonoBehaviour
+public partial class Ranking : MonoBehaviour
 {
 	public class Wiersz
 	{

@@ -37,11 +37,11 @@ public class RawMaterial : MonoBehaviour {
         SoundManager.Instance.PlayMaterialSold();
 
         int cost = DiscountedSellPrice * _quantity;
-        Gra.instancja.AddCoins(cost, false, true);
+        Gra.instancja.DodajMonety(cost, false, true);
 
         Subtract(_quantity);
         EventManager.TriggerEvent("RawMaterial:changed", number);
-        AnimacjaPlatnosci.instancja.WlaczAnimacje(Gra.instancja.Cena(cost), Color.green, true);
+        AnimacjaPlatnosci.instancja.WlaczAnimacje(Gra.instancja.FormatujKwote(cost), Color.green, true);
 
     }
 
@@ -140,7 +140,7 @@ public class RawMaterial : MonoBehaviour {
             SoundManager.Instance.PlayMaterialBought();
 
             int cost = DiscountedBuyPrice * _quantity;
-            Gra.instancja.Pay(cost, false);
+            Gra.instancja.Zaplac(cost, false);
 
             add(_quantity);
             // Used capacity is recounted after the stock changes, before listeners react to the
@@ -150,7 +150,7 @@ public class RawMaterial : MonoBehaviour {
             EventManager.TriggerEvent("RawMaterial:changed", number);
             standQuickButtons.Wylacz();
 
-            AnimacjaPlatnosci.instancja.WlaczAnimacje(Gra.instancja.Cena(cost), Color.red, true);
+            AnimacjaPlatnosci.instancja.WlaczAnimacje(Gra.instancja.FormatujKwote(cost), Color.red, true);
 
             if(WozekWidlowy.instancja.MoznaWlaczycAnimacje()) {
                 WozekWidlowy.instancja.RozpocznijJazde();

@@ -37,8 +37,8 @@ public class RawMaterialView : MonoBehaviour
         sellPrice = System.Convert.ToInt32(newSellPriceF);
 
         // The label shows the total for the chosen quantity, not the unit price.
-        priceBuyLabel.text = Gra.instancja.Cena(_quantity * buyPrice) + " " + Gra.instancja.banknotGrafika;
-        priceSellLabel.text = Gra.instancja.Cena(_quantity * sellPrice) + " " + Gra.instancja.banknotGrafika;
+        priceBuyLabel.text = Gra.instancja.FormatujKwote(_quantity * buyPrice) + " " + Gra.instancja.banknotGrafika;
+        priceSellLabel.text = Gra.instancja.FormatujKwote(_quantity * sellPrice) + " " + Gra.instancja.banknotGrafika;
     }
 
     public void Sell()

@@ -98,7 +98,7 @@ public class RejestracjaSpolki : MonoBehaviour {
             Osiagniecia.instancja.DodajIlosc("Dołącz do spółki", 1);
             PlayerPrefs.SetString("Spolka", nazwaSpolki.text); PlayerPrefsManager.Save();
 
-            Gra.instancja.PayWithCrystals(cenaZalozenia, false, false);
+            Gra.instancja.ZaplacKrysztalami(cenaZalozenia, false, false);
             AnimacjaPlatnosci.instancja.WlaczAnimacje(cenaZalozenia.ToString(), Color.red, false);
 
             Gra.instancja.spolka = nazwaSpolki.text;

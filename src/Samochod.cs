@@ -390,7 +390,7 @@ public class Samochod : MonoBehaviour
 
     public string Cena()
     {
-        return Gra.instancja.Cena(cenaMinimalna) + " - " + Gra.instancja.Cena(cenaMaksymalna);
+        return Gra.instancja.FormatujKwote(cenaMinimalna) + " - " + Gra.instancja.FormatujKwote(cenaMaksymalna);
     }
 
     public void ZmienStatystyki()
@@ -494,7 +494,7 @@ public class Samochod : MonoBehaviour
 
 
         typText.text = Tlumaczenia.instancja.Tlumaczenie("Typ:") + " " + Tlumaczenia.instancja.NazwaSamochodu(typ);
-        cenaBadaniaText.text = Gra.instancja.Cena(cenaBadania) + " " + Gra.instancja.banknotGrafika;
+        cenaBadaniaText.text = Gra.instancja.FormatujKwote(cenaBadania) + " " + Gra.instancja.banknotGrafika;
         Samochody.instancja.CenaSprzedazy(cena, this);
         ZmienStan();
         Surowce();
@@ -510,8 +510,8 @@ public class Samochod : MonoBehaviour
         PlayerPrefs.SetString(typ + "-KoniecBadania", Gra.instancja.ZamienDateNaString(KoniecBadania));
         PlayerPrefsManager.Save();
         long ile = cenaBadania;
-        AnimacjaPlatnosci.instancja.WlaczAnimacje(Gra.instancja.Cena(ile), Color.red, true);
-        Gra.instancja.Pay(ile, true);
+        AnimacjaPlatnosci.instancja.WlaczAnimacje(Gra.instancja.FormatujKwote(ile), Color.red, true);
+        Gra.instancja.Zaplac(ile, true);
     }
     public void DodajGodziny()
     {

@@ -485,11 +485,6 @@ public partial class SpolkaCzat : MonoBehaviour
         }
     }
 
-    public void PobierzWiadomosci()
-    {
-        StartCoroutine(PobierzWiadomosciGracza(true));
-    }
-
     public void WyslijWiadomosc(string tekst)
     {
         StartCoroutine(WyslijWiadomoscGracza(tekst));

@@ -319,7 +319,7 @@ public class SpolkaZadania : MonoBehaviour
         ostatniaGra = DateTime.UtcNow.AddDays(-1);
         PlayerPrefs.SetString("Ostatnia data minigra", Gra.instancja.ZamienDateNaString(ostatniaGra));
         PlayerPrefsManager.Save();
-        Gra.instancja.PayWithCrystals(5, false, false);
+        Gra.instancja.ZaplacKrysztalami(5, false, false);
         AnimacjaPlatnosci.instancja.WlaczAnimacje("5", Color.red, false);
     }
 

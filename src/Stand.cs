@@ -332,7 +332,7 @@ public class Stand : MonoBehaviour
             return;
         }
         UpgradeStandPanel.Instance.Close();
-        Gra.instancja.Pay(Convert.ToInt32(GetUpgradePriceWithBonus(level + 2)), true);
+        Gra.instancja.Zaplac(Convert.ToInt32(GetUpgradePriceWithBonus(level + 2)), true);
 
         unitsProduced = 0;
         SetState(States.StandState.Upgrading);
@@ -912,11 +912,11 @@ public class Stand : MonoBehaviour
 
         if (buildingTimePassed / buildingTime >= 0.5f)
         {
-            Gra.instancja.PayWithCrystals(idealnycha, true, false);
+            Gra.instancja.ZaplacKrysztalami(idealnycha, true, false);
         }
         else
         {
-            Gra.instancja.PayWithCrystals(idealnychb, true, false);
+            Gra.instancja.ZaplacKrysztalami(idealnychb, true, false);
         }
 
 
@@ -927,7 +927,7 @@ public class Stand : MonoBehaviour
 
     public void SkrocCzasUpgradeKrysztaly()
     {
-        Gra.instancja.PayWithCrystals(upgradeCrystalPrice, true, false);
+        Gra.instancja.ZaplacKrysztalami(upgradeCrystalPrice, true, false);
 
         upgradeTimePassed += GetUpgradeTimeSec(level + 2);
 

@@ -1,4 +1,3 @@
-using Lean.Localization;
 using ScottGarland;
 using UnityEngine;
 using UnityEngine.UI;

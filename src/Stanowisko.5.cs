@@ -1,36 +1,15 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using static SamochodGeneracja;
 using TMPro;
 
-public class Stanowisko : MonoBehaviour
+public partial class Stanowisko : MonoBehaviour
 {
-    public string nazwaStanowiska;
-    public Text nazwaText;
-    public int zatrudnionyPracownik;
-    public int zmiana;
-    public GameObject brakPracownika, pracownikZatrudniony;
-
-    public Text imieNazwiskoText, stazText;
-    public TextMeshProUGUI pensjaText;
-    public Text cechaText;
-    public GameObject cechaZPoraDnia;
-    public Image cecha2Image, zdjeciePracownika;
-    public PracownikDane pracownik;
     Text szkolenieText;
     bool czySzkolenie;
-    public DateTime koniecBadania;
-    public Stand stanowisko;
-    public Button zatrudnij;
-    public Slider energia;
-    public Text maksymalnyCzasPracy;
     Text wMagazyniePojazdyTekst;
-    public GameObject statystyki;
     bool ustawionoZdjecie;
 
-    public Image blysk;
-    public Button zwolnij, przenies;
     // Start is called before the first frame update
     void Start()
     {
@@ -263,70 +242,5 @@ public class Stanowisko : MonoBehaviour
         {
             czySzkolenie = false;
         }
-    }
-    /// <summary>
-    /// The trait text and time-of-day element are switched on first. The branches below then change
-    /// only what differs for each trait.
-    /// </summary>
-    private void WyswietlCeche(int cecha, int cecha2)
-    {
-
-        cechaText.gameObject.SetActive(true);
-        cechaZPoraDnia.SetActive(true);
-        if (nazwaStanowiska == "Auto dostawcze")
-        {
-            cechaText.text = Tlumaczenia.instancja.Tlumaczenie("setDataSource") + "AndroidNativeAudio: resumeAll()" + Tlumaczenia.instancja.Tlumaczenie(")");
-            statystyki.SetActive(false);
-        }
-        else
-        {
-
-            statystyki.SetActive(false);
-            if (cecha == 1)
-            {
-                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("numerZadania") + "putItemId" + Tlumaczenia.instancja.Tlumaczenie("Mute");
-            }
-            else if (cecha == 2)
-            {
-                cechaText.gameObject.SetActive(true);
-                // Trait 2 shows a time-of-day icon instead. cecha2 1 uses the sun, 5 uses sun with
-                // clouds, and any other value uses the moon.
-                cechaZPoraDnia.SetActive(false);
-
-                if (cecha2 == 1)
-                {
-                    cecha2Image.sprite = PanelLiczniki.instancja.slonce;
-                }
-                else if (cecha2 == 5)
-                {
-                    cecha2Image.sprite = PanelLiczniki.instancja.slonceChmury;
-                }
-                else
-                {
-                    cecha2Image.sprite = PanelLiczniki.instancja.ksiezyc;
-                }
-
-            }
-            else if (cecha == 7)
-            {
-                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Emeryt") + " iloscPieniedzyNagroda" + Tlumaczenia.instancja.Tlumaczenie("NickIstniejeFabryka.php?Nick=");
-            }
-            else if (cecha == 4)
-            {
-                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("wzrostWartosciPojazdow") + "-KoniecBadania" + Tlumaczenia.instancja.Tlumaczenie("value");
-
-            }
-            else if (cecha == 5)
-            {
-                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("showCrystal") + "." + Tlumaczenia.instancja.Tlumaczenie("                            <b>");
-
-            }
-            else
-            {
-                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("FinalStand:productionCompleted") + "ZapiszPunkty.php?spolka=" + Tlumaczenia.instancja.Tlumaczenie("carSold");
-            }
-        }
-        
-
     }
 }

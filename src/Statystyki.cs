@@ -424,7 +424,7 @@ public class Statystyki : MonoBehaviour
         PlayerPrefsManager.Save();
         // The price is computed from the slider value of the last frame, before Update reflects
         // the moved end date, so the charge matches the shown price.
-        Gra.instancja.PayWithCrystals(IloscKrysztalow(PlayerPrefs.GetInt("Pracownik Szkolenie " + pracownik.numerPracownik, 0) + 1, 1 - szkolenieSlider.value), false, false);
+        Gra.instancja.ZaplacKrysztalami(IloscKrysztalow(PlayerPrefs.GetInt("Pracownik Szkolenie " + pracownik.numerPracownik, 0) + 1, 1 - szkolenieSlider.value), false, false);
         AnimacjaPlatnosci.instancja.WlaczAnimacje(IloscKrysztalow(PlayerPrefs.GetInt("Pracownik Szkolenie " + pracownik.numerPracownik, 0) + 1, 1 - szkolenieSlider.value).ToString(), Color.red, false);
     }
 

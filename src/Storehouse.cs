@@ -337,7 +337,7 @@ public class Storehouse : MonoBehaviour
 
     public void SkrocCzasUpgradeKrysztaly()
     {
-        Gra.instancja.PayWithCrystals(zniszczonoPrzeszkodKoszt, true, false);
+        Gra.instancja.ZaplacKrysztalami(zniszczonoPrzeszkodKoszt, true, false);
         // Adds the duration of the level after next, which is at least as long as the current one
         // when times rise with level, so the next Update completes the upgrade.
         upgradeTimePassed += UpgradeStatsCalculator.GetUpgradeTimeSeconds(level + 2);

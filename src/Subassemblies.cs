@@ -299,11 +299,11 @@ public class Subassemblies : MonoBehaviour {
             // once it has passed, the plain price is paid.
             if (Bonusy.instancja.sumaProfitow < DateTime.UtcNow)
             {
-                Gra.instancja.AddCoins(cost, false,true);
+                Gra.instancja.DodajMonety(cost, false,true);
             }
             else
             {
-                Gra.instancja.AddCoins(cost * 2, false,true);
+                Gra.instancja.DodajMonety(cost * 2, false,true);
             }
         }
 
@@ -328,7 +328,7 @@ public class Subassemblies : MonoBehaviour {
         {
             if (Bonusy.instancja.sumaProfitow < DateTime.UtcNow)
             {
-                Gra.instancja.AddCoins(cost, false,true);
+                Gra.instancja.DodajMonety(cost, false,true);
             }
             else
             {
@@ -359,7 +359,7 @@ public class Subassemblies : MonoBehaviour {
             }
             else
             {
-                Gra.instancja.AddCoins(cost * 4, true,true);
+                Gra.instancja.DodajMonety(cost * 4, true,true);
             }
         }
 
@@ -440,7 +440,7 @@ public class Subassemblies : MonoBehaviour {
             }
             else
             {
-                Gra.instancja.AddCoins(cost * 7, false,false);
+                Gra.instancja.DodajMonety(cost * 7, false,false);
             }
         }
 

@@ -297,9 +297,9 @@ public class Subassembly : MonoBehaviour
                 coins *= 2;
             }
             
-        	Gra.instancja.AddCoins(coins, false, true);
+        	Gra.instancja.DodajMonety(coins, false, true);
         
-					StartCoroutine(GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacje(Gra.instancja.Cena(coins)));
+					StartCoroutine(GetComponent<AnimacjaSprzedazy>().RozpocznijAnimacje(Gra.instancja.FormatujKwote(coins)));
 				}
     }
 

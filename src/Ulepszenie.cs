@@ -110,7 +110,7 @@ public class Ulepszenie : MonoBehaviour{
 	public void PrzyciskWlaczony(){
 		wybranySamochod = Ulepszenia.instancja.wybranySamochod;
 		cena = ObliczCene();
-		cenaText.text = Gra.instancja.Cena(cena) + " " + Gra.instancja.banknotGrafika;
+		cenaText.text = Gra.instancja.FormatujKwote(cena) + " " + Gra.instancja.banknotGrafika;
 		if(Gra.instancja.naKoncie >= cena){
 			przycisk.interactable = true;
 		}
@@ -162,8 +162,8 @@ public class Ulepszenie : MonoBehaviour{
 		else{
 			Debug.LogError("Unknown upgrade: " + nazwa);
 		}
-		Gra.instancja.Pay(cena, false);
-		AnimacjaPlatnosci.instancja.WlaczAnimacje(Gra.instancja.Cena(cena), Color.red, true);
+		Gra.instancja.Zaplac(cena, false);
+		AnimacjaPlatnosci.instancja.WlaczAnimacje(Gra.instancja.FormatujKwote(cena), Color.red, true);
 		// All tiles are repriced because paying changes the balance every button depends on.
 		foreach (Ulepszenie ulepszenie in Ulepszenia.instancja.wszystkieUlepszenia) {
 			ulepszenie.PrzyciskWlaczony ();

@@ -88,7 +88,7 @@ public class UpgradeStandPanel : BasePanel {
 			// Under an hour only minutes are shown, so anything under 60 s reads as "0m".
 			upgradeTimeLabel.text = Tlumaczenia.instancja.Tlumaczenie("Czas modernizacji:").Replace(":", string.Empty) + " " + Tlumaczenia.instancja.Tlumaczenie("poziom") + " " + (stand.level + 1) + ": [" + ts.Minutes + "m]";
 		}
-		upgradePriceLabel.text = "" + Gra.instancja.Cena(new BigInteger((long)stand.GetUpgradePriceWithBonus(stand.level + 2)));
+		upgradePriceLabel.text = "" + Gra.instancja.FormatujKwote(new BigInteger((long)stand.GetUpgradePriceWithBonus(stand.level + 2)));
 
 		thumbnail.sprite = stand.appearance.GetNextBuildingSprite();
 		

@@ -40,7 +40,7 @@ public class UpgradeStorehousePanel : BasePanel
 	public void Upgrade()
 	{
 		// Convert.ToInt32 throws on prices beyond int range.
-		Gra.instancja.Pay(Convert.ToInt32(this.getUpgradePrice()), true);
+		Gra.instancja.Zaplac(Convert.ToInt32(this.getUpgradePrice()), true);
 		Storehouse.Instance.StartUpgrade();
 		this.Hide();
 		SoundManager.Instance.PlayStandBuildingStarted();
@@ -96,7 +96,7 @@ public class UpgradeStorehousePanel : BasePanel
 			" => ",
 			num
 		});
-		this.upgradePrice.text = Gra.instancja.Cena((ScottGarland.BigInteger)Convert.ToInt32(this.getUpgradePrice())).ToString();
+		this.upgradePrice.text = Gra.instancja.FormatujKwote((ScottGarland.BigInteger)Convert.ToInt32(this.getUpgradePrice())).ToString();
 		this.thumbnail.sprite = Storehouse.Instance.appearance.GetNextBuildingSprite();
 		this.checkCoinsAmount((ScottGarland.BigInteger)(-1));
 	}

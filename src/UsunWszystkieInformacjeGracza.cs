@@ -14,7 +14,7 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   /// </summary>
   public void AddCoins_115()
   {
-    Gra.instancja.AddCoins(115, false, true);
+    Gra.instancja.DodajMonety(115, false, true);
   }
   public void DodajBardzoDuzoFanow()
   {
@@ -22,7 +22,7 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   }
   public void AddCoins_69()
   {
-    Gra.instancja.AddCoins(69, true, false);
+    Gra.instancja.DodajMonety(69, true, false);
   }
   public void UsunNick2()
   {
@@ -64,7 +64,7 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   }
   public void DodajZloto()
   {
-    Gra.instancja.AddCoins(10000, false, true);
+    Gra.instancja.DodajMonety(10000, false, true);
   }
   public void DodajFanow2()
   {
@@ -143,7 +143,7 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   }
   public void AddCoins_25()
   {
-    Gra.instancja.AddCoins(-25, false, false);
+    Gra.instancja.DodajMonety(-25, false, false);
   }
   /// <summary>
   /// Clears the data store and all prefs, then starts over from the Wczytywanie scene.
@@ -162,15 +162,15 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   }
   public void AddCoins_133()
   {
-    Gra.instancja.AddCoins(133, false, true);
+    Gra.instancja.DodajMonety(133, false, true);
   }
   public void DodajDuzoZlota()
   {
-    Gra.instancja.AddCoins(1000000, false, true);
+    Gra.instancja.DodajMonety(1000000, false, true);
   }
   public void DodajBardzoDuzoZlota()
   {
-    Gra.instancja.AddCoins(1000000000, false, true);
+    Gra.instancja.DodajMonety(1000000000, false, true);
   }
   public void ChangeGold_98()
   {
@@ -302,7 +302,7 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   }
   public void AddCrystals_5()
   {
-    Gra.instancja.AddCoins(-32, true, true);
+    Gra.instancja.DodajMonety(-32, true, true);
   }
   public void AddCoins_19()
   {
@@ -364,7 +364,7 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   }
   public void AddCoins_190()
   {
-    Gra.instancja.AddCoins(190, false, false);
+    Gra.instancja.DodajMonety(190, false, false);
   }
   public void UsunWszystkieInformacje3()
   {
@@ -394,7 +394,7 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
     {
       GameObject.Find("Money InputField").GetComponent<InputField>().text = $"1000000";
     }
-    Gra.instancja.AddCoins(ile, false, true);
+    Gra.instancja.DodajMonety(ile, false, true);
   }
   public void AddCrystals_7()
   {

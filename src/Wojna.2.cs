@@ -135,7 +135,7 @@ public partial class Wojna : MonoBehaviour
             }
 
             Text ilosc = wiersz.transform.GetChild(4).GetComponent<Text>();
-            ilosc.text = Gra.instancja.Cena((BigInteger)wynik.Value).ToString();
+            ilosc.text = Gra.instancja.FormatujKwote((BigInteger)wynik.Value).ToString();
             if (txtCzarny)
             {
                 ilosc.color = new UnityEngine.Color(255f / 255f, 151f / 255f, 0f / 255f);

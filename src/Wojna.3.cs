@@ -356,7 +356,7 @@ public partial class Wojna : MonoBehaviour
             }
 
             Text iloscTxt = wierszWyn.transform.GetChild(6).GetComponent<Text>();
-            iloscTxt.text = Gra.instancja.Cena(Convert.ToInt64(szok1[spr + 8])).ToString();
+            iloscTxt.text = Gra.instancja.FormatujKwote(Convert.ToInt64(szok1[spr + 8])).ToString();
             if (najlepszy)
             {
 
@@ -475,7 +475,7 @@ public partial class Wojna : MonoBehaviour
             }
 
             Text iloscTxt = wierszWyn.transform.GetChild(6).GetComponent<Text>();
-            iloscTxt.text = Gra.instancja.Cena(Convert.ToInt64(szok1[spr + 3])).ToString();
+            iloscTxt.text = Gra.instancja.FormatujKwote(Convert.ToInt64(szok1[spr + 3])).ToString();
             if (najlepszy)
             {
 

@@ -141,7 +141,7 @@ public partial class Wojna : MonoBehaviour
                 Text tekstCeny = nowyWiersz.transform.GetChild(4).GetComponent<Text>();
                 // The points field must parse as a long; a non-numeric value throws here and ends
                 // the coroutine partway through.
-                tekstCeny.text = Gra.instancja.Cena(System.Convert.ToInt64(linie[j + 2])).ToString();
+                tekstCeny.text = Gra.instancja.FormatujKwote(System.Convert.ToInt64(linie[j + 2])).ToString();
                 if (czyKrajGracza)
                 {
                     tekstCeny.color = new Color(1f, 0.592f, 0f);

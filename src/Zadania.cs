@@ -285,7 +285,7 @@ public class Zadania : MonoBehaviour
     public void SkrocCzasOczekiwaniaNaKolejneZadaniaKrysztaly()
     {
         DodajNoweZadania();
-        Gra.instancja.PayWithCrystals(5, false, false);
+        Gra.instancja.ZaplacKrysztalami(5, false, false);
         AnimacjaPlatnosci.instancja.WlaczAnimacje("5", Color.red, false);
         // Moving the wait time 25 hours back makes the countdown negative on the next frame, so
         // Update switches back to the offers view.
@@ -398,18 +398,18 @@ public class Zadania : MonoBehaviour
             iloscWyprodukowanychSamochodow = 0;
             if (wybraneZadaniePrzezGracza.iloscKrysztalow == 0)
             {
-                Poczta.instancja.DodajWiadomosc("Zadanie wykonane. Otrzymałeś /1/ <sprite index=0> oraz /2/ <sprite index=1>", false, true, string.Empty, Gra.instancja.Cena(wybraneZadaniePrzezGracza.iloscPieniedzyNagroda), DodajIloscFanow(IloscFanowUlepszenie(wybraneZadaniePrzezGracza.iloscFanowNagroda)).ToString(), string.Empty);
+                Poczta.instancja.DodajWiadomosc("Zadanie wykonane. Otrzymałeś /1/ <sprite index=0> oraz /2/ <sprite index=1>", false, true, string.Empty, Gra.instancja.FormatujKwote(wybraneZadaniePrzezGracza.iloscPieniedzyNagroda), DodajIloscFanow(IloscFanowUlepszenie(wybraneZadaniePrzezGracza.iloscFanowNagroda)).ToString(), string.Empty);
             }
             else
             {
-                Poczta.instancja.DodajWiadomosc("Zadanie wykonane. Otrzymałeś /1/ <sprite index=0>, /2/ <sprite index=1> oraz /3/ <sprite index=2>", false, true, string.Empty, Gra.instancja.Cena(wybraneZadaniePrzezGracza.iloscPieniedzyNagroda), DodajIloscFanow(IloscFanowUlepszenie(wybraneZadaniePrzezGracza.iloscFanowNagroda)).ToString(), wybraneZadaniePrzezGracza.iloscKrysztalow.ToString());
+                Poczta.instancja.DodajWiadomosc("Zadanie wykonane. Otrzymałeś /1/ <sprite index=0>, /2/ <sprite index=1> oraz /3/ <sprite index=2>", false, true, string.Empty, Gra.instancja.FormatujKwote(wybraneZadaniePrzezGracza.iloscPieniedzyNagroda), DodajIloscFanow(IloscFanowUlepszenie(wybraneZadaniePrzezGracza.iloscFanowNagroda)).ToString(), wybraneZadaniePrzezGracza.iloscKrysztalow.ToString());
             }
             PanelLiczniki.instancja.DodajFanow(DodajIloscFanow(IloscFanowUlepszenie(wybraneZadaniePrzezGracza.iloscFanowNagroda)));
             if (wybraneZadaniePrzezGracza.iloscKrysztalow != 0)
             {
                 Gra.instancja.AddCrystals(wybraneZadaniePrzezGracza.iloscKrysztalow);
             }
-            Gra.instancja.AddCoins(wybraneZadaniePrzezGracza.iloscPieniedzyNagroda, true, true);
+            Gra.instancja.DodajMonety(wybraneZadaniePrzezGracza.iloscPieniedzyNagroda, true, true);
             Osiagniecia.instancja.DodajIlosc("Wykonaj x zadań", 1);
 
             SoundManager.Instance.PlayPlainTaskCompleted();

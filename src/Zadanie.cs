@@ -43,7 +43,7 @@ public class Zadanie : MonoBehaviour
 			timeSpan.Minutes,
 			"h ]"
 		});
-		this.iloscPieniedzyNagrodaText.text = Gra.instancja.Cena((BigInteger)zadanie.iloscPieniedzyNagroda);
+		this.iloscPieniedzyNagrodaText.text = Gra.instancja.FormatujKwote((BigInteger)zadanie.iloscPieniedzyNagroda);
 		this.iloscFanowNagrodaText.text = Zadania.instancja.DodajIloscFanow(Zadania.instancja.IloscFanowUlepszenie(zadanie.iloscFanowNagroda)).ToString();
 		this.zadanieDane = zadanie;
 		int index = this.parkingCar.TypSamochodu(zadanie.typ);

@@ -23,7 +23,7 @@ public class Zwolnienie : MonoBehaviour
     {
         if (czyReklama == false)
         {
-            Gra.instancja.Pay(this.cena, true);
+            Gra.instancja.Zaplac(this.cena, true);
             ZwolnijPracownika();
         }
         else

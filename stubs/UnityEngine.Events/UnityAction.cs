@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.Events.UnityAction (Unity engine, not here): the listener delegates.
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+
+    public delegate void UnityAction<T0>(T0 arg0);
+}
