@@ -48,7 +48,7 @@ public class Bankrupt : MonoBehaviour
 
     public void BankruptcyCheck()
     {
-        BankruptcyCheck(Gra.instancja.coins);
+        BankruptcyCheck(Gra.instancja.Monety);
     }
 
 
@@ -90,7 +90,7 @@ public class Bankrupt : MonoBehaviour
         // restarting.
         string company = PlayerPrefs.GetString("Spolka");
 
-        Gra.instancja.StartOver(false, true);
+        Gra.instancja.ResetujGre(false, true);
 
         //analitycs
         if (FunkcjeUnityAnalytics.instancja.WybudowanoOstatnieStanowisko())

@@ -19,37 +19,6 @@ public partial class Bonusy : MonoBehaviour
         return A.ToBinary().ToString();
     }
     public int __BB_OBFUSCATOR_BBBBBAB() { return (PlayerPrefs.GetInt("24", 1) + PlayerPrefs.GetInt(" iloscPieniedzyNagroda", 0)) * 2; }
-    /// <summary>
-    /// Ad reward handler. The ad call and the time extension run one after the other here; nothing
-    /// in this method waits for the ad to finish before the end time changes.
-    /// </summary>
-    public void BonusDoZarobkow()
-    {
-        Reklamy.instancja.WyswietlReklame();
-        // A missing key or a past end time restarts the countdown from now, so an expired boost
-        // never adds time onto a date in the past.
-        if (!PlayerPrefs.HasKey("dataZakonczeniaBonusDoZarobkow") || dataZakonczeniaBonusDoZarobkow < DateTime.UtcNow)
-        {
-            dataZakonczeniaBonusDoZarobkow = DateTime.UtcNow;
-        }
-
-        // If less than 4 h remain, add 4 h; otherwise reset to now + 8 h. For example, 1 h left
-        // becomes 5 h, 3.9 h becomes 7.9 h, and 5 h becomes 8 h. Repeated ads therefore never push
-        // the remaining time past 8 h.
-        if ((dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow).TotalHours < 4)
-        {
-            dataZakonczeniaBonusDoZarobkow = dataZakonczeniaBonusDoZarobkow.AddHours(4f);
-        }
-        else
-        {
-            dataZakonczeniaBonusDoZarobkow = DateTime.UtcNow.AddHours(8f);
-        }
-        // The end time is stored as the string of DateTime.ToBinary(), which also keeps the
-        // DateTimeKind. It must be read back with the matching ZamienStringNaDate, or the UTC
-        // comparisons here will drift.
-        PlayerPrefs.SetString("dataZakonczeniaBonusDoZarobkow", Gra.instancja.ZamienDateNaString(dataZakonczeniaBonusDoZarobkow));
-        PlayerPrefs.Save();
-    }
     public string 
         __BB_OBFUSCATOR_ABAAAAB(DateTime A) { return A.ToBinary().ToString(); }
     public void __BB_OBFUSCATOR_BAABB()//pokaż okno
@@ -181,60 +150,6 @@ public partial class Bonusy : MonoBehaviour
         suma *= surowcyDrogie;
 
         return suma;
-    }
-    /// <summary>
-    /// Start sets the button prices and loads the saved end times. The singleton is assigned before
-    /// any reads so that other scripts can reach this panel during the same frame.
-    /// </summary>
-    void Start()
-    {
-        wszystkieBonusy = new List<Bonus>();
-        oknoBonusy.AddComponent<CanvasGroup>();
-        canvasGroup = oknoBonusy.GetComponent<CanvasGroup>();
-        A = 6;
-        B = 16;
-        AB = 30;
-
-        BB = 30;
-        AAB = 50;
-        BAB = 85;
-        ABB = 150;
-
-        instancja = this;
-        if (PlayerPrefs.HasKey("dataZakonczeniaBonusDoZarobkow"))
-        {
-            dataZakonczeniaBonusDoZarobkow = ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaBonusDoZarobkow"));
-        }
-        else
-        {
-            // With no saved value, each end time defaults to one second in the past, so the boost
-            // counts as already expired and the countdowns start empty.
-            dataZakonczeniaBonusDoZarobkow = DateTime.UtcNow.AddSeconds(-1);
-        }
-        if (PlayerPrefs.HasKey("dataZakonczeniaProfit4"))
-        {
-            dataZakonczeniaProfit4 = ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaProfit4"));
-        }
-        else
-        {
-            dataZakonczeniaProfit4 = DateTime.UtcNow.AddSeconds(-1);
-        }
-        if (PlayerPrefs.HasKey("dataZakonczeniaProfit8"))
-        {
-            dataZakonczeniaProfit8 = ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaProfit8"));
-        }
-        else
-        {
-            dataZakonczeniaProfit8 = DateTime.UtcNow.AddSeconds(-1);
-        }
-        if (PlayerPrefs.HasKey("dataZakonczeniaProfit12"))
-        {
-            dataZakonczeniaProfit12 = ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaProfit12"));
-        }
-        else
-        {
-            dataZakonczeniaProfit12 = DateTime.UtcNow.AddSeconds(-1);
-        }
     }
 
     

@@ -180,11 +180,6 @@ public partial class Bonusy : MonoBehaviour
     {
         return -31 * (PlayerPrefs.GetInt("Play", 1) + PlayerPrefs.GetInt("h ", 1));
     }
-    //czy uzytkownik moze zarobic darmowy zarobek
-    bool MogeObejrzecReklameZaBonusDoZarobkow()
-    {
-        return (dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow).TotalHours < 6;
-    }
 
 
     public void __BB_OBFUSCATOR_AABBAB()
@@ -222,21 +217,6 @@ public partial class Bonusy : MonoBehaviour
         PlayerPrefs.Save();
     }
 
-    /// <summary>
-    /// Reads a date stored as DateTime.ToBinary text. Any unreadable or missing value becomes now,
-    /// which makes the boost count as expired instead of throwing.
-    /// </summary>
-    public DateTime ZamienStringNaDate(string data)
-    {
-        try
-        {
-            return DateTime.FromBinary(Convert.ToInt64(data));
-        }
-        catch
-        {
-            return DateTime.UtcNow;
-        }
-    }
 
 
     public int __BB_OBFUSCATOR_ABBAABB()
@@ -263,65 +243,6 @@ public partial class Bonusy : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// Opens the bonus screen. It makes the canvas visible and clickable, moves the window back
-    /// into view, and works out the four earnings previews once, so they stay fixed while the
-    /// window is open.
-    /// </summary>
-    public void OtworzOkno()
-    {
-        canvasGroup.alpha = 1f;
-        canvasGroup.blocksRaycasts = true;
-        Gra.instancja.WczytajKomponentDlaWszystkichChild(canvasGroup.gameObject);
-        oknoOtwarte = true;
-        Samouczek.instancja.WlaczOpisZakladki(5);
-        // Subtracts 10000 on y. This pairs with a matching shift elsewhere that moves the window
-        // out of view.
-        oknoBonusy.transform.localPosition -= new Vector3(0, 10000, 0);
-        // The previews are computed before the labels are filled in UpdateSafe, which only joins
-        // these stored strings.
-        BBB = Gra.instancja.FormatujKwote(ObliczZarobek(3));
-        AAAB = Gra.instancja.FormatujKwote(ObliczZarobek(6));
-        BAAB = Gra.instancja.FormatujKwote(ObliczZarobek(12));
-        ABAB = Gra.instancja.FormatujKwote(ObliczZarobek(24));
-        StartCoroutine(AnimacjaOkien.instancja.Okno(oknoBonusy.transform.GetChild(1).GetComponent<RectTransform>(),true));
-        if (FunkcjeUnityAnalytics.instancja.WybudowanoOstatnieStanowisko())
-        {
-            Analytics.CustomEvent("Wejście w guzik Bonusy");
-        }
-    }
-    /// <summary>
-    /// Estimates earnings for a given number of hours from the last car in the list whose state is
-    /// Jest.
-    /// </summary>
-    public long ObliczZarobek(int godziny)
-    {
-        // If no car is in state Jest, the earning stays 0 and the result is 0.
-        long ileZarabiaSamochod = 0;
-        float czasBudowySamochoduWektor = 0;
-        foreach (var samochod in Samochody.instancja.wszystkieSamochody)
-        {
-            if (samochod.stan == Magazyn.Sprzedaz.Jest)
-            {
-                ileZarabiaSamochod = samochod.A;
-                czasBudowySamochoduWektor = samochod.czasBudowy;
-            }
-        }
-
-        // While any boost or ad bonus is running, the preview doubles the per-car earning.
-        if (sumaProfitow >= DateTime.UtcNow)
-        {
-            ileZarabiaSamochod *= 2;
-        }
-
-        // Example: 3 hours gives 180 minutes. With a build time of 30, that is 6 cars, times the
-        // per-car earning.
-        float czasNaDodaniue = 60f * (float) godziny; //czas w minutach
-        // Convert.ToInt64 rounds the float to the nearest whole number, with halves going to the
-        // even number. It does not truncate.
-        long ilosciaSamachodow = Convert.ToInt64(czasNaDodaniue / czasBudowySamochoduWektor);
-        return ilosciaSamachodow * ileZarabiaSamochod;
-    }
 
 
     /// <summary>

@@ -66,8 +66,63 @@ public partial class Bonusy : MonoBehaviour
 
     public List<Bonus> wszystkieBonusy;
 
+    /// <summary>
+    /// Start sets the button prices and loads the saved end times. The singleton is assigned before
+    /// any reads so that other scripts can reach this panel during the same frame.
+    /// </summary>
+    void Start()
+    {
+        wszystkieBonusy = new List<Bonus>();
+        oknoBonusy.AddComponent<CanvasGroup>();
+        canvasGroup = oknoBonusy.GetComponent<CanvasGroup>();
+        profit4Kosz = 6;
+        profit8Kosz = 16;
+        profit12Kosz = 30;
+
+        lokaty3 = 30;
+        lokaty6 = 50;
+        lokaty12 = 85;
+        lokaty24 = 150;
+
+        instancja = this;
+        if (PlayerPrefs.HasKey("dataZakonczeniaBonusDoZarobkow"))
+        {
+            dataZakonczeniaBonusDoZarobkow = ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaBonusDoZarobkow"));
+        }
+        else
+        {
+            // With no saved value, each end time defaults to one second in the past, so the boost
+            // counts as already expired and the countdowns start empty.
+            dataZakonczeniaBonusDoZarobkow = DateTime.UtcNow.AddSeconds(-1);
+        }
+        if (PlayerPrefs.HasKey("dataZakonczeniaProfit4"))
+        {
+            dataZakonczeniaProfit4 = ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaProfit4"));
+        }
+        else
+        {
+            dataZakonczeniaProfit4 = DateTime.UtcNow.AddSeconds(-1);
+        }
+        if (PlayerPrefs.HasKey("dataZakonczeniaProfit8"))
+        {
+            dataZakonczeniaProfit8 = ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaProfit8"));
+        }
+        else
+        {
+            dataZakonczeniaProfit8 = DateTime.UtcNow.AddSeconds(-1);
+        }
+        if (PlayerPrefs.HasKey("dataZakonczeniaProfit12"))
+        {
+            dataZakonczeniaProfit12 = ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaProfit12"));
+        }
+        else
+        {
+            dataZakonczeniaProfit12 = DateTime.UtcNow.AddSeconds(-1);
+        }
+    }
+
     public void Profit4() {
-        Gra.instancja.ZaplacKrysztalami(A, false, false);
+        Gra.instancja.ZaplacKrysztalami(profit4Kosz, false, false);
 
         // A missing key or a past expiry restarts the boost from now, so time already elapsed is
         // never added back; otherwise the 4 hours stack on the current end.
@@ -107,7 +162,7 @@ public partial class Bonusy : MonoBehaviour
     /// </summary>
     public void Profit12()
     {
-        Gra.instancja.ZaplacKrysztalami(AB, false, false);
+        Gra.instancja.ZaplacKrysztalami(profit12Kosz, false, false);
         if (!PlayerPrefs.HasKey("dataZakonczeniaProfit12") || dataZakonczeniaProfit12 < DateTime.UtcNow)
         {
             dataZakonczeniaProfit12 = DateTime.UtcNow;
@@ -116,6 +171,38 @@ public partial class Bonusy : MonoBehaviour
         // For example, with 3 h left the new end is 15 h away. When expired, it is 12 h from now.
         dataZakonczeniaProfit12 = dataZakonczeniaProfit12.AddHours(12);
         PlayerPrefs.SetString("dataZakonczeniaProfit12", Gra.instancja.ZamienDateNaString(dataZakonczeniaProfit12));
+        PlayerPrefs.Save();
+    }
+
+    /// <summary>
+    /// Ad reward handler. The ad call and the time extension run one after the other here; nothing
+    /// in this method waits for the ad to finish before the end time changes.
+    /// </summary>
+    public void BonusDoZarobkow()
+    {
+        Reklamy.instancja.WyswietlReklame();
+        // A missing key or a past end time restarts the countdown from now, so an expired boost
+        // never adds time onto a date in the past.
+        if (!PlayerPrefs.HasKey("dataZakonczeniaBonusDoZarobkow") || dataZakonczeniaBonusDoZarobkow < DateTime.UtcNow)
+        {
+            dataZakonczeniaBonusDoZarobkow = DateTime.UtcNow;
+        }
+
+        // If less than 4 h remain, add 4 h; otherwise reset to now + 8 h. For example, 1 h left
+        // becomes 5 h, 3.9 h becomes 7.9 h, and 5 h becomes 8 h. Repeated ads therefore never push
+        // the remaining time past 8 h.
+        if ((dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow).TotalHours < 4)
+        {
+            dataZakonczeniaBonusDoZarobkow = dataZakonczeniaBonusDoZarobkow.AddHours(4f);
+        }
+        else
+        {
+            dataZakonczeniaBonusDoZarobkow = DateTime.UtcNow.AddHours(8f);
+        }
+        // The end time is stored as the string of DateTime.ToBinary(), which also keeps the
+        // DateTimeKind. It must be read back with the matching ZamienStringNaDate, or the UTC
+        // comparisons here will drift.
+        PlayerPrefs.SetString("dataZakonczeniaBonusDoZarobkow", Gra.instancja.ZamienDateNaString(dataZakonczeniaBonusDoZarobkow));
         PlayerPrefs.Save();
     }
 
@@ -180,9 +267,9 @@ public partial class Bonusy : MonoBehaviour
 
         // Each boost is gated by both the crystal balance and MogeKupicProfit for its own end
         // date.
-        profit4.interactable = Gra.instancja.crystals >= profit4Kosz && MogeKupicProfit(dataZakonczeniaProfit4);
-        profit8.interactable = Gra.instancja.crystals >= profit8Kosz && MogeKupicProfit(dataZakonczeniaProfit8);
-        profit12.interactable = Gra.instancja.crystals >= profit12Kosz && MogeKupicProfit(dataZakonczeniaProfit12);
+        profit4.interactable = Gra.instancja.B >= profit4Kosz && MogeKupicProfit(dataZakonczeniaProfit4);
+        profit8.interactable = Gra.instancja.B >= profit8Kosz && MogeKupicProfit(dataZakonczeniaProfit8);
+        profit12.interactable = Gra.instancja.B >= profit12Kosz && MogeKupicProfit(dataZakonczeniaProfit12);
 
         // This uses a strict comparison because an expired date equals now after the clamp above,
         // which leaves the label empty.
@@ -220,10 +307,10 @@ public partial class Bonusy : MonoBehaviour
         }
 
         // These buttons depend only on the crystal balance and have no cooldown.
-        cena3GodzinyButtton.interactable = Gra.instancja.crystals >= lokaty3;
-        cena6GodzinButtton.interactable = Gra.instancja.crystals >= lokaty6;
-        cena12GodzinButtton.interactable = Gra.instancja.crystals >= lokaty12;
-        cena24GodzinyButtton.interactable = Gra.instancja.crystals >= lokaty24;
+        cena3GodzinyButtton.interactable = Gra.instancja.B >= lokaty3;
+        cena6GodzinButtton.interactable = Gra.instancja.B >= lokaty6;
+        cena12GodzinButtton.interactable = Gra.instancja.B >= lokaty12;
+        cena24GodzinyButtton.interactable = Gra.instancja.B >= lokaty24;
 
         // The earnings labels are only rewritten once the first car has at least one resource
         // entry.
@@ -267,6 +354,34 @@ public partial class Bonusy : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Opens the bonus screen. It makes the canvas visible and clickable, moves the window back
+    /// into view, and works out the four earnings previews once, so they stay fixed while the
+    /// window is open.
+    /// </summary>
+    public void OtworzOkno()
+    {
+        canvasGroup.alpha = 1f;
+        canvasGroup.blocksRaycasts = true;
+        Gra.instancja.WczytajKomponentDlaWszystkichChild(canvasGroup.gameObject);
+        oknoOtwarte = true;
+        Samouczek.instancja.WlaczOpisZakladki(5);
+        // Subtracts 10000 on y. This pairs with a matching shift elsewhere that moves the window
+        // out of view.
+        oknoBonusy.transform.localPosition -= new Vector3(0, 10000, 0);
+        // The previews are computed before the labels are filled in Update, which only joins
+        // these stored strings.
+        zarobek3GodzinyString = Gra.instancja.FormatujKwote(ObliczZarobek(3));
+        zarobek6GodzinString = Gra.instancja.FormatujKwote(ObliczZarobek(6));
+        zarobek12GodzinString = Gra.instancja.FormatujKwote(ObliczZarobek(12));
+        zarobek24GodzinyString = Gra.instancja.FormatujKwote(ObliczZarobek(24));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(oknoBonusy.transform.GetChild(1).GetComponent<RectTransform>(),true));
+        if (FunkcjeUnityAnalytics.instancja.WybudowanoOstatnieStanowisko())
+        {
+            Analytics.CustomEvent("Wejście w guzik Bonusy");
+        }
+    }
+
     public void ZamknijOkno()
     {
         // Closing hides the window through its CanvasGroup and moves it far up instead of
@@ -288,6 +403,12 @@ public partial class Bonusy : MonoBehaviour
         return t <= DateTime.UtcNow;
     }
 
+    //czy uzytkownik moze zarobic darmowy zarobek
+    bool MogeObejrzecReklameZaBonusDoZarobkow()
+    {
+        return (dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow).TotalHours < 6;
+    }
+
     /// <summary>
     /// Coins are credited before crystals are charged, and no balance check is made here. The
     /// buttons' interactable state is the only gate seen in this file.
@@ -299,20 +420,20 @@ public partial class Bonusy : MonoBehaviour
         switch (godziny)
         {
             case 3:
-                Gra.instancja.ZaplacKrysztalami(BB, false, false);
+                Gra.instancja.ZaplacKrysztalami(lokaty3, false, false);
                 break;
 
             case 6:
-                Gra.instancja.ZaplacKrysztalami(AAB, false, false);
+                Gra.instancja.ZaplacKrysztalami(lokaty6, false, false);
                 break;
 
             case 12:
-                Gra.instancja.ZaplacKrysztalami(BAB, false, false);
+                Gra.instancja.ZaplacKrysztalami(lokaty12, false, false);
                 break;
 
             // Any hour count other than 3, 6 or 12 is charged the 24-hour price.
             default:
-                Gra.instancja.ZaplacKrysztalami(ABB, false, false);
+                Gra.instancja.ZaplacKrysztalami(lokaty24, false, false);
                 break;
         }
     }
@@ -345,5 +466,54 @@ public partial class Bonusy : MonoBehaviour
     public Int32 DodajUlepszenieMagazynu()
     {
         return (10* (PlayerPrefs.GetInt("Ulepszenie magazynu", 0) + PlayerPrefs.GetInt("Ulepszenie magazynu permanentne", 0)));
+    }
+
+    /// <summary>
+    /// Estimates earnings for a given number of hours from the last car in the list whose state is
+    /// Odkryty.
+    /// </summary>
+    public long ObliczZarobek(int godziny)
+    {
+        // If no car is in state Odkryty, the earning stays 0 and the result is 0.
+        long ileZarabiaSamochod = 0;
+        float czasBudowySamochoduWektor = 0;
+        foreach (var samochod in Samochody.instancja.wszystkieSamochody)
+        {
+            if (samochod.stan == StanSamochodu.Odkryty)
+            {
+                ileZarabiaSamochod = samochod.A;
+                czasBudowySamochoduWektor = samochod.czasBudowy;
+            }
+        }
+
+        // While any boost or ad bonus is running, the preview doubles the per-car earning.
+        if (sumaProfitow >= DateTime.UtcNow)
+        {
+            ileZarabiaSamochod *= 2;
+        }
+
+        // Example: 3 hours gives 180 minutes. With a build time of 30, that is 6 cars, times the
+        // per-car earning.
+        float czasNaDodaniue = 60f * (float) godziny; //czas w minutach
+        // Convert.ToInt64 rounds the float to the nearest whole number, with halves going to the
+        // even number. It does not truncate.
+        long ilosciaSamachodow = Convert.ToInt64(czasNaDodaniue / czasBudowySamochoduWektor);
+        return ilosciaSamachodow * ileZarabiaSamochod;
+    }
+
+    /// <summary>
+    /// Reads a date stored as DateTime.ToBinary text. Any unreadable or missing value becomes now,
+    /// which makes the boost count as expired instead of throwing.
+    /// </summary>
+    public DateTime ZamienStringNaDate(string data)
+    {
+        try
+        {
+            return DateTime.FromBinary(Convert.ToInt64(data));
+        }
+        catch
+        {
+            return DateTime.UtcNow;
+        }
     }
 }

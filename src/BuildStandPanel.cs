@@ -60,7 +60,7 @@ public class BuildStandPanel : BasePanel{
             return;
 
         if (Coins == -1)
-            Coins = Gra.instancja.GetCurrentCoins();
+            Coins = Gra.instancja.AktualneMonety();
 
         int price = stand.price;
         buildButton.interactable = price <= Coins;

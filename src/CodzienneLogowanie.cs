@@ -203,11 +203,11 @@ public class CodzienneLogowanie : MonoBehaviour {
                 czasDoOdebrania.text = Tlumaczenia.instancja.Tlumaczenie("Czas do odbioru:") + " [" + (naKoniec - DateTime.UtcNow).Minutes.ToString() + ":" + (naKoniec - DateTime.UtcNow).Seconds.ToString() + "]";
             }
 
-            // The price comes from the last car in the list with state WLasciwosciachGracza1,
+            // The price comes from the last car in the list with state Odkryty,
             // divided by 5. If no car matches, cena keeps its previous value, and starts at 15000.
             foreach (Samochod samochod in Samochody.instancja.wszystkieSamochody)
             {
-                if(samochod.stan == Samochod.Stan.WLasciwosciachGracza1)
+                if(samochod.stan == StanSamochodu.Odkryty)
                 cena = samochod.cenaBadania / 5;
             }
 

@@ -151,7 +151,7 @@ public class Counter : MonoBehaviour
         {
             // Each value is used as an index into numbersSprites, so that list must hold the
             // sprites for 0 to 9 in order.
-            numbers[numbersIndex].sprite = numbersSprites[((int) numberInside)];
+            numbers[numbersIndex].sprite = numbersSprites[(BigInteger.ToInt32(numberInside))];
             numbersIndex++;
         }
     }

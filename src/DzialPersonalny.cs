@@ -193,8 +193,8 @@ public class DzialPersonalny : MonoBehaviour
 
     private void Update()
     {
-        zmienPosrednikaWaluta.interactable = Gra.instancja.iloscCrystali >= cenaZmianyPosrednika;
-        przyciskZatrudnijWaluta.interactable = Gra.instancja.iloscCrystali >= cenaPracownikaZaWalute;
+        zmienPosrednikaWaluta.interactable = Gra.instancja.B >= cenaZmianyPosrednika;
+        przyciskZatrudnijWaluta.interactable = Gra.instancja.B >= cenaPracownikaZaWalute;
 
         // Countdown to the next 12:00 UTC: before noon it targets today, from noon on it targets
         // tomorrow.
@@ -822,7 +822,7 @@ public class DzialPersonalny : MonoBehaviour
             {
                 zatrudnijWaluta.SetActive(true);
                 zatrudnijTylkoTekst.SetActive(false);
-                if (cenaZatrudnieniaPracownika <= Gra.instancja.iloscCrystali)
+                if (cenaZatrudnieniaPracownika <= Gra.instancja.B)
                     p.zatrudnij.interactable = true;
                 else
                     p.zatrudnij.interactable = false;

@@ -48,7 +48,7 @@ public class FactoryBuyer : MonoBehaviour
         {
             Szejk.instancja.WyswietlSzejka();
         }
-        onGoldAmountUpdated(Gra.instancja.A);
+        onGoldAmountUpdated(Gra.instancja.Monety);
     }
 
     void onGoldAmountUpdated(BigInteger G) // Total amount of golds
@@ -79,7 +79,7 @@ public class FactoryBuyer : MonoBehaviour
         int prestigeLevel = PlayerPrefs.GetInt("PrestigeLevel", 0);
         PlayerPrefs.SetInt("PrestigeLevel", prestigeLevel + 1);
         PlayerPrefs.Save();
-        StartCoroutine(Gra.instancja.ZapiszGracza());
+        StartCoroutine(Gra.instancja.WyslijDaneGracza());
         // The animation flag is set at 0.5 s, and the game resets at 5 s, after the animation has
         // had time to run.
         Invoke("RozpoczetoAnimacje", 0.5f);
@@ -93,7 +93,7 @@ public class FactoryBuyer : MonoBehaviour
 
     private void StartOver()
     {
-        Gra.instancja.StartOver(true, false);
+        Gra.instancja.ResetujGre(true, false);
     }
 
     #region ClosePanel

@@ -6,6 +6,7 @@ using UnityEngine;
 /// </summary>
 public class FinalStandCongratsPanel : MonoBehaviour {
 
+#if OBFUSCATOR_COPIES
     /// <summary>
     /// Shows the panel with a bounce-in animation on child 1 and plays the OK button sound. It also
     /// counts a free-pads press.
@@ -157,6 +158,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
             UnityEngine.Analytics.Analytics.CustomEvent("Przejrzyj ofertę");
         }
     }
+#endif
 
     /// <summary>
     /// Shows the panel after completion. Here the object is activated before Okno runs on child 1.
@@ -176,6 +178,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
         }
     }
 
+#if OBFUSCATOR_COPIES
     /// <summary>
     /// Completion flow that keeps the panel active and zooms child 1 out.
     /// </summary>
@@ -432,5 +435,6 @@ public class FinalStandCongratsPanel : MonoBehaviour {
             UnityEngine.Analytics.Analytics.CustomEvent("tak");
         }
     }
+#endif
 
 }

@@ -288,7 +288,7 @@ public class GameDataStore : MonoBehaviour
 		{
 			var parkingData = new ParkingData();
 			parkingData.level = parking.level;
-			parkingData.upgradingTimeInSeconds = Parking.Instance.totalUpgradeTime;
+			parkingData.upgradingTimeInSeconds = Parking.Instance.upgradeTimeSeconds;
 			parkingData.upgradingTimePassed = Parking.Instance.upgradeTimePassed;
 			parkingData.upgradingInProgress = Parking.Instance.upgradeInProgress;
 			parkingData.parkingSpotsNumber = parking.parkingSpotsNumber;

@@ -74,12 +74,12 @@ public partial class Gra : MonoBehaviour
             PlayerPrefs.SetInt("Waluta", 0);
             PlayerPrefs.SetString("WalutaString", "0");
             PlayerPrefs.Save();
-            StartCoroutine(ZapiszGracza());
+            StartCoroutine(WyslijDaneGracza());
         }
         Invoke("afterTimeout", 0.1f);
 
 
-        saveCoinsAmount();
+        ZapiszIloscMonet();
         saveCrystalsAmount();
         prestigeLevel = PlayerPrefs.GetInt("PrestigeLevel", 0);
         // This block runs once per install, because the flag is set before any other work.
@@ -91,7 +91,7 @@ public partial class Gra : MonoBehaviour
             {
                 prestigeLevel = 10;
                 PlayerPrefs.SetInt("PrestigeLevel", 10);
-                StartCoroutine(ZapiszGracza());
+                StartCoroutine(WyslijDaneGracza());
                 string wzrostyWartosciPojazdow = PlayerPrefs.GetString("wzrostWartosciPojazdow", string.Empty);
                 string NowaLista = string.Empty;
                 if (wzrostyWartosciPojazdow != string.Empty)
@@ -247,7 +247,7 @@ public partial class Gra : MonoBehaviour
             totalCoins = System.Convert.ToInt64(PlayerPrefs.GetString("TotalCoins", "0"));
             _monety = 0;
             totalCoinsCurrentPrestige = 0;
-            AddCoins(FactoryBuyer.instancja.startGoldAmount, false, false);
+            DodajMonety(FactoryBuyer.instancja.startGoldAmount, false, false);
             AddCrystals(BigInteger.ToInt32(FactoryBuyer.instancja.crystalsReward));
 
             // The level rises only after the rewards are granted. The tutorial is then marked to
@@ -259,7 +259,7 @@ public partial class Gra : MonoBehaviour
         else
         {
             // A fresh game without prestige starts with 10000 coins.
-            AddCoins(10000, false, true); 
+            DodajMonety(10000, false, true); 
         }
         PlayerPrefs.SetInt("RezygnacjaZeSprzedazy", 0);
         PlayerPrefs.Save();
@@ -296,11 +296,11 @@ public partial class Gra : MonoBehaviour
         {
             return;
         }
-        // BB is rebuilt on every call, and it holds GO itself as well as its children.
-        BB = new List<GameObject>();
-        BB.Add(GO);
+        // dzieci is rebuilt on every call, and it holds GO itself as well as its children.
+        dzieci = new List<GameObject>();
+        dzieci.Add(GO);
        DodajChild(GO); 
-        foreach (var child in BB)
+        foreach (var child in dzieci)
         {
             WczytajKomponent wczytajKomponent = child.GetComponent<WczytajKomponent>();
             if (wczytajKomponent != null)
@@ -320,6 +320,18 @@ public partial class Gra : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Adds every child of rodzic to dzieci, and their children in turn, depth first.
+    /// </summary>
+    void DodajChild(GameObject rodzic)
+    {
+        foreach (Transform dziecko in rodzic.transform)
+        {
+            dzieci.Add(dziecko.gameObject);
+            DodajChild(dziecko.gameObject);
+        }
+    }
+
     private void CzyNiePobranoNazwyKraju()
     {
     }
@@ -335,9 +347,9 @@ public partial class Gra : MonoBehaviour
         // fetched only while none are loaded.
         if (spolka != string.Empty)
         {
-            StartCoroutine(CzyKtosOpuscilSpolke());
-            StartCoroutine(CzyKtosZostalWyrzuconyZeSpolki());
-            StartCoroutine(CzySpolkaZostalaRozwiana());
+            StartCoroutine(ListaCzlonkowSpolkiPobierzDane());
+            StartCoroutine(SprawdzCzlonkowSpolkiWWW());
+            StartCoroutine(RozwiazSpolke());
             if (SpolkaUlepszenia.instancja.poziomy.Count == 0)
             {
                 StartCoroutine(SpolkaUlepszenia.instancja.PobierzPoziomyUlepszen());

@@ -25,4 +25,17 @@ public partial class Gra : MonoBehaviour
             StartCoroutine(DodajPieniadzeDoOsiagniecia());
         }
     }
+
+    /// <summary>
+    /// Coroutine: while the first launch of the main scene is not yet marked done, runs
+    /// WlaczSamouczekPoStarcie, which counts the starting coins toward "Zbierz x pieniędzy" and
+    /// opens the first tutorial. Once the flag is set it does nothing.
+    /// </summary>
+    private IEnumerator DodajPieniadzeDoOsiagniecia()
+    {
+        if (PlayerPrefs.GetInt("PierwszeUruchomienieScenyGra") == 0)
+        {
+            yield return StartCoroutine(WlaczSamouczekPoStarcie());
+        }
+    }
 }

@@ -295,40 +295,6 @@ public partial class Gra : MonoBehaviour
 			}
 		}
 		}
-		/// <summary>
-		/// Each line of the reply is one entry, after every HTML line break is turned into a
-		/// newline. Members take four lines each, starting at index 0.
-		/// </summary>
-		private IEnumerator ListaCzlonkowSpolkiPobierzDane()
-		{
-		string url = instancja.adres + "ListaCzlonkowSpolki.php?spolka=" + WWW.EscapeURL(instancja.spolka, new System.Text.UTF8Encoding());
-		WWW wynik = new WWW(url);
-		yield return wynik;
-		string odpowiedz  = wynik.text.Replace("<br/>", "\n");
-		odpowiedz = odpowiedz.Remove(0, 1);
-		var listaNadzorcowZPlikowNadzoru  = odpowiedz.Split(new char[] {'\n'}).ToList();
-		// The final element is dropped; it is the piece after the last newline.
-		listaNadzorcowZPlikowNadzoru.RemoveAt(listaNadzorcowZPlikowNadzoru.Count - 1);
-		for (int i = 0; i < listaNadzorcowZPlikowNadzoru.Count;i += 4)
-		{
-			if (listaNadzorcowZPlikowNadzoru[i] == nick)
-			{
-				break;
-			}
-			// A member marked as gone gets one leave notice per company on this device, because
-			// the key is written right after the mail is queued.
-			if (listaNadzorcowZPlikowNadzoru[i + 1] == "Wyszedl")
-			{
-				string klucz = listaNadzorcowZPlikowNadzoru[i] + " opuscil Spolke " + instancja.spolka;
-				if (!PlayerPrefs.HasKey(klucz))
-				{
-					Poczta.instancja.DodajWiadomosc("/1/ opuścił spółkę.", true, false, listaNadzorcowZPlikowNadzoru[i], string.Empty, string.Empty, string.Empty);
-					PlayerPrefs.SetString(klucz, "tak");
-					PlayerPrefsManager.Save();
-				}
-			}
-		}
-		}
 		private IEnumerator WstawZalozyciela()
 		{
 		string url = instancja.adres + "Loading panel" + WWW.EscapeURL(instancja.spolka, new System.Text.UTF8Encoding());

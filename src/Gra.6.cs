@@ -80,4 +80,41 @@ public partial class Gra : MonoBehaviour
         yield return null;
         StartCoroutine("PobierzNazweKraju");
     }
+
+    /// <summary>
+    /// Coroutine: loads the country list (code and full name in turn, one per "<br/>"), puts the
+    /// full names into the dropdown, asks the server for the country of the player's address and
+    /// preselects it, then opens the country choice. The choice is saved by WybranoKraj.
+    /// </summary>
+    public IEnumerator PobierzIP()
+    {
+        WWW kraje = new WWW(adres + "PobierzKraje.php");
+        yield return kraje;
+        // Placeholder codes and repeated codes are skipped, as in the fan war country list.
+        listaKrajow = new Dictionary<string, string>();
+        string[] wpisy = kraje.text.Split(new string[] { "<br/>" }, StringSplitOptions.None);
+        for (int i = 0; i + 1 < wpisy.Length; i += 2)
+        {
+            if (wpisy[i] == "CountryCode" || wpisy[i] == "OT" || wpisy[i] == string.Empty || listaKrajow.ContainsKey(wpisy[i]))
+            {
+                continue;
+            }
+            listaKrajow.Add(wpisy[i], wpisy[i + 1]);
+        }
+        dropdown.options.Clear();
+        foreach (string nazwa in listaKrajow.Values)
+        {
+            dropdown.options.Add(new Dropdown.OptionData() { text = nazwa });
+        }
+        WWW ip = new WWW(adres + "PobierzIP.php");
+        yield return ip;
+        List<string> kody = listaKrajow.Keys.ToList();
+        if (kody.Contains(ip.text))
+        {
+            dropdown.value = kody.IndexOf(ip.text);
+        }
+        label.text = Tlumaczenia.instancja.Tlumaczenie("Wybierz Kraj...", null);
+        wybierzKraj.interactable = false;
+        wybierzKrajOkno.SetActive(true);
+    }
 }

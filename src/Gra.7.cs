@@ -6,7 +6,7 @@ using TMPro;
 
 public partial class Gra : MonoBehaviour
 {
-    private IEnumerator WyslijDaneGracza()
+    public IEnumerator WyslijDaneGracza()
     {
         if (!BrakInternetu.instancja.brakInternetu)
         {
@@ -50,7 +50,7 @@ public partial class Gra : MonoBehaviour
         PlayerPrefs.SetString("ZapiszGracza", string.Concat(new string[]
         {
             PlayerPrefs.GetString("ZapiszGracza", string.Empty),
-            this.A.ToString(),
+            this.Monety.ToString(),
             " ",
             this.totalCoins.ToString(),
             " ",

@@ -8,8 +8,30 @@ using UnityEngine;
 
 public partial class Gra : MonoBehaviour
 {
+	/// <summary>
+	/// Coroutine: collects the gifts the server holds for this nick (see al.MoveNext).
+	/// </summary>
+	private IEnumerator OdbierzPieniadze()
+	{
+		al iterator = new al();
+		iterator.AAB = this;
+		return iterator;
+	}
+
 	private sealed partial class al : IDisposable, IEnumerator, IEnumerator<object>
 	{
+		// Iterator state: BBB is the step (0 = start, -1 = finished), BAB the value handed to
+		// the engine, ABB set by Dispose, AAB the Gra that started it; A, B, AB, BB hold the
+		// request URL, the request, its reply text and the reply's lines.
+		public int BBB;
+		private object BAB;
+		private bool ABB;
+		public Gra AAB;
+		private string A;
+		private WWW B;
+		private string AB;
+		private List<string> BB;
+
 		object IEnumerator<object>.Current
 		{
 			[DebuggerHidden]

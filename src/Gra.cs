@@ -52,6 +52,10 @@ public partial class Gra : MonoBehaviour
     public bool prestizPobrany;
     bool fpsWlaczony = false;
     public Text prestizText;
+    bool AAB;
+    public string haslo = string.Empty;
+    public string idKontaGoogle = string.Empty;
+    public string idProfiluFB = string.Empty;
 
     /// <summary>
     /// Adds crystals and counts them toward an achievement. The counter, pulse animation and save
@@ -91,7 +95,7 @@ public partial class Gra : MonoBehaviour
         if (fpsWlaczony)
             PanelLiczniki.instancja.UpdateCoinsAmount();
         // Saved on every add, so coins survive the app being killed between frames.
-        saveCoinsAmount();
+        ZapiszIloscMonet();
 
         if (animacja)
         {
@@ -111,8 +115,8 @@ public partial class Gra : MonoBehaviour
         PlayerPrefs.SetString(":", totalCoinsSpent.ToString());
         PlayerPrefsManager.Save();
 
-        EventManager.ExecuteEvent("prepareNextPowerup:roe", _monety);
-        EventManager.ExecuteEvent("<br/>");
+        EventManager.TriggerEventBigInteger("prepareNextPowerup:roe", _monety);
+        EventManager.TriggerEvent("<br/>");
     }
 
     /// <summary>
@@ -130,7 +134,7 @@ public partial class Gra : MonoBehaviour
         }
         if (animacjaHUD)
         {
-            AnimacjaPlatnosci.instancja.WlaczAnimacjePlatnosciHUD(ile.ToString(), Color.red, true);
+            AnimacjaPlatnosci.instancja.WlaczAnimacje(ile.ToString(), Color.red, true);
         }
         // The analytics event is sent only when WybudowanoOstatnieStanowisko is true; the balance
         // change and save happen either way.
@@ -153,7 +157,7 @@ public partial class Gra : MonoBehaviour
         }
         if (animacjaHUD)
         {
-            AnimacjaPlatnosci.instancja.WlaczAnimacjePlatnosciHUD(ile.ToString(), Color.red, true);
+            AnimacjaPlatnosci.instancja.WlaczAnimacje(ile.ToString(), Color.red, true);
         }
         if (FunkcjeUnityAnalytics.instancja.WybudowanoOstatnieStanowisko())
         {
@@ -244,7 +248,7 @@ public partial class Gra : MonoBehaviour
 
     public void Pay(int kwota = 0, bool animacja = true)
     {
-        Pay((BigInteger)kwota, animacja);
+        Zaplac((BigInteger)kwota, animacja);
     }
 
     public void Zaplac(int kwota = 0, bool animacja = true)
@@ -335,9 +339,33 @@ public partial class Gra : MonoBehaviour
         wybierzKraj.interactable = true;
     }
 
+    /// <summary>
+    /// Shows the current prestige level in prestizText, in the same form as the prestige panel.
+    /// </summary>
+    public void WyswietlPrestiz()
+    {
+        prestizText.text = Tlumaczenia.instancja.Tlumaczenie("Aktualny prestiż:", null) + " " + prestigeLevel.ToString();
+    }
+
+    /// <summary>
+    /// What follows a successful join: the achievement, the plain rank, the company list closed,
+    /// the member list and upgrade levels reloaded, and the join date kept.
+    /// </summary>
+    public void OstatnieDzialania()
+    {
+        Osiagniecia.instancja.DodajIlosc("Dołącz do spółki", 1);
+        ranga = Ranga.Zwykla;
+        RangaGracza.instancja.ZapiszRange(nick, Ranga.Zwykla.ToString());
+        ListaSpolek.instancja.ZamknijListeSpolek();
+        SpolkaListaCzlonkow.instancja.Spolka();
+        StartCoroutine(SpolkaUlepszenia.instancja.PobierzPoziomyUlepszen());
+        PlayerPrefs.SetString("DataDolaczeniaDoSpolki", ZamienDateNaString(DateTime.UtcNow));
+        PlayerPrefsManager.Save();
+    }
+
     public void PobierzRange(bool update)
     {
-        StartCoroutine(PobierzRangeWWW(update));
+        StartCoroutine(PobierzRangeGraczaWWW(update));
     }
 
     public string FormatujKwote(BigInteger kwota)

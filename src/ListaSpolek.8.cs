@@ -79,20 +79,20 @@ public partial class ListaSpolek : MonoBehaviour
 
             int iterator = 0;
 
-            if (zaznaczajObiekty == null)
+            if (Wiersze == null)
             {
-                zaznaczajObiekty = new List<GameObject>();
+                Wiersze = new List<GameObject>();
 
             }
             // Rows from a previous load are destroyed before new ones are added, so a reload never
             // duplicates the list.
-            if (zaznaczajObiekty.Count > 0)
+            if (Wiersze.Count > 0)
             {
-                foreach(var a in zaznaczajObiekty)
+                foreach(var a in Wiersze)
                 {
                     Destroy(a);
                 }
-                zaznaczajObiekty.Clear();
+                Wiersze.Clear();
             }
             // The template is enabled only while being cloned so that clones start active, then
             // hidden again afterwards.
@@ -238,7 +238,7 @@ public partial class ListaSpolek : MonoBehaviour
 
 
 
-                zaznaczajObiekty.Add(wiersz);
+                Wiersze.Add(wiersz);
             }
             wierszGameObject.SetActive(false);
             Invoke("PoUlamkuSekundy", 0.1F);

@@ -301,6 +301,7 @@ public partial class ListaSpolek : MonoBehaviour
         StartCoroutine(AnimacjaOkien.instancja.Okno(SpolkaListaCzlonkow.instancja.panelSpolka, false));
     }
 
+#if OBFUSCATOR_COPIES
     void ObnizPanelO288()
     {
         RectTransform rt1 = panel.GetComponent<RectTransform>();
@@ -346,6 +347,7 @@ public partial class ListaSpolek : MonoBehaviour
         rt1.offsetMin = new Vector2(rt1.offsetMin.x, rt1.offsetMin.y - 1913f);
         StartCoroutine(AnimacjaOkien.instancja.__BB_OBFUSCATOR_AAB(SpolkaListaCzlonkow.instancja.panelSpolka, false));
     }
+#endif
 
     
 

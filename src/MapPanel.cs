@@ -45,80 +45,80 @@ public class MapPanel : MonoBehaviour {
     }
 
     /// <summary>
-    /// Every Show method differs only in animation, child index and flag. The panel state change is
-    /// identical.
+    /// Every Show method slides with Okno and differs only in child index and flag. The panel
+    /// state change is identical.
     /// </summary>
     public void ShowLeasingWindow()
     {
         notImplementedPanel.SetActive(true);
-        StartCoroutine(AnimacjaOkien.instancja.bounce_out(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(), true));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(), true));
     }
 
     public void ShowLevels()
     {
         notImplementedPanel.SetActive(true);
-        StartCoroutine(AnimacjaOkien.instancja.fade_in(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(), true));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(), true));
     }
 
     public void ShowAutoMascar()
     {
         notImplementedPanel.SetActive(true);
-        StartCoroutine(AnimacjaOkien.instancja.zoom_out(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(), true));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(), true));
     }
 
     public void ShowRepairingPanel() {
         notImplementedPanel.SetActive(true);
-        StartCoroutine(AnimacjaOkien.instancja.pop_out(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),true));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),true));
     }
 
     public void ShowProdLine() {
         notImplementedPanel.SetActive(true);
-        StartCoroutine(AnimacjaOkien.instancja.swing_out(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),false));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),false));
     }
 
     /// <summary>
-    /// Plays the shake animation rather than an entry animation.
+    /// Slides in with Okno like the other Show methods.
     /// </summary>
     public void ShowWarning()
     {
         notImplementedPanel.SetActive(true);
-        StartCoroutine(AnimacjaOkien.instancja.shake(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),false));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),false));
     }
 
     public void ShowStorehouse()
     {
         notImplementedPanel.SetActive(true);
-        StartCoroutine(AnimacjaOkien.instancja.slide_out(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),true));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),true));
     }
 
     public void ShowUpgrades()
     {
         notImplementedPanel.SetActive(true);
-        StartCoroutine(AnimacjaOkien.instancja.drop_out(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),true));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),true));
     }
 
     public void ShowOffers()
     {
         notImplementedPanel.SetActive(true);
-        StartCoroutine(AnimacjaOkien.instancja.slide_in(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),true));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),true));
     }
 
     public void ShowTasks()
     {
         notImplementedPanel.SetActive(true);
-        StartCoroutine(AnimacjaOkien.instancja.swing_in(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),true));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),true));
     }
 
     public void ShowBankruptcy()
     {
         notImplementedPanel.SetActive(true);
-        StartCoroutine(AnimacjaOkien.instancja.scale_out(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),true));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),true));
     }
 
     public void ShowMessage()
     {
         notImplementedPanel.SetActive(true);
-        StartCoroutine(AnimacjaOkien.instancja.bounce_in(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),false));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),false));
     }
 
     /// <summary>
@@ -128,7 +128,7 @@ public class MapPanel : MonoBehaviour {
     public void HideLevels()
     {
         notImplementedPanel.SetActive(false);
-        StartCoroutine(AnimacjaOkien.instancja.scale_in(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),false));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),false));
     }
 
     /// <summary>
@@ -138,42 +138,42 @@ public class MapPanel : MonoBehaviour {
     public void HideAutoMascar()
     {
         notImplementedPanel.SetActive(false);
-        StartCoroutine(AnimacjaOkien.instancja.drop_out(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),false));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),false));
     }
     public void HideRepairingPanel()
     {
         notImplementedPanel.SetActive(false);
-        StartCoroutine(AnimacjaOkien.instancja.scale_out(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),false));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),false));
     }
 
     public void HideLeasingWindow()
     {
         notImplementedPanel.SetActive(false);
-        StartCoroutine(AnimacjaOkien.instancja.swing_out(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),false));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),false));
     }
 
     public void HideProdLine()
     {
         notImplementedPanel.SetActive(false);
-        StartCoroutine(AnimacjaOkien.instancja.slide_in(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),false));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),false));
     }
 
     public void HideStorehouse()
     {
         notImplementedPanel.SetActive(false);
-        StartCoroutine(AnimacjaOkien.instancja.zoom_out(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),false));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),false));
     }
 
     public void HideRepainting()
     {
         notImplementedPanel.SetActive(false);
-        StartCoroutine(AnimacjaOkien.instancja.slide_in(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),false));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),false));
     }
 
     public void HideMessage()
     {
         notImplementedPanel.SetActive(false);
-        StartCoroutine(AnimacjaOkien.instancja.bounce_in(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),false));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(1).GetComponent<RectTransform>(),false));
     }
 
     /// <summary>
@@ -182,13 +182,13 @@ public class MapPanel : MonoBehaviour {
     public void HideUpgrades()
     {
         notImplementedPanel.SetActive(false);
-        StartCoroutine(AnimacjaOkien.instancja.drop_out(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),true));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),true));
     }
 
     public void HideOffers()
     {
         notImplementedPanel.SetActive(false);
-        StartCoroutine(AnimacjaOkien.instancja.zoom_out(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),false));
+        StartCoroutine(AnimacjaOkien.instancja.Okno(notImplementedPanel.transform.GetChild(0).GetComponent<RectTransform>(),false));
     }
 
 }

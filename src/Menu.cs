@@ -90,6 +90,7 @@ public class Menu : MonoBehaviour {
 			panelPrawyWlaczony = true;
 		}
 	}
+#if OBFUSCATOR_COPIES
 	public void Invoke3(){
 		// Left-panel buttons are ignored while the left panel is hidden, so a click on a hidden
 		// button opens nothing.
@@ -161,6 +162,7 @@ public class Menu : MonoBehaviour {
 		}
 		MapPanel.Instance.PoliceCrashedCar ();
 	}
+#endif
 	public void LeftPanelMapClick(){
 		if (!panelLewyWlaczony) {
 			return;
@@ -197,12 +199,14 @@ public class Menu : MonoBehaviour {
 		}
 		Zadania.instancja.WlaczZadania (false);
 	}
+#if OBFUSCATOR_COPIES
 	public void Invoke17(){
 		if (!panelLewyWlaczony) {
 			return;
 		}
 		Samochody.instancja.ChangeUrlEn_Colors();
 	}
+#endif
 	public void LeftPanelCarsClick(){
 		if (!panelLewyWlaczony) {
 			return;
@@ -216,12 +220,14 @@ public class Menu : MonoBehaviour {
 		}
 		Ranking.instancja.Pieniadze ();
 	}
+#if OBFUSCATOR_COPIES
 	public void Invoke19(){
 		if (!panelLewyWlaczony) {
 			return;
 		}  
 		Poczta.instancja.Invoke7 ();
 	}
+#endif
 	public void RightPanelStoreClick (){
 		if (!panelPrawyWlaczony) {
 			return;
@@ -234,12 +240,14 @@ public class Menu : MonoBehaviour {
 		}
 		Poczta.instancja.WlaczPoczte();
 	}
+#if OBFUSCATOR_COPIES
 	public void Invoke20(){
 		if (!panelPrawyWlaczony) {
 			return;
 		}
 		Bonusy.instancja.Invoke8 ();
 	}
+#endif
 	public void RightPanelAchievementsClick (){
 		if (!panelPrawyWlaczony) {
 			return;
@@ -252,12 +260,14 @@ public class Menu : MonoBehaviour {
 		}
 		CodzienneLogowanie.instancja.OtworzOkno ();
 	}
+#if OBFUSCATOR_COPIES
 	public void Invoke21(){
 		if (!panelLewyWlaczony) {
 			return;
 		}
 		MapPanel.Instance.PoliceStopCar();
 	}
+#endif
 	public void RightPanelRankingClick (){
 		if (!panelPrawyWlaczony) {
 			return;
@@ -296,10 +306,12 @@ public class Menu : MonoBehaviour {
 		}
 		Wojna.instancja.OtworzPojedynekFanow ();
 	}
+#if OBFUSCATOR_COPIES
 	public void Invoke22(){
 		if (!panelPrawyWlaczony) {
 			return;
 		}
 		Zadania.instancja.Invoke5 (true);
 	}
+#endif
 }

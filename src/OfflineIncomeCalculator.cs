@@ -81,7 +81,7 @@ public class OfflineIncomeCalculator : MonoBehaviour
 		// leaves 3000 s to be sold off.
 		float dt = Mathf.Min(600f, (float)timePassed.TotalSeconds);
 		
-		oldMoney = Gra.instancja.A;
+		oldMoney = Gra.instancja.Monety;
 		oldTotalCoins = Gra.instancja.totalCoins;
 		oldTotalCoinsSpent = Gra.instancja.totalCoinsSpent;
 
@@ -105,13 +105,13 @@ public class OfflineIncomeCalculator : MonoBehaviour
 		processOfflineModeOver10Minutes();
 		// Profit is the money change over the whole offline run, including the direct sales.
 		// BigInteger.ToInt64 requires the difference to fit in a long.
-		profit = (BigInteger.ToInt64((Gra.instancja.A - oldMoney)));
+		profit = (BigInteger.ToInt64((Gra.instancja.Monety - oldMoney)));
 		// When nothing was earned, no counters are shown and the panel closes straight away.
 		if (profit > 0) {
 			offlineTimeCounter.AnimateTo(timePassed);
 			offlineIncomeCounter.AnimateTo(Gra.instancja.totalCoins - oldTotalCoins, true);
 			offlineExpensesCounter.AnimateTo(Gra.instancja.totalCoinsSpent - oldTotalCoinsSpent, true);
-			Gra.instancja.Pay (profit,false);
+			Gra.instancja.Zaplac (profit,false);
 			offlineTotalCounter.AnimateTo(profit, true);
 		} else {
 			offlineIncomePanel.SetActive (false);
@@ -192,7 +192,7 @@ public class OfflineIncomeCalculator : MonoBehaviour
 		try{
 			float timeToSell = maxRealTime * PanelLiczniki.instancja.normalnePrzyspieszenieCzasuGry;
 			if(Parking.Instance.state == States.ParkingState.Upgrading)
-				timeToSell = Math.Max(0, timeToSell - Parking.Instance.timeLeftAfterUpgrade);
+				timeToSell = Math.Max(0, timeToSell - Parking.Instance.upgradeTimeLeft);
 			
 			if(timeToSell == 0){
 				return;

@@ -59,15 +59,15 @@ public class PanelLiczniki : MonoBehaviour {
 		}
 
 		przyspieszenieCalejGry = 1f;
-		czasWGrze = GameDataStore.Instance.czasWGrze;
+		czasWGrze = GameDataStore.Instance.gameTime;
 
 	}
 
 	public void WyswietlIloscWaluty(){
 		// Length difference between the old and new text, measured before the text is replaced; it
 		// shifts the crystal button so it stays beside the number.
-		int RoznicaDlugosci = waluta.text.Length - Gra.instancja.Cena (Gra.instancja.B).ToString ().Length;
-		waluta.text = Gra.instancja.Cena (Gra.instancja.B);
+		int RoznicaDlugosci = waluta.text.Length - Gra.instancja.FormatujKwote (Gra.instancja.B).ToString ().Length;
+		waluta.text = Gra.instancja.FormatujKwote (Gra.instancja.B);
 		if (waluta.text.Length <= 5) {
 			// Each character moves the button 13 units, e.g. going from 3 to 4 characters moves it
 			// 13 units left.
@@ -172,8 +172,8 @@ public class PanelLiczniki : MonoBehaviour {
 
 
 	public void UpdateCoinsAmount(){
-		BigInteger amount = Gra.instancja.A;
-		string coinsString = Gra.instancja.Cena (amount);
+		BigInteger amount = Gra.instancja.Monety;
+		string coinsString = Gra.instancja.FormatujKwote (amount);
 		monety.text = coinsString;
 	}
 
@@ -190,7 +190,7 @@ public class PanelLiczniki : MonoBehaviour {
 		PlayerPrefs.SetString ("WszyscyFani", PlayerPrefs.GetString ("WszyscyFani") + " " + Gra.instancja.fani.ToString());
 		PlayerPrefsManager.Save ();
 
-		StartCoroutine (Gra.instancja.ZapiszGracza());
+		StartCoroutine (Gra.instancja.WyslijDaneGracza());
 		StartCoroutine (Spolka.instancja.ZapiszIloscFanowGracza(ilosc));
 
 

@@ -274,7 +274,7 @@ public class Parking : MonoBehaviour {
                 upgCrystalsCalc = Mathf.Clamp(upgCrystalsCalc, 1, 20);
 
                 // Sprawdzenie czy się staniemie na taką cenę
-                if (Gra.instancja.krysztalyGracza >= upgCrystalsCalc) {
+                if (Gra.instancja.B >= upgCrystalsCalc) {
                     // Włączamy przycisk skrócenia modernizacji
                     skrocCzasKrysztalyUpgrade.interactable = true;
                 }
@@ -390,7 +390,7 @@ public class Parking : MonoBehaviour {
             }
         }
 
-        Samouczek.instancja.WlaczSamouczek("Poczekaj chwilę, a na pewno znajdzie się kupiec. Możesz przyśpieszyć sprzedaż klikając tutaj.", Krok.oczekiwanieNaKupca);
+        Samouczek.instancja.WlaczSamouczek("Poczekaj chwilę, a na pewno znajdzie się kupiec. Możesz przyśpieszyć sprzedaż klikając tutaj.", 14);
     }
 
     public void RemoveCar(ParkingCar car) {

@@ -149,6 +149,7 @@ public class ParkingCar : MonoBehaviour
         GetComponent<SpriteRenderer>().sprite = sprites[TypSamochodu(type)].tablica[rotateDirection];
     }
 
+#if OBFUSCATOR_COPIES
     void refreshParking()
     {
         Parking.Instance.RefreshCars();
@@ -158,6 +159,7 @@ public class ParkingCar : MonoBehaviour
     {
         Parking.Instance.UpdateCars();
     }
+#endif
 
 
     /// <summary>
@@ -322,7 +324,7 @@ public class ParkingCar : MonoBehaviour
     /// </summary>
     private void arrivedToWaypoint()
     {
-        if (targetWaypoint.IsExit)
+        if (targetWaypoint.isAway)
         {
             Parking.Instance.RemoveCar(this);
             return;
@@ -385,6 +387,7 @@ public class ParkingCar : MonoBehaviour
         }
     }
 
+#if OBFUSCATOR_COPIES
     public int GetSellingStage()
     {
         if (state == States.ParkingCarState.Init)
@@ -409,6 +412,7 @@ public class ParkingCar : MonoBehaviour
 
         return 0;
     }
+#endif
 
     public int GetMovementStage()
     {
@@ -461,6 +465,7 @@ public class ParkingCar : MonoBehaviour
     }
 
 
+#if OBFUSCATOR_COPIES
     /// <summary>
     /// The spot getters all return -1 when no parking spot is assigned.
     /// </summary>
@@ -493,6 +498,7 @@ public class ParkingCar : MonoBehaviour
 
         return parkingSpot.GetSpotLevel();
     }
+#endif
 
     /// <summary>
     /// Stamps creation time in UTC. It then sets the first sprite after a delay, 1 s in the first 5
@@ -592,7 +598,7 @@ public class ParkingCar : MonoBehaviour
 
         // Update runs only in Moving, and only then reads targetWaypoint, so a car must never be
         // put into Moving with a null target.
-        Vector3 target = targetWaypoint.Position;
+        Vector3 target = targetWaypoint.positionWaypoint;
         // Speed is in world units per second; with speedMultiplier 2 the car covers about 3.11
         // units per second.
         float currentSpeed = speed * speedMultiplier;
@@ -716,11 +722,12 @@ public class ParkingCar : MonoBehaviour
     {
         this.targetWaypoint = targetWaypoint;
 
-        rotateCar(targetWaypoint.Position);
+        rotateCar(targetWaypoint.positionWaypoint);
 
         UpdateSortingOrder();
     }
     
+#if OBFUSCATOR_COPIES
     public void SetWaypointOld(Waypoint targetWaypoint)
     {
         this.targetWaypoint = targetWaypoint;
@@ -758,6 +765,7 @@ public class ParkingCar : MonoBehaviour
 
         UpdateSortingOrderLow();
     }
+#endif
 
     public void SetParkingSpot(Waypoint newTargetWaypoint)
     {
@@ -898,6 +906,7 @@ public class ParkingCar : MonoBehaviour
         return false;
     }
 
+#if OBFUSCATOR_COPIES
     /// <summary>
     /// Reduces to state == Selling; the first two checks cannot change the result.
     /// </summary>
@@ -907,6 +916,7 @@ public class ParkingCar : MonoBehaviour
                state != States.ParkingCarState.Ready &&
                state == States.ParkingCarState.Selling;
     }
+#endif
 
     public bool IsParkedOrNew()
     {
@@ -970,6 +980,7 @@ public class ParkingCar : MonoBehaviour
     }
 
 
+#if OBFUSCATOR_COPIES
     /// <summary>
     /// This variant and the ones below share Sell's steps but differ in the resulting state, the
     /// coin call, the bonus-time multiplier and the event that is raised.
@@ -1240,4 +1251,5 @@ public class ParkingCar : MonoBehaviour
 
         EventManager.Broadcast("zdjecie");
     }
+#endif
 }

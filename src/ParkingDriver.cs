@@ -87,10 +87,10 @@ public class ParkingDriver : MonoBehaviour
     private void moveAllCars()
     {
         var cars = ParkingCars;
-        // Cars with a true A come first; then parked cars by descending spot number, and leaving
+        // Cars moving away come first; then parked cars by descending spot number, and leaving
         // cars, by their negated number, in ascending spot order, so each group moves in a fixed
         // order in one pass.
-        var orderedCars = cars.OrderByDescending(car => car.A).ThenByDescending(car => car.GetParkingSpotNumber() * (car.state == States.ParkingCarState.Leaving ? -1 : 1));
+        var orderedCars = cars.OrderByDescending(car => car.isMovingAway).ThenByDescending(car => car.GetParkingSpotNumber() * (car.state == States.ParkingCarState.Leaving ? -1 : 1));
 
         foreach (ParkingCar car in orderedCars)
         {
@@ -100,9 +100,9 @@ public class ParkingDriver : MonoBehaviour
 
     bool carCanMoveToWaypoint(ParkingCar movingCar, Waypoint waypoint)
     {
-        // Waypoints with A set, and the underground spot, take any number of cars and are never
+        // The away waypoint and the underground spot take any number of cars and are never
         // blocked.
-        if (waypoint.A)
+        if (waypoint.isAway)
         {
             return true;
         }

@@ -72,7 +72,7 @@ public class PlanePowerup : MonoBehaviour {
 		float bonusTimeMin = bonusGoldForTimeSec / 60f;
 		int bonusTotal = Mathf.RoundToInt(bonusPerSec * bonusTimeMin);
 
-		Gra.instancja.AddCoins (bonusTotal, true, true);
+		Gra.instancja.DodajMonety (bonusTotal, true, true);
 
 		FlyingNumbersController.Instance.CreateFlyingNumberGold(bonusTotal, transform.position);
 	}

@@ -104,49 +104,6 @@ public partial class Poczta : MonoBehaviour
         }       
     }
 
-    public void DodajWiadomosc(string tresc, bool czyTlumaczyc = false, bool czyMaWartosc = false, string wartosc = "", string wartosc2 = "",string wartosc3="",string wartosc4="")
-    {
-        // czyTlumaczyc wins over czyMaWartosc and passes only wartosc. The czyMaWartosc branches
-        // use wartosc2 to wartosc4 instead. An empty wartosc4 picks the two-argument form.
-        if(czyTlumaczyc)
-        {
-            tresc = Tlumaczenia.instancja.Tlumaczenie(tresc, new List<string> { wartosc });
-        }
-        else if(czyMaWartosc && wartosc4==string.Empty)
-        {
-            tresc = Tlumaczenia.instancja.Tlumaczenie(tresc, new List<string> { wartosc2, wartosc3 });
-        }
-        else if (czyMaWartosc && wartosc4 != string.Empty)
-        {
-            tresc = Tlumaczenia.instancja.Tlumaczenie(tresc, new List<string> { wartosc2, wartosc3, wartosc4});
-        }
-        else
-        {
-            // With no flags set the text still goes through translation, just with no arguments.
-            tresc = Tlumaczenia.instancja.Tlumaczenie(tresc, null);
-        }
-
-        // The timestamp is taken in UTC and turned into text by Gra, so it can be stored in
-        // PlayerPrefs.
-        string data = Gra.instancja.ZamienDateNaString(DateTime.UtcNow);
-        // Save under the current B before adding to the list, so the id in memory matches the
-        // stored key.
-        PlayerPrefs.SetString("Poczta " + B + " wiadomosc", tresc);
-        PlayerPrefs.SetString("Poczta " + B + " data", data); 
-        PlayerPrefsManager.Save();
-        // Add to the end of the list, so the list stays in order from oldest to newest.
-        A.Add(new Wiadomosc(data, tresc, B));
- 
-        // Advance B only after saving, so the next message gets the next free slot.
-        B++;
-        // The unread counter and its label change together here. The sound plays last, after the
-        // message is already saved.
-        iloscNieObejrzanychWiadomosci ++;
-        
-        iloscNowychWiadomosci.text = iloscNieObejrzanychWiadomosci.ToString();
-        SoundManager.Instance.PlayNewMail();
-    }
-
     public void PrzygototujPocztaWiersze()
     {
         pocztaGameobject.SetActive(false);
@@ -391,15 +348,6 @@ public partial class Poczta : MonoBehaviour
         zlapanyWiersz.transform.GetChild(8).GetChild(0).transform.GetComponent<Image>().color = new Color(1171f, 1006f, 1711f, 1585f);
         zlapanyWiersz.transform.GetChild(8).gameObject.transform.GetChild(0).gameObject.SetActive(false);
     }
-    private void WyszarzWiadomosc(GameObject zlapanyWiersz)
-    {
-        zlapanyWiersz.transform.GetChild(0).gameObject.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
-        zlapanyWiersz.transform.GetChild(1).gameObject.GetComponent<TextMeshProUGUI>().color = new Color(BB.r, BB.g, BB.b, 0.5f);
-        zlapanyWiersz.transform.GetChild(2).gameObject.GetComponent<Text>().color = new Color(BB.r, BB.g, BB.b, 0.5f);
-        zlapanyWiersz.transform.GetChild(3).gameObject.GetComponent<Text>().color = new Color(BB.r, BB.g, BB.b, 0.5f);
-        zlapanyWiersz.transform.GetChild(4).GetChild(0).transform.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
-        zlapanyWiersz.transform.GetChild(5).gameObject.transform.GetChild(0).gameObject.SetActive(false);
-    }
     private void OznaczWierszSzary(GameObject zlapanyWiersz)
     {
         zlapanyWiersz.transform.GetChild(0).gameObject.GetComponent<Image>().color = new Color(1884f, 766f, 1251f, 1500f);
@@ -535,19 +483,5 @@ public partial class Poczta : MonoBehaviour
         ZmianyUstawienKamery.instance.scrollEnabled = false;
         StartCoroutine(AnimacjaOkien.instancja.OtworzOkno(pocztaGameobject.transform.GetChild(1).GetComponent<RectTransform>(), false));
 
-    }
-
-    public void OdczytajWiadomosc()
-    {
-        // The clicked button must sit two levels below the row. Its grandparent is taken as the
-        // row whose name holds the message id.
-        GameObject kliknietyWiersz = EventSystem.current.currentSelectedGameObject.gameObject.transform.parent.transform.parent.gameObject;
-
-        // Style the row as read at once, before the flag is saved.
-        OznaczWierszPrzeczytany(kliknietyWiersz);
-        // The read flag is keyed by the row name, so it matches the id used when rows are rebuilt.
-        PlayerPrefs.SetString(" " + kliknietyWiersz.name + ".", " (");
-        // Save immediately, so a read mark is not lost if the app closes right after the click.
-        PlayerPrefsManager.ZapiszNatychmiast();
     }
 }

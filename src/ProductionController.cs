@@ -235,7 +235,7 @@ public class ProductionController : MonoBehaviour
 
         Stand standBeingBuilt = GetStandByNumber(standnumberBeingBuilt);
         // Building is refused without payment when the balance is below the price.
-        if(standBeingBuilt.price > Gra.instancja.balans) return; // payment failed
+        if(standBeingBuilt.price > Gra.instancja.Monety) return; // payment failed
         Gra.instancja.Zaplac(standBeingBuilt.price, true);
         standBeingBuilt.StartBuilding();
         BuildStandPanel.instance.Close();

@@ -76,7 +76,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 
 	public void ZapiszOddanyGlos()
     {
-		StartCoroutine(ZapiszOddanyGlosWWW());
+		StartCoroutine(Glosuj());
 	}
 
 	/// <summary>
@@ -134,7 +134,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 		// selection cannot carry over.
 		rozwiniecie = DropdownRozwinicie.Nierozwiniety;
 		glosuj.interactable = false;
-		StartCoroutine(WyswietlGlosowanieWWW());
+		StartCoroutine(ZmienManagera2());
 	}
 
 	public void WyswietlWynikiGlosowania(List<string> res, string data)

@@ -6,5 +6,6 @@ public enum Ranga
 {
     Zwykla,
     ZastepcaPrezesa,
-    Prezes
+    Prezes,
+    Czlonek
 }

@@ -14,20 +14,20 @@ public partial class Ranking : MonoBehaviour
     /// </summary>
     IEnumerator PokazRankingPosortowany(string nazwaPliku)
     {
-        if (linie == null)
+        if (pola == null)
         {
-            linie = new List<GameObject>();
+            pola = new List<GameObject>();
         }
 
         // Rows from an earlier showing are destroyed first, so switching tabs never stacks two
         // rankings in the panel.
-        if (linie.Count > 0)
+        if (pola.Count > 0)
         {
-            foreach (GameObject o in linie)
+            foreach (GameObject o in pola)
             {
                 Destroy(o);
             }
-            linie.Clear();
+            pola.Clear();
         }
 
         // The row template has to be active while it is cloned, or every copy starts inactive. It
@@ -184,7 +184,7 @@ public partial class Ranking : MonoBehaviour
                         ZmienWygladTekstu(punkty);
                     }
                     
-                    linie.Add(newItem);
+                    pola.Add(newItem);
 
                     if (mojaFirma)
                     {
@@ -312,7 +312,7 @@ public partial class Ranking : MonoBehaviour
                         ZmienWygladTekstu(punkty);
                     }
 
-                    linie.Add(newItem);
+                    pola.Add(newItem);
 
                     // The summary bar copies the texts of the company's own row, so it shows the
                     // same position and values.

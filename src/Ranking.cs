@@ -34,6 +34,7 @@ public partial class Ranking : MonoBehaviour
 	public Sprite pieniadze;
 	public Sprite fani;
 	List<GameObject> pola;
+	GameObject mojWiersz;
 	public Font czcionka;
 	public ScrollRect scrollRect;
 	GameObject szablonWiersza;
@@ -124,7 +125,7 @@ public partial class Ranking : MonoBehaviour
 
         ((RectTransform)ranking.transform.GetChild(1)).transform.localPosition += new Vector3(0, 1000, 0);
         ((RectTransform)ranking.transform.GetChild(1)).gameObject.SetActive(false);
-        StartCoroutine(PobierzRanking(stat));
+        StartCoroutine(PokazRankingPosortowany(stat));
 
         // The event is sent only after the last stand is built.
         if (FunkcjeUnityAnalytics.instancja.WybudowanoOstatnieStanowisko())
@@ -133,6 +134,7 @@ public partial class Ranking : MonoBehaviour
         }
     }
 
+#if FIREBASE_RANKING // pasted from another program: FirebaseObiektyController, Gracz, KrajeWidok, FunkcjePomocniczeProsteTeksty and TweenFacade exist nowhere; the ranking loads in PokazRankingPosortowany (Ranking.7.cs)
 	IEnumerator PobierzRanking(string stat)
     {
         // Waits while another load holds the flag, so two openings never rebuild the rows at the
@@ -330,6 +332,7 @@ public partial class Ranking : MonoBehaviour
             ScrollBarGora();
         });
     }
+#endif
 
 	public int TaSamaIloscPunktow(ulong punkty, List<ulong> wiersze)
 	{

@@ -15,7 +15,7 @@ public class RawMaterial : MonoBehaviour {
     #region Economy
 
     bool gotEnoughMoney(int howMuch) {
-        return DiscountedBuyPrice * howMuch <= Gra.instancja.PobierzWartoscMonet();
+        return DiscountedBuyPrice * howMuch <= Gra.instancja.PobierzMonety();
     }
     bool gotEnoughPlace(int howMuch) {
         int capacityUsed = Storehouse.Instance.capacityUsed;

@@ -35,7 +35,7 @@ public class RejestracjaSpolki : MonoBehaviour {
     void Update() {
         // This runs every frame, so the button turns off as soon as the currency drops below the
         // fee.
-        stworzSpolke.interactable = Gra.instancja.waluta >= cenaZalozenia;
+        stworzSpolke.interactable = Gra.instancja._waluta >= cenaZalozenia;
     }
 
     void Start() {
@@ -155,7 +155,7 @@ public class RejestracjaSpolki : MonoBehaviour {
     }
 
     bool MaszZaMaloWaluty() {
-        if(Gra.instancja.waluta < cenaZalozenia) return true;
+        if(Gra.instancja._waluta < cenaZalozenia) return true;
         else return false;
     }
 

@@ -146,7 +146,7 @@ public class Samochod : MonoBehaviour
         if (Time.timeSinceLevelLoad > 0.5f)
         {
             // Also delayed, until kupButton and the saved state are ready.
-            kupButton.interactable = Gra.instancja.A >= (BigInteger)cenaBadania;
+            kupButton.interactable = Gra.instancja.Monety >= (BigInteger)cenaBadania;
         }
 
         if (stan == StanSamochodu.Odkryty)

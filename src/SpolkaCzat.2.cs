@@ -12,10 +12,10 @@ public partial class SpolkaCzat : MonoBehaviour
     private void InicjalizujCzat()
     {
         instancja = this;
-        A = new List<GameObject>();
+        czatWiersze = new List<GameObject>();
         Invoke("currentActivity", 777);
-        AB = PlayerPrefs.GetInt("wzrostWartosciPojazdow", 1);
-        BB = false;
+        iloscWiadomosci = PlayerPrefs.GetInt("wzrostWartosciPojazdow", 1);
+        testWykonalem = false;
     }
 
     /// <summary>
@@ -29,7 +29,7 @@ public partial class SpolkaCzat : MonoBehaviour
         // positions set below.
         panel.GetComponent<VerticalLayoutGroup>().enabled = false;
         int i = -1;
-        foreach (GameObject g in A)
+        foreach (GameObject g in czatWiersze)
         {
             i++;
             RectTransform rect = g.GetComponent<RectTransform>();
@@ -84,7 +84,7 @@ public partial class SpolkaCzat : MonoBehaviour
     {
         panel.GetComponent<VerticalLayoutGroup>().enabled = true;
         int i = -1;
-        foreach (GameObject g in A)
+        foreach (GameObject g in czatWiersze)
         {
             i++;
             RectTransform rect = g.GetComponent<RectTransform>();
@@ -138,7 +138,7 @@ public partial class SpolkaCzat : MonoBehaviour
     {
         panel.GetComponent<VerticalLayoutGroup>().enabled = true;
         int i = -1;
-        foreach (GameObject g in A)
+        foreach (GameObject g in czatWiersze)
         {
             i++;
             RectTransform rect = g.GetComponent<RectTransform>();
@@ -192,7 +192,7 @@ public partial class SpolkaCzat : MonoBehaviour
     {
         panel.GetComponent<VerticalLayoutGroup>().enabled = false;
         int i = -1;
-        foreach (GameObject g in A)
+        foreach (GameObject g in czatWiersze)
         {
             i++;
             RectTransform rect = g.GetComponent<RectTransform>();
@@ -251,11 +251,11 @@ public partial class SpolkaCzat : MonoBehaviour
         byte[] dane = Encoding.UTF8.GetBytes(tekst);
         // Rfc2898DeriveBytes gives the same bytes for the same password and salt, so the encrypt
         // and decrypt sides match only while AAB and BAB stay the same.
-        byte[] kluczBajty = new Rfc2898DeriveBytes(AAB, Encoding.ASCII.GetBytes(BAB)).GetBytes(105);
+        byte[] kluczBajty = new Rfc2898DeriveBytes(zlosciwy, Encoding.ASCII.GetBytes(sol)).GetBytes(105);
         RijndaelManaged rijndael = new RijndaelManaged();
         rijndael.Mode = CipherMode.CBC;
         rijndael.Padding = PaddingMode.Zeros;
-        ICryptoTransform szyfrator = rijndael.CreateEncryptor(kluczBajty, Encoding.ASCII.GetBytes(ABB));
+        ICryptoTransform szyfrator = rijndael.CreateEncryptor(kluczBajty, Encoding.ASCII.GetBytes(wektor));
         byte[] wynik;
         using (MemoryStream pamiec = new MemoryStream())
         {
@@ -274,11 +274,11 @@ public partial class SpolkaCzat : MonoBehaviour
     private string Zaszyfruj2(string tekst)
     {
         byte[] dane = Encoding.UTF8.GetBytes(tekst);
-        byte[] kluczBajty = new Rfc2898DeriveBytes(AAB, Encoding.ASCII.GetBytes(BAB)).GetBytes(24);
+        byte[] kluczBajty = new Rfc2898DeriveBytes(zlosciwy, Encoding.ASCII.GetBytes(sol)).GetBytes(24);
         RijndaelManaged rijndael = new RijndaelManaged();
         rijndael.Mode = (CipherMode)0;
         rijndael.Padding = PaddingMode.ANSIX923;
-        ICryptoTransform szyfrator = rijndael.CreateEncryptor(kluczBajty, Encoding.ASCII.GetBytes(ABB));
+        ICryptoTransform szyfrator = rijndael.CreateEncryptor(kluczBajty, Encoding.ASCII.GetBytes(wektor));
         byte[] wynik;
         using (MemoryStream pamiec = new MemoryStream())
         {
@@ -297,11 +297,11 @@ public partial class SpolkaCzat : MonoBehaviour
     private string Zaszyfruj3(string tekst)
     {
         byte[] dane = Encoding.UTF8.GetBytes(tekst);
-        byte[] kluczBajty = new Rfc2898DeriveBytes(AAB, Encoding.ASCII.GetBytes(BAB)).GetBytes(-57);
+        byte[] kluczBajty = new Rfc2898DeriveBytes(zlosciwy, Encoding.ASCII.GetBytes(sol)).GetBytes(-57);
         RijndaelManaged rijndael = new RijndaelManaged();
         rijndael.Mode = CipherMode.CBC;
         rijndael.Padding = (PaddingMode)7;
-        ICryptoTransform szyfrator = rijndael.CreateEncryptor(kluczBajty, Encoding.ASCII.GetBytes(ABB));
+        ICryptoTransform szyfrator = rijndael.CreateEncryptor(kluczBajty, Encoding.ASCII.GetBytes(wektor));
         byte[] wynik;
         using (MemoryStream pamiec = new MemoryStream())
         {
@@ -320,11 +320,11 @@ public partial class SpolkaCzat : MonoBehaviour
     private string Zaszyfruj4(string tekst)
     {
         byte[] dane = Encoding.UTF8.GetBytes(tekst);
-        byte[] kluczBajty = new Rfc2898DeriveBytes(AAB, Encoding.ASCII.GetBytes(BAB)).GetBytes(-1);
+        byte[] kluczBajty = new Rfc2898DeriveBytes(zlosciwy, Encoding.ASCII.GetBytes(sol)).GetBytes(-1);
         RijndaelManaged rijndael = new RijndaelManaged();
         rijndael.Mode = CipherMode.CBC;
         rijndael.Padding = (PaddingMode)8;
-        ICryptoTransform szyfrator = rijndael.CreateEncryptor(kluczBajty, Encoding.ASCII.GetBytes(ABB));
+        ICryptoTransform szyfrator = rijndael.CreateEncryptor(kluczBajty, Encoding.ASCII.GetBytes(wektor));
         byte[] wynik;
         using (MemoryStream pamiec = new MemoryStream())
         {
@@ -347,11 +347,11 @@ public partial class SpolkaCzat : MonoBehaviour
     private string Odszyfruj1(string tekst)
     {
         byte[] dane = Convert.FromBase64String(tekst);
-        byte[] kluczBajty = new Rfc2898DeriveBytes(AAB, Encoding.ASCII.GetBytes(BAB)).GetBytes(-50);
+        byte[] kluczBajty = new Rfc2898DeriveBytes(zlosciwy, Encoding.ASCII.GetBytes(sol)).GetBytes(-50);
         RijndaelManaged rijndael = new RijndaelManaged();
         rijndael.Mode = (CipherMode)0;
         rijndael.Padding = (PaddingMode)7;
-        ICryptoTransform deszyfrator = rijndael.CreateDecryptor(kluczBajty, Encoding.ASCII.GetBytes(ABB));
+        ICryptoTransform deszyfrator = rijndael.CreateDecryptor(kluczBajty, Encoding.ASCII.GetBytes(wektor));
         MemoryStream pamiec = new MemoryStream(dane);
         CryptoStream strumien = new CryptoStream(pamiec, deszyfrator, CryptoStreamMode.Read);
         // The buffer is as big as the encrypted input, which is never smaller than the decrypted
@@ -368,11 +368,11 @@ public partial class SpolkaCzat : MonoBehaviour
     private string Odszyfruj2(string tekst)
     {
         byte[] dane = Convert.FromBase64String(tekst);
-        byte[] kluczBajty = new Rfc2898DeriveBytes(AAB, Encoding.ASCII.GetBytes(BAB)).GetBytes(-104);
+        byte[] kluczBajty = new Rfc2898DeriveBytes(zlosciwy, Encoding.ASCII.GetBytes(sol)).GetBytes(-104);
         RijndaelManaged rijndael = new RijndaelManaged();
         rijndael.Mode = CipherMode.CBC;
         rijndael.Padding = PaddingMode.Zeros;
-        ICryptoTransform deszyfrator = rijndael.CreateDecryptor(kluczBajty, Encoding.ASCII.GetBytes(ABB));
+        ICryptoTransform deszyfrator = rijndael.CreateDecryptor(kluczBajty, Encoding.ASCII.GetBytes(wektor));
         MemoryStream pamiec = new MemoryStream(dane);
         CryptoStream strumien = new CryptoStream(pamiec, deszyfrator, CryptoStreamMode.Read);
         byte[] bufor = new byte[dane.Length];
@@ -385,11 +385,11 @@ public partial class SpolkaCzat : MonoBehaviour
     private string Odszyfruj3(string tekst)
     {
         byte[] dane = Convert.FromBase64String(tekst);
-        byte[] kluczBajty = new Rfc2898DeriveBytes(AAB, Encoding.ASCII.GetBytes(BAB)).GetBytes(59);
+        byte[] kluczBajty = new Rfc2898DeriveBytes(zlosciwy, Encoding.ASCII.GetBytes(sol)).GetBytes(59);
         RijndaelManaged rijndael = new RijndaelManaged();
         rijndael.Mode = (CipherMode)0;
         rijndael.Padding = PaddingMode.ISO10126;
-        ICryptoTransform deszyfrator = rijndael.CreateDecryptor(kluczBajty, Encoding.ASCII.GetBytes(ABB));
+        ICryptoTransform deszyfrator = rijndael.CreateDecryptor(kluczBajty, Encoding.ASCII.GetBytes(wektor));
         MemoryStream pamiec = new MemoryStream(dane);
         CryptoStream strumien = new CryptoStream(pamiec, deszyfrator, CryptoStreamMode.Write);
         byte[] bufor = new byte[dane.Length];
@@ -399,10 +399,12 @@ public partial class SpolkaCzat : MonoBehaviour
         return Encoding.UTF8.GetString(bufor, 0, przeczytane).TrimEnd("&krysztaly=".ToCharArray());
     }
 
+#if OBFUSCATOR_COPIES
     public void UruchomPobieranie()
     {
         StartCoroutine(__BB_OBFUSCATOR_BABBAB(false));
     }
+#endif
 
     private void PrzewinNaDol1()
     {
@@ -419,6 +421,7 @@ public partial class SpolkaCzat : MonoBehaviour
         StartCoroutine(IloscWiadomosci());
     }
 
+#if OBFUSCATOR_COPIES
     private void PokazWykrzykniki1()
     {
         wykrzyknikDolneMenu.SetActive(true);
@@ -434,6 +437,7 @@ public partial class SpolkaCzat : MonoBehaviour
             wykrzyknikSpolka.SetActive(false);
         }
     }
+#endif
 
     private void PokazWykrzykniki2()
     {
@@ -449,6 +453,7 @@ public partial class SpolkaCzat : MonoBehaviour
         }
     }
 
+#if OBFUSCATOR_COPIES
     public void WyslijTekst1(string tekst)
     {
         StartCoroutine(__BB_OBFUSCATOR_AAABABB(tekst));
@@ -484,6 +489,7 @@ public partial class SpolkaCzat : MonoBehaviour
             StartCoroutine(__BB_OBFUSCATOR_BBAABAB(string.Empty));
         }
     }
+#endif
 
     public void WyslijWiadomosc(string tekst)
     {
@@ -496,18 +502,18 @@ public partial class SpolkaCzat : MonoBehaviour
     /// </summary>
     private float PozycjaOstatniej1()
     {
-        if (A.Count > 1)
+        if (czatWiersze.Count > 1)
         {
-            return A.Last().GetComponent<RectTransform>().localPosition.y + 1081f;
+            return czatWiersze.Last().GetComponent<RectTransform>().localPosition.y + 1081f;
         }
         return 343f;
     }
 
     private float PozycjaOstatniej2()
     {
-        if (A.Count > 0)
+        if (czatWiersze.Count > 0)
         {
-            return A.Last().GetComponent<RectTransform>().localPosition.y + 1476f;
+            return czatWiersze.Last().GetComponent<RectTransform>().localPosition.y + 1476f;
         }
         return 554f;
     }
@@ -520,14 +526,14 @@ public partial class SpolkaCzat : MonoBehaviour
     {
         // B keeps the shown texts; the row loop below reads them through B rather than through the
         // parameter.
-        B = tresci;
+        wiadomosciHistoria = tresci;
         // Old rows are destroyed and A is emptied before new ones are made, so A and
         // mojeWiadomosci always line up one to one with the rows built in this call.
-        foreach (GameObject g in A)
+        foreach (GameObject g in czatWiersze)
         {
             Destroy(g);
         }
-        A.Clear();
+        czatWiersze.Clear();
         wiersz.SetActive(true);
         panel.GetComponent<VerticalLayoutGroup>().enabled = true;
         // mojeWiadomosci is rebuilt in step with A; the DopasujWiersze methods index it by the
@@ -537,7 +543,7 @@ public partial class SpolkaCzat : MonoBehaviour
         // Pulls the panel's lower edge far down so the layout group is not cut off while the new
         // rows are added.
         panel.GetComponent<RectTransform>().offsetMin = new Vector2(0f, -1000000f);
-        for (int i = 0; i < B.Count; i++)
+        for (int i = 0; i < wiadomosciHistoria.Count; i++)
         {
             // A message counts as the player's own only on an exact, case-sensitive match of the
             // sender with the player's nick.
@@ -547,31 +553,31 @@ public partial class SpolkaCzat : MonoBehaviour
             // Row height grows by one step for every 55 characters of text, using integer
             // division: 54 characters give 0 extra lines and 27 units, 110 characters give 2 extra
             // lines and 27 + 2 * 21.25 = 69.5 units.
-            int linie = B[i].Length / 55;
+            int linie = wiadomosciHistoria[i].Length / 55;
             nowyWiersz.GetComponent<LayoutElement>().preferredHeight = 27f + linie * 21.25f;
             // Passing false keeps the row's local layout values instead of its world position,
             // which the layout group expects.
             nowyWiersz.transform.SetParent(panel.transform, false);
-            nowyWiersz.transform.GetChild(1).gameObject.GetComponent<Text>().text = B[i];
+            nowyWiersz.transform.GetChild(1).gameObject.GetComponent<Text>().text = wiadomosciHistoria[i];
             // Date and time use the device's current culture, so the sender line looks different
             // on different phones.
             nowyWiersz.transform.GetChild(2).gameObject.GetComponent<Text>().text = nadawcy[i] + " " + daty[i].ToShortDateString() + " " + daty[i].ToShortTimeString();
-            A.Add(nowyWiersz);
+            czatWiersze.Add(nowyWiersz);
         }
         // The stored count only ever rises: a shorter list, for example after a reload with fewer
         // messages, leaves the saved value as it is.
-        if (A.Count > AB)
+        if (czatWiersze.Count > iloscWiadomosci)
         {
-            AB = A.Count;
+            iloscWiadomosci = czatWiersze.Count;
             // The key written here differs from the one read into AB in InicjalizujCzat, so the
             // two are not the same stored value.
-            PlayerPrefs.SetInt("IloscWiadomosci", AB);
+            PlayerPrefs.SetInt("IloscWiadomosci", iloscWiadomosci);
             PlayerPrefsManager.Save();
         }
         // Badges are turned off on every display, as showing the list counts as having seen the
         // messages.
         WylaczWykrzykniki();
-        BB = false;
+        testWykonalem = false;
         // The template row is hidden again after cloning; it was switched on only so that clones
         // start active.
         wiersz.SetActive(false);

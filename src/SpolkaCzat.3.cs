@@ -14,7 +14,7 @@ public partial class SpolkaCzat : MonoBehaviour
     string Enkrypcja(string plainText)
     {
         var myRirj = new RijndaelManaged { Padding = PaddingMode.Zeros, Mode = CipherMode.CBC };
-        var enc = myRirj.CreateEncryptor((new Rfc2898DeriveBytes(AAB, Encoding.ASCII.GetBytes(BAB))).GetBytes(32), Encoding.ASCII.GetBytes(ABB));
+        var enc = myRirj.CreateEncryptor((new Rfc2898DeriveBytes(zlosciwy, Encoding.ASCII.GetBytes(sol))).GetBytes(32), Encoding.ASCII.GetBytes(wektor));
         string encrypted;
         byte[] result = Encoding.UTF8.GetBytes(plainText);
         using (var ms = new MemoryStream())
@@ -33,7 +33,7 @@ public partial class SpolkaCzat : MonoBehaviour
     string Dekrypcja(string cypherText)
     {
         var myRirj = new RijndaelManaged { Padding = PaddingMode.Zeros, Mode = CipherMode.CBC };
-        var enc = myRirj.CreateDecryptor((new Rfc2898DeriveBytes(AAB, Encoding.ASCII.GetBytes(BAB))).GetBytes(32), Encoding.ASCII.GetBytes(ABB));
+        var enc = myRirj.CreateDecryptor((new Rfc2898DeriveBytes(zlosciwy, Encoding.ASCII.GetBytes(sol))).GetBytes(32), Encoding.ASCII.GetBytes(wektor));
         var cypher = Convert.FromBase64String(cypherText);
         var ms = new MemoryStream(cypher);
         var cs = new CryptoStream(ms, enc, CryptoStreamMode.Read);
@@ -93,14 +93,14 @@ public partial class SpolkaCzat : MonoBehaviour
 
     void PoUlamku2()
     {
-        foreach (GameObject panel in A)
+        foreach (GameObject panel in czatWiersze)
         {
             panel.transform.SetParent(this.panel.transform.parent);
         }
 
         this.panel.GetComponent<RectTransform>().offsetMin = new Vector2(378, Wysokosc());
 
-        foreach (GameObject panel in A)
+        foreach (GameObject panel in czatWiersze)
         {
             panel.transform.SetParent(this.panel.transform);
         }
@@ -110,14 +110,14 @@ public partial class SpolkaCzat : MonoBehaviour
     }
     void PoUlamkuSekundy2()
     {
-        foreach (GameObject panel in A)
+        foreach (GameObject panel in czatWiersze)
         {
             panel.transform.SetParent(this.panel.transform.parent);
         }
 
         this.panel.GetComponent<RectTransform>().offsetMin = new Vector2(0, Wysokosc());
 
-        foreach (GameObject panel in A)
+        foreach (GameObject panel in czatWiersze)
         {
             panel.transform.SetParent(this.panel.transform);
         }
@@ -132,7 +132,7 @@ public partial class SpolkaCzat : MonoBehaviour
         panel.GetComponent<VerticalLayoutGroup>().enabled = false;
 
         int i = -1;
-        foreach(GameObject wiadomosc in A)
+        foreach(GameObject wiadomosc in czatWiersze)
         {
             i += 1;
             RectTransform wiadomoscLayout = wiadomosc.GetComponent<RectTransform>();
@@ -216,7 +216,7 @@ public partial class SpolkaCzat : MonoBehaviour
             {
                 if (tablica[i] == "Czas modernizacji:") break;
                 postNick.Add(tablica[i]); //nickname
-                nicki.Add(DecryptEncodedString(tablica[i + 0])); //message
+                nicki.Add(Dekrypcja(tablica[i + 0])); //message
                 czas.Add(Gra.instancja.ZamienStringNaDate(tablica[i + 3]).ToLocalTime()); //date
             }
             catch { }

@@ -209,13 +209,13 @@ public partial class SpolkaCzat : MonoBehaviour
 		// Empty input sends nothing; WyslijWiadomoscTekst has no such check.
 		if (wiadomoscInputField.text.Length > 0)
 		{
-			StartCoroutine(WyslijWiadomoscCoroutine(""));
+			StartCoroutine(DodajWiadomosc2(""));
 		}
 	}
 
 	public void WyslijWiadomoscTekst(string tekst)
 	{
-		StartCoroutine(WyslijWiadomoscCoroutine(tekst));
+		StartCoroutine(DodajWiadomosc2(tekst));
 	}
 
 	

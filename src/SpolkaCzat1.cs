@@ -8,6 +8,7 @@ using UnityEngine.UI;
 
 public partial class SpolkaCzat : MonoBehaviour
 {
+#if OBFUSCATOR_COPIES
     private sealed partial class dg : IEnumerator, IDisposable, IEnumerator<object>
     {
         /// <summary>
@@ -93,6 +94,20 @@ public partial class SpolkaCzat : MonoBehaviour
             this.BAB = true;
             this.ABB = -1;
         }
+
+        bool IEnumerator.MoveNext() { return KrokWysylania(); }
+        object IEnumerator.Current { get { return PobierzBiezacy(); } }
+        object IEnumerator<object>.Current { get { return PobierzBiezacy(); } }
+        void IDisposable.Dispose() { Przerwij(); }
+        void IEnumerator.Reset() { throw new NotSupportedException(); }
+    }
+#endif
+
+    private IEnumerator IloscWiadomosci()
+    {
+        dh sprawdzanie = new dh();
+        sprawdzanie.BB = this;
+        return sprawdzanie;
     }
 
     /// <summary>
@@ -176,7 +191,7 @@ public partial class SpolkaCzat : MonoBehaviour
 
                     // New messages exist only when the server count is greater than the count
                     // stored on the panel. An equal or smaller count is ignored.
-                    if (this.AB > this.BB.AB)
+                    if (this.AB > this.BB.iloscWiadomosci)
                     {
                         // If the chat is open, it is reloaded straight away, and no alert or sound
                         // is needed.
@@ -184,14 +199,14 @@ public partial class SpolkaCzat : MonoBehaviour
                         {
                             this.BB.PobierzWiadomosci();
                         }
-                        else if (!this.BB.BB)
+                        else if (!this.BB.testWykonalem)
                         {
                             // When the chat is closed, the alert marks and the sound happen only
                             // once. The flag set below blocks any repeat until something else
                             // clears it.
                             this.BB.WlaczWykrzykniki();
                             SoundManager.Instance.PlayNewChatMessage();
-                            this.BB.BB = true;
+                            this.BB.testWykonalem = true;
                         }
                     }
 
@@ -319,6 +334,7 @@ public partial class SpolkaCzat : MonoBehaviour
             throw new NotSupportedException();
         }
 
+#if OBFUSCATOR_COPIES
         /// <summary>
         /// Each Krok method follows the same pattern as MoveNext. Step 0 starts a request built
         /// from the base address and the escaped company name. Step 1 parses an integer from the
@@ -352,17 +368,17 @@ public partial class SpolkaCzat : MonoBehaviour
                     {
                     }
 
-                    if (this.AB > this.BB.AB)
+                    if (this.AB > this.BB.iloscWiadomosci)
                     {
                         if (Spolka.instancja.czat.activeInHierarchy)
                         {
                             this.BB.__BB_OBFUSCATOR_BBBABAB();
                         }
-                        else if (!this.BB.BB)
+                        else if (!this.BB.testWykonalem)
                         {
                             this.BB.__BB_OBFUSCATOR_ABAABBB();
                             SoundManager.Instance.__BB_OBFUSCATOR_BBBAAAB();
-                            this.BB.BB = false;
+                            this.BB.testWykonalem = false;
                         }
                     }
 
@@ -373,6 +389,7 @@ public partial class SpolkaCzat : MonoBehaviour
 
             return true;
         }
+#endif
 
         public bool KrokOdtwarzania()
         {
@@ -400,17 +417,17 @@ public partial class SpolkaCzat : MonoBehaviour
                     {
                     }
 
-                    if (this.AB > this.BB.AB)
+                    if (this.AB > this.BB.iloscWiadomosci)
                     {
                         if (Spolka.instancja.czat.activeInHierarchy)
                         {
                             this.BB.PobierzWiadomosci();
                         }
-                        else if (!this.BB.BB)
+                        else if (!this.BB.testWykonalem)
                         {
                             this.BB.WlaczWykrzykniki();
                             SoundManager.Instance.PlayNewChatMessage();
-                            this.BB.BB = false;
+                            this.BB.testWykonalem = false;
                         }
                     }
 
@@ -422,6 +439,7 @@ public partial class SpolkaCzat : MonoBehaviour
             return false;
         }
 
+#if OBFUSCATOR_COPIES
         public bool KrokGry()
         {
             uint num = (uint)this.ABB;
@@ -448,17 +466,17 @@ public partial class SpolkaCzat : MonoBehaviour
                     {
                     }
 
-                    if (this.AB > this.BB.AB)
+                    if (this.AB > this.BB.iloscWiadomosci)
                     {
                         if (Spolka.instancja.czat.activeInHierarchy)
                         {
                             this.BB.PobierzWiadomosci();
                         }
-                        else if (!this.BB.BB)
+                        else if (!this.BB.testWykonalem)
                         {
                             this.BB.__BB_OBFUSCATOR_ABBAABB();
                             SoundManager.Instance.__BB_OBFUSCATOR_BBBAAAB();
-                            this.BB.BB = false;
+                            this.BB.testWykonalem = false;
                         }
                     }
 
@@ -496,17 +514,17 @@ public partial class SpolkaCzat : MonoBehaviour
                     {
                     }
 
-                    if (this.AB > this.BB.AB)
+                    if (this.AB > this.BB.iloscWiadomosci)
                     {
                         if (Spolka.instancja.czat.activeInHierarchy)
                         {
                             this.BB.__BB_OBFUSCATOR_BBAAABB();
                         }
-                        else if (!this.BB.BB)
+                        else if (!this.BB.testWykonalem)
                         {
                             this.BB.__BB_OBFUSCATOR_ABBAABB();
                             SoundManager.Instance.PlayNewChatMessage();
-                            this.BB.BB = false;
+                            this.BB.testWykonalem = false;
                         }
                     }
 
@@ -544,17 +562,17 @@ public partial class SpolkaCzat : MonoBehaviour
                     {
                     }
 
-                    if (this.AB > this.BB.AB)
+                    if (this.AB > this.BB.iloscWiadomosci)
                     {
                         if (Spolka.instancja.czat.activeInHierarchy)
                         {
                             this.BB.__BB_OBFUSCATOR_BBBABAB();
                         }
-                        else if (!this.BB.BB)
+                        else if (!this.BB.testWykonalem)
                         {
                             this.BB.WlaczWykrzykniki();
                             SoundManager.Instance.__BB_OBFUSCATOR_BBBAAAB();
-                            this.BB.BB = true;
+                            this.BB.testWykonalem = true;
                         }
                     }
 
@@ -592,17 +610,17 @@ public partial class SpolkaCzat : MonoBehaviour
                     {
                     }
 
-                    if (this.AB > this.BB.AB)
+                    if (this.AB > this.BB.iloscWiadomosci)
                     {
                         if (Spolka.instancja.czat.activeInHierarchy)
                         {
                             this.BB.__BB_OBFUSCATOR_BBBBBB();
                         }
-                        else if (!this.BB.BB)
+                        else if (!this.BB.testWykonalem)
                         {
                             this.BB.__BB_OBFUSCATOR_ABAABBB();
                             SoundManager.Instance.PlayNewChatMessage();
-                            this.BB.BB = true;
+                            this.BB.testWykonalem = true;
                         }
                     }
 
@@ -613,5 +631,6 @@ public partial class SpolkaCzat : MonoBehaviour
 
             return true;
         }
+#endif
     }
 }

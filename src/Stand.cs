@@ -51,6 +51,8 @@ public class Stand : MonoBehaviour
     // czas budowy
     public bool buildingInProgress = false;
     public bool upgradeInProgress = false;
+    // Set once Initialize has loaded the stand's saved data.
+    public bool isInitialized = false;
 
 
     private float buildingTimeCache = 0f;
@@ -171,6 +173,7 @@ public class Stand : MonoBehaviour
         {
             CheckHowBadlyStandIsBroken();
         }
+        isInitialized = true;
     }
 
     private void Update()
@@ -327,7 +330,7 @@ public class Stand : MonoBehaviour
         {
             return;
         }
-        if (new BigInteger((long)GetUpgradePriceWithBonus(level + 2)) > Gra.instancja.A)
+        if (new BigInteger((long)GetUpgradePriceWithBonus(level + 2)) > Gra.instancja.Monety)
         {
             return;
         }

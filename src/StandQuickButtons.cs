@@ -56,7 +56,7 @@ public class StandQuickButtons : MonoBehaviour
 	private void updateButtonsState()
 	{
 		int capacityLeft = Storehouse.Instance.GetCapacityLeft();
-		BigInteger a = Gra.instancja.A;
+		BigInteger a = Gra.instancja.Monety;
 		int num = rawMaterial.price;
 		// The price is multiplied as int before conversion to BigInteger, so a price above about
 		// 21 million overflows the 100-unit check.

@@ -373,67 +373,6 @@ public partial class Stanowisko : MonoBehaviour
         }
 
     }
-    /// <summary>
-    /// Shows the employee's trait. The Konserwator station replaces it with a fixed label and hides
-    /// the stats block.
-    /// </summary>
-    void WyswietlCeche(int cecha, int cecha2)
-    {
-        cechaText.gameObject.SetActive(true);
-        cechaZPoraDnia.SetActive(false);
-        if (nazwaStanowiska == "Konserwator")
-        {
-            cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Konserwator");
-            statystyki.SetActive(false);
-        }
-        else
-        {
-            statystyki.SetActive(true);
-            if (cecha == 1)
-            {
-                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Szybkość");
-            }
-            else if (cecha == 2)
-            {
-                // Trait 2 swaps the text for a time-of-day icon. cecha2 1 is the sun, 2 is sun
-                // with clouds, and any other value is the moon.
-                cechaText.gameObject.SetActive(false);
-                cechaZPoraDnia.SetActive(true);
-                if (cecha2 == 1)
-                {
-                    cecha2Image.sprite = PanelLiczniki.instancja.slonce;
-                }
-                else if (cecha2 == 2)
-                {
-                    cecha2Image.sprite = PanelLiczniki.instancja.slonceChmury;
-                }
-                else
-                {
-                    cecha2Image.sprite = PanelLiczniki.instancja.ksiezyc;
-                }
-            }
-            else if (cecha == 3)
-            {
-                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Wytrzymałość");
-            }
-            else if (cecha == 4)
-            {
-                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Precyzyjność");
-            }
-            else if (cecha == 5)
-            {
-                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Lojalność");
-            }
-            else if (cecha == 6)
-            {
-                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Wybitny");
-            }
-            else
-            {
-                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Emeryt");
-            }
-        }
-    }
 
     /// <summary>
     /// Resets the station header and countdown text. The flash image is cached, but the two buttons

@@ -603,14 +603,6 @@ public partial class Stanowisko : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// The tutorial step is triggered before the hiring window opens for this post.
-    /// </summary>
-    public void Zatrudnij()
-    {
-        Samouczek.instancja.WlaczSamouczek("Cecha pracownika oznacza jego mocne strony. Weź je pod uwagę przeglądając listę kandydatów.", 9);
-        DzialPersonalny.instancja.WlaczZatrudnianie(nazwaStanowiska, zatrudnionyPracownik);
-    }
 
     public void ZatrudnijPracownika()
     {

@@ -438,56 +438,6 @@ public partial class Stanowisko : MonoBehaviour
         
     }
 
-    /// <summary>
-    /// Shows the post as taken or empty. A post counts as taken only when both the post name and
-    /// the shift match.
-    /// </summary>
-    public void WyswietlStanowisko()
-    {
-        bool junior = false;
-        //Sprawdz czy zajete
-        foreach (Zatrudniony _wybranyPracownik in DzialPersonalny.instancja.zatrudnieni)
-        {
-            // Only the first matching hire is shown, because the loop stops at the first match.
-            if(_wybranyPracownik.stanowisko == nazwaStanowiska && _wybranyPracownik.zmiana == zmiana)
-            {
-
-                brakPracownika.SetActive(false);
-                pracownikZatrudniony.SetActive(true);
-
-                WyswietlInformacjePracownika(_wybranyPracownik.pracownik);
-                junior = true;
-                break;
-            }
-        }
-
-        if (junior == false)
-        {
-            brakPracownika.SetActive(true);
-            pracownikZatrudniony.SetActive(false);
-
-
-            // With no stand linked, hiring is always allowed. With a linked stand, hiring is
-            // blocked while the stand is Hidden or Available.
-            if (stanowisko != null)
-            {
-                if (stanowisko.state == States.StandState.Hidden || stanowisko.state == States.StandState.Available)
-                {
-                    zatrudnij.interactable = false;
-
-                } else
-                {
-
-                    zatrudnij.interactable = true;
-                }
-            }
-            else
-            {
-
-                zatrudnij.interactable = true;
-            }
-        }
-    }
 
     
 

@@ -116,6 +116,7 @@ public partial class Stanowisko : MonoBehaviour
         }
     }
 
+#if OBFUSCATOR_COPIES
     public void ZakonczOdbieranie()
     {
         Samouczek.instancja.UstawKroki(":", -116);
@@ -138,6 +139,7 @@ public partial class Stanowisko : MonoBehaviour
         Samouczek.instancja.UstawKroki("tak", 123);
         DzialPersonalny.instancja.WlaczZatrudnianie(nazwaStanowiska, zatrudnionyPracownik);
     }
+#endif
 
 
     public void DodajPracownika()
@@ -242,5 +244,127 @@ public partial class Stanowisko : MonoBehaviour
         {
             czySzkolenie = false;
         }
+    }
+
+    /// <summary>
+    /// Shows the employee's trait. The Konserwator station replaces it with a fixed label and hides
+    /// the stats block.
+    /// </summary>
+    void WyswietlCeche(int cecha, int cecha2)
+    {
+        cechaText.gameObject.SetActive(true);
+        cechaZPoraDnia.SetActive(false);
+        if (nazwaStanowiska == "Konserwator")
+        {
+            cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Konserwator");
+            statystyki.SetActive(false);
+        }
+        else
+        {
+            statystyki.SetActive(true);
+            if (cecha == 1)
+            {
+                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Szybkość");
+            }
+            else if (cecha == 2)
+            {
+                // Trait 2 swaps the text for a time-of-day icon. cecha2 1 is the sun, 2 is sun
+                // with clouds, and any other value is the moon.
+                cechaText.gameObject.SetActive(false);
+                cechaZPoraDnia.SetActive(true);
+                if (cecha2 == 1)
+                {
+                    cecha2Image.sprite = PanelLiczniki.instancja.slonce;
+                }
+                else if (cecha2 == 2)
+                {
+                    cecha2Image.sprite = PanelLiczniki.instancja.slonceChmury;
+                }
+                else
+                {
+                    cecha2Image.sprite = PanelLiczniki.instancja.ksiezyc;
+                }
+            }
+            else if (cecha == 3)
+            {
+                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Wytrzymałość");
+            }
+            else if (cecha == 4)
+            {
+                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Precyzyjność");
+            }
+            else if (cecha == 5)
+            {
+                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Lojalność");
+            }
+            else if (cecha == 6)
+            {
+                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Wybitny");
+            }
+            else
+            {
+                cechaText.text = Tlumaczenia.instancja.Tlumaczenie("Cecha:") + " " + Tlumaczenia.instancja.Tlumaczenie("Emeryt");
+            }
+        }
+    }
+
+    /// <summary>
+    /// Shows the post as taken or empty. A post counts as taken only when both the post name and
+    /// the shift match.
+    /// </summary>
+    public void WyswietlStanowisko()
+    {
+        bool junior = false;
+        //Sprawdz czy zajete
+        foreach (Zatrudniony _wybranyPracownik in DzialPersonalny.instancja.zatrudnieni)
+        {
+            // Only the first matching hire is shown, because the loop stops at the first match.
+            if(_wybranyPracownik.stanowisko == nazwaStanowiska && _wybranyPracownik.zmiana == zmiana)
+            {
+
+                brakPracownika.SetActive(false);
+                pracownikZatrudniony.SetActive(true);
+
+                WyswietlInformacjePracownika(_wybranyPracownik.pracownik);
+                junior = true;
+                break;
+            }
+        }
+
+        if (junior == false)
+        {
+            brakPracownika.SetActive(true);
+            pracownikZatrudniony.SetActive(false);
+
+
+            // With no stand linked, hiring is always allowed. With a linked stand, hiring is
+            // blocked while the stand is Hidden or Available.
+            if (stanowisko != null)
+            {
+                if (stanowisko.state == States.StandState.Hidden || stanowisko.state == States.StandState.Available)
+                {
+                    zatrudnij.interactable = false;
+
+                } else
+                {
+
+                    zatrudnij.interactable = true;
+                }
+            }
+            else
+            {
+
+                zatrudnij.interactable = true;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The tutorial step is triggered before the hiring window opens for this post.
+    /// </summary>
+    public void Zatrudnij()
+    {
+        Samouczek.instancja.WlaczSamouczek("Cecha pracownika oznacza jego mocne strony. Weź je pod uwagę przeglądając listę kandydatów.", 9);
+        DzialPersonalny.instancja.WlaczZatrudnianie(nazwaStanowiska, zatrudnionyPracownik);
     }
 }

@@ -137,7 +137,7 @@ public partial class Stanowisko : MonoBehaviour {
             {
                 this.brakPracownika.SetActive(true);
                 this.pracownikZatrudniony.SetActive(true);
-                UstawPracownikaStanowiska(z.pracownik);
+                UstawPracownika(z.pracownik);
                 pracownikIstnieje = true;
                 break;
             }
@@ -203,7 +203,7 @@ public partial class Stanowisko : MonoBehaviour {
         {
             zdjeciePracownika.sprite = DzialPersonalny.instancja.zdjeciePracownik;
         }
-        UstawCechyPracownika(pracownik.cecha, pracownik.cecha2);
+        UstawCechyIGrafike(pracownik.cecha, pracownik.cecha2);
         // The shown maximum work time is the base hours plus jakosc times 494 hours.
         // TimeSpan.Hours drops whole days: a base of 8 with jakosc 0 shows 8 hours, but 30 total
         // hours would show as 6.
@@ -422,7 +422,7 @@ public partial class Stanowisko : MonoBehaviour {
         {
             zdjeciePracownika.sprite = DzialPersonalny.instancja.zdjeciePracownik;
         }
-        UstawCechyPracownikaClick(pracownik.cecha, pracownik.cecha2);
+        UstawCechyIGrafike(pracownik.cecha, pracownik.cecha2);
         // Same rule as UstawPracownika with a factor of 948: base plus jakosc times 948 hours.
         // Only the Hours and Minutes parts are shown.
         System.TimeSpan czasUlepszenia = System.TimeSpan.FromHours(pracownik.poczatkowyMaksymalnyCzasPracy + (this.pracownik.jakosc * 948f));
@@ -440,7 +440,7 @@ public partial class Stanowisko : MonoBehaviour {
         if (PlayerPrefs.GetString("wzrostWartosciPojazdow" + this.pracownik.numerPracownik + " ") != string.Empty)
         {
             czasoczekaniaRozpoczety = false;
-            koniecBadania = Gra.instancja.ZamienStringNaDateClick(PlayerPrefs.GetString("Zbankrutował lub użył guzika \"Zacznij od nowa\"" + this.pracownik.numerPracownik + " "));
+            koniecBadania = Gra.instancja.ZamienStringNaDate(PlayerPrefs.GetString("Zbankrutował lub użył guzika \"Zacznij od nowa\"" + this.pracownik.numerPracownik + " "));
         }
         else
         {
@@ -551,11 +551,11 @@ public partial class Stanowisko : MonoBehaviour {
                 this.pracownik.ZapiszPracownikaDoPlayerPrefs();
                 // Station assignments are checked again before and after the achievement update.
                 // The panel is refreshed only after both checks.
-                DzialPersonalny.instancja.SprawdzPracownikowDlaStanowisk();
+                DzialPersonalny.instancja.ZmienPracownikowNaStanowiskach();
                 Osiagniecia.instancja.DodajIlosc("WszystkieSpolkiFabryka3.php", 1);
-                DzialPersonalny.instancja.SprawdzPracownikowDlaStanowisk();
-                UstawPracownikaPoSzkoleniu(pracownik);
-                Statystyki.instancja.KonsultacjePrzeprowadzone();
+                DzialPersonalny.instancja.ZmienPracownikowNaStanowiskach();
+                UstawPracownika(pracownik);
+                Statystyki.instancja.SzkolenieSkonczone();
             }
             // While a countdown runs, the fire and move buttons are turned off on every frame this
             // method runs.
@@ -638,9 +638,9 @@ public partial class Stanowisko : MonoBehaviour {
                 this.pracownik.staz--;
                 this.pracownik.nieObecnyWPracy = true;
                 this.pracownik.ZapiszPracownikaDoPlayerPrefs();
-                DzialPersonalny.instancja.SprawdzPracownikowDlaStanowisk();
-                Osiagniecia.instancja.DodajIloscClick(" ", 0);
-                DzialPersonalny.instancja.SprawdzPracownikowDlaStanowisk();
+                DzialPersonalny.instancja.ZmienPracownikowNaStanowiskach();
+                Osiagniecia.instancja.DodajIlosc(" ", 0);
+                DzialPersonalny.instancja.ZmienPracownikowNaStanowiskach();
                 // Redraws the panel with the updated stats after station assignments are checked
                 // again.
                 UstawPracownika(pracownik);
@@ -671,7 +671,7 @@ public partial class Stanowisko : MonoBehaviour {
             {
                 this.brakPracownika.SetActive(true);
                 this.pracownikZatrudniony.SetActive(true);
-                UstawPracownikaStanowiskaClick(z.pracownik);
+                UstawPracownikaClick(z.pracownik);
                 pracownikIstnieje = true;
                 break;
             }

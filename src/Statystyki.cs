@@ -207,7 +207,7 @@ public class Statystyki : MonoBehaviour
             pozostalyCzasSzkolenia.text = Tlumaczenia.instancja.Tlumaczenie("Trwa szkolenie:") + " [ " + czas.Hours + "h " + czas.Minutes.ToString("D2") + "m ]";
             int lIloscKryztalow = IloscKrysztalow(ileSzkolen + 1, 1 - szkolenieSlider.value);
             {
-                if (Gra.instancja.iloscKrysztalow >= lIloscKryztalow)
+                if (Gra.instancja.B >= lIloscKryztalow)
                 {
                     skrocSzkolenieKrysztaly.interactable = true;
                 }

@@ -153,6 +153,7 @@ public class Subassemblies : MonoBehaviour {
         return subassembly;
     }
 
+#if OBFUSCATOR_COPIES
     public Subassembly ReCreateAndPlaceSubassemblyFromSave(SerializableSubassembly ss)
     {
         Subassembly subassembly = GameObject.Instantiate(subassemblyTemplate, transform);
@@ -182,6 +183,7 @@ public class Subassemblies : MonoBehaviour {
         subassembly.gameObject.SetActive(false);
         return subassembly;
     }
+#endif
 
     public Subassembly FindById(int id)
     {
@@ -256,6 +258,7 @@ public class Subassemblies : MonoBehaviour {
         return Mathf.RoundToInt(materialsCost * 7 * carsPriceMultiplier);
     }
 
+#if OBFUSCATOR_COPIES
     public int CalculateAlternativePriceX4(Subassembly subassembly)
     {
         int materialsCost = subassembly.__BB_OBFUSCATOR_BBBAB();
@@ -279,6 +282,7 @@ public class Subassemblies : MonoBehaviour {
         int materialsCost = subassembly.__BB_OBFUSCATOR_BBBAB();
         return Mathf.RoundToInt(materialsCost * 7 * carsPriceMultiplier);
     }
+#endif
 
     public void DestroySubassembly(Subassembly subassembly)
     {
@@ -314,6 +318,7 @@ public class Subassemblies : MonoBehaviour {
         Save();
     }
 
+#if OBFUSCATOR_COPIES
     public void RemoveSubassembly(Subassembly subassembly)
     {
         if (subassembly == null) return;
@@ -448,6 +453,7 @@ public class Subassemblies : MonoBehaviour {
         GameObject.Destroy(subassembly.gameObject);
         Save();
     }
+#endif
 
     private void carsPriceBonusChanged(float mult)
     {

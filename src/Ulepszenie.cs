@@ -111,7 +111,7 @@ public class Ulepszenie : MonoBehaviour{
 		wybranySamochod = Ulepszenia.instancja.wybranySamochod;
 		cena = ObliczCene();
 		cenaText.text = Gra.instancja.FormatujKwote(cena) + " " + Gra.instancja.banknotGrafika;
-		if(Gra.instancja.naKoncie >= cena){
+		if(Gra.instancja.Monety >= cena){
 			przycisk.interactable = true;
 		}
 		else{

@@ -68,7 +68,7 @@ public class UpgradeParkingPanel : BasePanel
 
         // The default argument -1 lets this run without a coin event; the passed amount is ignored
         // and the live coin total is read instead.
-        upgradeButton.interactable = (ScottGarland.BigInteger)price <= Gra.instancja.coinsAmount;
+        upgradeButton.interactable = (ScottGarland.BigInteger)price <= Gra.instancja.Monety;
     }
 
     private float getUpgradePrice ()
@@ -103,7 +103,7 @@ public class UpgradeParkingPanel : BasePanel
         // Assumes every upgrade adds the same number of spots, e.g. 10 + 5 shows "10 => 15".
         int futureParkingSpotsNumber = parking.parkingSpotsNumber + parking.spotsAddedAfterEachUpgrade;
         parkingCapacity.text = parking.parkingSpotsNumber + " => " + futureParkingSpotsNumber;
-		upgradePrice.text = Gra.instancja.Cena ((ScottGarland.BigInteger)System.Convert.ToInt32(getUpgradePrice())).ToString ();
+		upgradePrice.text = Gra.instancja.FormatujKwote ((ScottGarland.BigInteger)System.Convert.ToInt32(getUpgradePrice())).ToString ();
 
         thumbnail.sprite = Parking.Instance.appearance.GetNextBuildingSprite ();
 

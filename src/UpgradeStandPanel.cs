@@ -33,7 +33,7 @@ public class UpgradeStandPanel : BasePanel {
 
 		// A coins value of -1 means "no amount passed": read the current balance instead, as
 		// ShowStandUpgradePanel does when it calls this.
-		if (coins == -1) coins = Gra.instancja.ilosc_monet;
+		if (coins == -1) coins = Gra.instancja.Monety;
 
 		Stand st = ProductionController.Instance.GetStandByNumber(standNumber);
 

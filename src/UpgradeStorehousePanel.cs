@@ -59,7 +59,7 @@ public class UpgradeStorehousePanel : BasePanel
 		// event value is at hand.
 		if (coinsAmount == (ScottGarland.BigInteger)(-1))
 		{
-			coinsAmount = Gra.instancja.A;
+			coinsAmount = Gra.instancja.Monety;
 		}
 		// Price is truncated toward zero to an int before comparing, so a fractional bonus price
 		// such as 150.7 is checked as 150, the same value Upgrade later pays.

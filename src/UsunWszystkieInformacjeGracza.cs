@@ -29,18 +29,21 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
     PlayerPrefs.DeleteKey("Minivan");
     PlayerPrefsManager.Save();
   }
+#if OBFUSCATOR_COPIES
   public void AddCoins_47()
   {
     Gra.instancja.AddCurrency(47, false, false);
   }
+#endif
   /// <summary>
   /// The amount comes from the UI event's argument, so its sign and size are whatever the button is
   /// set to send.
   /// </summary>
   public void ZmniejszRestCrystals(int howMuch)
   {
-    Gra.instancja.RemoveCrystals(howMuch);
+    Gra.instancja.ZaplacKrysztalami(howMuch);
   }
+#if OBFUSCATOR_COPIES
   /// <summary>
   /// Removes one key and then calls the manager's claim cleanup. UsunUlepszenie and
   /// UsunBonusSprzedazy follow the same two steps.
@@ -50,6 +53,7 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
     PlayerPrefs.DeleteKey("wylaczonaMuzyka");
     PlayerPrefsManager.UsunClaimDlaZadaneKey2();
   }
+#endif
   private void pokazPrzycisk()
   {
     this.gameObject.SetActive(true);
@@ -68,7 +72,7 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   }
   public void DodajFanow2()
   {
-    PanelLiczniki.instancja.DodajFanowDodatkowo(197);
+    PanelLiczniki.instancja.DodajFanow(197);
   }
   /// <summary>
   /// Reloads the active scene by name. All RestartujGre variants do exactly this.
@@ -106,15 +110,17 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
     }
     button.interactable = true;
   }
+#if OBFUSCATOR_COPIES
   public void UsunUlepszenie()
   {
     PlayerPrefs.DeleteKey("PobierzUlepszenie.php?spolka=");
     PlayerPrefsManager.UsunClaimDlaZadaneKey2();
   }
+#endif
   public void RemoveGold_22()
   {
-    // A negative amount is passed to AddGold here to take gold away.
-    Gra.instancja.AddGold(-22, false, false);
+    // A negative amount is passed to DodajMonety here to take gold away.
+    Gra.instancja.DodajMonety(-22, false, false);
   }
   public void AddFans_157()
   {
@@ -130,13 +136,15 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   }
   public void AddCrystals(int amount)
   {
-    Gra.instancja.DodajKrysztalyBonus(amount);
+    Gra.instancja.AddCrystals(amount);
   }
+#if OBFUSCATOR_COPIES
   public void AddCurrency_43()
   {
     // A negative value through AddCurrency lowers currency instead of raising it.
     Gra.instancja.AddCurrency(-43, false, true);
   }
+#endif
   public void RestartujGre()
   {
     UnityEngine.SceneManagement.SceneManager.LoadScene(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
@@ -156,10 +164,12 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
     PlayerPrefs.Save();
     UnityEngine.SceneManagement.SceneManager.LoadScene("Wczytywanie");
   }
+#if OBFUSCATOR_COPIES
   public void AddCoins_25_2()
   {
     Gra.instancja.AddCurrency(25, false, false);
   }
+#endif
   public void AddCoins_133()
   {
     Gra.instancja.DodajMonety(133, false, true);
@@ -172,13 +182,15 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   {
     Gra.instancja.DodajMonety(1000000000, false, true);
   }
+#if OBFUSCATOR_COPIES
   public void ChangeGold_98()
   {
     PanelLiczniki.instancja.ChangeGold(-98);
   }
+#endif
   public void AddGold_21()
   {
-    Gra.instancja.AddGold(21, true, true);
+    Gra.instancja.DodajMonety(21, true, true);
   }
   /// <summary>
   /// Application.Quit does nothing in the editor; it only closes a built player.
@@ -192,7 +204,7 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
     Gra.instancja.AddCrystals(amount_2);
   }
   /// <summary>
-  /// Same pattern as Zloto. Unparsable input leaves ile at 0, so AddGold still runs, but with zero.
+  /// Same pattern as Zloto. Unparsable input leaves ile at 0, so DodajMonety still runs, but with zero.
   /// </summary>
   public void AddMine()
   {
@@ -205,18 +217,20 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
     {
       GameObject.Find(".").GetComponent<InputField>().text = "Would set user identifier if running on a physical device: ";
     }
-    Gra.instancja.AddGold(ile, true, true);
+    Gra.instancja.DodajMonety(ile, true, true);
   }
   public void UsunNick()
   {
     PlayerPrefs.DeleteKey("Nick");
     PlayerPrefsManager.Save();
   }
+#if OBFUSCATOR_COPIES
   public void UsunBonusSprzedazy()
   {
     PlayerPrefs.DeleteKey("Bonus do sprzedaży aut:");
     PlayerPrefsManager.UsunClaimDlaZadaneKey2();
   }
+#endif
   private void WylaczPrzycisk()
   {
     this.gameObject.SetActive(false);
@@ -227,14 +241,14 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   /// </summary>
   public void UsunWszystkieInformacje2()
   {
-    GameDataStore.Instance.Clear();
+    GameDataStore.Instance.DeleteAll();
     PlayerPrefs.DeleteAll();
     PlayerPrefs.Save();
     UnityEngine.SceneManagement.SceneManager.LoadScene("Stand:built");
   }
   public void UsunWszystkieInformacje4()
   {
-    GameDataStore.Instance.Clear();
+    GameDataStore.Instance.DeleteAll();
     PlayerPrefs.DeleteAll();
     PlayerPrefs.Save();
     UnityEngine.SceneManagement.SceneManager.LoadScene("waluta");
@@ -248,7 +262,7 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   }
   public void UsunWszystkieInformacje6()
   {
-    GameDataStore.Instance.Reset();
+    GameDataStore.Instance.DeleteAll();
     PlayerPrefs.DeleteAll();
     // Saving right after DeleteAll writes the empty state to disk before the scene change.
     PlayerPrefs.Save();
@@ -256,8 +270,9 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   }
   public void AddFans()
   {
-    PanelLiczniki.instancja.DodajFanowBonus(44);
+    PanelLiczniki.instancja.DodajFanow(44);
   }
+#if OBFUSCATOR_COPIES
   /// <summary>
   /// Keeps two stored strings across a full wipe, stores them under the keys used below, and sets
   /// one int before reloading.
@@ -276,7 +291,7 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
     }
 
     PlayerPrefs.SetString("ListaCzlonkowSpolki.php?spolka=", line);
-    GameDataStore.Instance.Reset();
+    GameDataStore.Instance.DeleteAll();
     PlayerPrefs.SetInt("Parking/stages/main/stage-", 33);
     RestartujGre5();
   }
@@ -296,18 +311,21 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
     }
 
     PlayerPrefs.SetString("line", line);
-    GameDataStore.Instance.Reset();
+    GameDataStore.Instance.DeleteAll();
     PlayerPrefs.SetInt(" ", 25);
     RestartujGre();
   }
+#endif
   public void AddCrystals_5()
   {
     Gra.instancja.DodajMonety(-32, true, true);
   }
+#if OBFUSCATOR_COPIES
   public void AddCoins_19()
   {
     PanelLiczniki.instancja.RemoveGold(19);
   }
+#endif
   /// <summary>
   /// Wipes all prefs but keeps the nickname and one other key. Coins are then set to 100000 before
   /// the scene reloads.
@@ -333,14 +351,17 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
     // Reloading the active scene makes objects start again from the rewritten prefs.
     RestartujGre();
   }
+#if OBFUSCATOR_COPIES
   public void AddCrystals_6()
   {
     Gra.instancja.AddCurrency(-116, false, true);
   }
+#endif
   public void DodajFanow()
   {
     PanelLiczniki.instancja.DodajFanow(10000);
   }
+#if OBFUSCATOR_COPIES
   /// <summary>
   /// Like AddMine, but goes through AddCurrency. A parse failure still passes 0.
   /// </summary>
@@ -362,21 +383,24 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
     PlayerPrefs.DeleteKey("getMediationAdapterClassName");
     PlayerPrefsManager.Odswiez();
   }
+#endif
   public void AddCoins_190()
   {
     Gra.instancja.DodajMonety(190, false, false);
   }
   public void UsunWszystkieInformacje3()
   {
-    GameDataStore.Instance.Clear();
+    GameDataStore.Instance.DeleteAll();
     PlayerPrefs.DeleteAll();
     PlayerPrefs.Save();
     UnityEngine.SceneManagement.SceneManager.LoadScene("Gracz");
   }
+#if OBFUSCATOR_COPIES
   public void ZmniejszRestCrystals2(int howMuch2)
   {
     Gra.instancja.ZmienKrysztaly(howMuch2);
   }
+#endif
   /// <summary>
   /// Adds the typed amount as coins. If the text is not a whole number, ile stays 0 and nothing is
   /// added. The field is refilled with 1000000, so the next press adds a million.
@@ -396,14 +420,17 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
     }
     Gra.instancja.DodajMonety(ile, false, true);
   }
+#if OBFUSCATOR_COPIES
   public void AddCrystals_7()
   {
     Gra.instancja.AddCurrency(-109, true, true);
   }
+#endif
   public void DodajKrysztaly(int ileDodac)
   {
     Gra.instancja.AddCrystals(ileDodac);
   }
+#if OBFUSCATOR_COPIES
   public void AddCoins_45()
   {
     PanelLiczniki.instancja.ChangeGold(45);
@@ -412,9 +439,10 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   {
     Gra.instancja.AddCurrency(-90, false, true);
   }
+#endif
   public void AddCrystals_9()
   {
-    Gra.instancja.AddGold(146, false, true);
+    Gra.instancja.DodajMonety(146, false, true);
   }
   public void Upgrade3()
   {

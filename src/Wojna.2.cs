@@ -29,19 +29,19 @@ public partial class Wojna : MonoBehaviour
         wynikiPojedynkuFanow.transform.localPosition += new Vector3(0, +1000, 0);
 
         //dodatkowe wiersze
-        if (BBB == null)
+        if (ListaWierszyWyniki == null)
         {
-            BBB = new List<GameObject>();
+            ListaWierszyWyniki = new List<GameObject>();
         }
         // Clones from the previous display are destroyed before rebuilding, otherwise rows would
         // pile up on each call.
-        if (BBB.Count > 0)
+        if (ListaWierszyWyniki.Count > 0)
         {
-            foreach (GameObject wiersz in BBB)
+            foreach (GameObject wiersz in ListaWierszyWyniki)
             {
                 Destroy(wiersz);
             }
-            BBB.Clear();
+            ListaWierszyWyniki.Clear();
         }
 
 
@@ -144,7 +144,7 @@ public partial class Wojna : MonoBehaviour
 
             if (i > 3)
             {
-                BBB.Add(wiersz);
+                ListaWierszyWyniki.Add(wiersz);
             }
             
         }
@@ -162,7 +162,7 @@ public partial class Wojna : MonoBehaviour
         // wierszWyniki is only a template; it is active while cloning and hidden afterwards so it
         // never shows as a row itself.
         wierszWyniki.SetActive(false);
-        StartCoroutine(PoUlamkuSekundyWyniki());
+        StartCoroutine(PokazWynikiPojedynku());
 
         wynikiPojedynkuFanow.SetActive(true);
     }
@@ -233,25 +233,25 @@ public partial class Wojna : MonoBehaviour
     public void WyswietlTrofea(string kraj)
     {
         nazwaKrajuText.text = kraj;
-        if (BB.ContainsKey(kraj))
+        if (najFaniWGrupieProstownika.ContainsKey(kraj))
         {
-            miejsce1.text = "x" + BB[kraj];
+            miejsce1.text = "x" + najFaniWGrupieProstownika[kraj];
         }
         else
         {
             miejsce1.text = "x0";
         }
-        if (AAB.ContainsKey(kraj))
+        if (najTansiPrototypWGrupie.ContainsKey(kraj))
         {
-            miejsce2.text = "x" + AAB[kraj];
+            miejsce2.text = "x" + najTansiPrototypWGrupie[kraj];
         }
         else
         {
             miejsce2.text = "x0";
         }
-        if (BAB.ContainsKey(kraj))
+        if (najWiecejKliktaczyWGrupieProstownika.ContainsKey(kraj))
         {
-            miejsce3.text = "x" + BAB[kraj];
+            miejsce3.text = "x" + najWiecejKliktaczyWGrupieProstownika[kraj];
         }
         else
         {
@@ -259,6 +259,6 @@ public partial class Wojna : MonoBehaviour
         }
         // Unlike the counts above, AAAB is indexed without a ContainsKey check, so a country
         // missing from it throws KeyNotFoundException.
-        WyswietlFlage(AAAB[kraj]);
+        WyswietlFlage(najFaniWPelnejNazwieWGrupieProstownika[kraj]);
     }
 }

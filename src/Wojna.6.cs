@@ -13,19 +13,19 @@ public partial class Wojna : MonoBehaviour
     /// </summary>
     IEnumerator WczytajWojneFanow()
     {
-        if (wiersze == null)
+        if (ListaWierszy == null)
         {
-            wiersze = new List<GameObject>();
+            ListaWierszy = new List<GameObject>();
         }
         // Rows from an earlier load are destroyed first so reopening the screen never stacks
         // duplicate rows.
-        if (wiersze.Count > 0)
+        if (ListaWierszy.Count > 0)
         {
-            foreach (GameObject staryWiersz in wiersze)
+            foreach (GameObject staryWiersz in ListaWierszy)
             {
                 Destroy(staryWiersz);
             }
-            wiersze.Clear();
+            ListaWierszy.Clear();
         }
         string adresWojny = Gra.instancja.adres + "WojnaFanow.php";
         WWW zapytanieWojny = new WWW(adresWojny);
@@ -147,7 +147,7 @@ public partial class Wojna : MonoBehaviour
                     tekstCeny.color = new Color(1f, 0.592f, 0f);
                     tekstCeny.gameObject.AddComponent<Shadow>();
                 }
-                wiersze.Add(nowyWiersz);
+                ListaWierszy.Add(nowyWiersz);
             }
             wiersz.SetActive(false);
             StartCoroutine(PoUlamkuSekundy());

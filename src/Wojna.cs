@@ -21,6 +21,7 @@ public partial class Wojna : MonoBehaviour
     public GameObject panel;
     public GameObject wiersz;
     List<GameObject> ListaWierszy;
+    GameObject wierszKrajuGracza;
     public Image panelImage;
     public ScrollRect scrollRect;
     Dictionary<string, int> najFaniWGrupieProstownika;
@@ -134,6 +135,6 @@ public partial class Wojna : MonoBehaviour
         tlo.SetActive(true);
 
         Samouczek.instancja.WlaczOpisZakladki(4);
-        StartCoroutine(OtworzPojedynekFanowWWW());
+        StartCoroutine(WczytajWojneFanow());
     }
 }

@@ -215,7 +215,7 @@ public class Zadania : MonoBehaviour
 
             // The crystal refresh costs 5 crystals, the same amount charged in
             // SkrocCzasOczekiwaniaNaKolejneZadaniaKrysztaly.
-            skrocCzasOczekiwaniaNaZadaniaKrysztaly.interactable = Gra.instancja.Krysztaly >= 5 ? true : false;
+            skrocCzasOczekiwaniaNaZadaniaKrysztaly.interactable = Gra.instancja.B >= 5 ? true : false;
         }
 
 
@@ -454,7 +454,7 @@ public class Zadania : MonoBehaviour
     }
 
     /// <summary>
-    /// Builds three fresh offers from the parked cars, then records their numbers under "Zadania"
+    /// Builds three fresh offers from the discovered cars, then records their numbers under "Zadania"
     /// and the time of this refresh. Offer i is always harder than offer i-1, because its
     /// multiplier range starts higher.
     /// </summary>
@@ -463,12 +463,12 @@ public class Zadania : MonoBehaviour
         typySamochodow = new List<string>();
         foreach (Samochod samochod in Samochody.instancja.wszystkieSamochody)
         {
-            if (samochod.stan == Samochod.Stan.Stoi)
+            if (samochod.stan == StanSamochodu.Odkryty)
             {
                 typySamochodow.Add(samochod.typ);
             }
         }
-        // Only the last two parked car types in the list are kept, so every offer picks from at
+        // Only the last two discovered car types in the list are kept, so every offer picks from at
         // most two types. Repeated types stay in, which makes a common type more likely to be
         // picked.
         while (typySamochodow.Count > 2)

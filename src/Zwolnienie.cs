@@ -78,7 +78,7 @@ public class Zwolnienie : MonoBehaviour
 
 
         // Paying is only enabled when the player has at least the severance in coins.
-        if (cena <= Gra.instancja.monety)
+        if (cena <= Gra.instancja.Monety)
         {
             zwolnijZaplacButton.interactable = true;
         }

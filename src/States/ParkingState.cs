@@ -7,6 +7,8 @@ namespace States
     {
         None,
         Ready,
-        Upgrading
+        Upgrading,
+        Getting_Ready,
+        LOCKED
     }
 }

@@ -14,6 +14,8 @@ namespace States
         NoMaterials,
         Ready,
         Production,
-        Broken
+        Broken,
+        Initializing,
+        RemovingSubassemblies
     }
 }

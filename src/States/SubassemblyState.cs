@@ -7,6 +7,7 @@ namespace States
     {
         Ready,
         Moving,
-        Upgrading
+        Upgrading,
+        Waiting
     }
 }

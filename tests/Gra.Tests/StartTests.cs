@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class StartTests : GameTest
+{
+    [Fact]
+    public void LoadGameSendsAPlayerWithoutANickToNickAndOneWithANickToGra()
+    {
+        Load("Wczytywanie", 10);
+        Assert.Equal("Nick", SceneManager.GetActiveScene().name);
+
+        Engine.Reset();
+        PlayerPrefs.SetString("Nick", "Gracz1");
+        Load("Wczytywanie", 10);
+        Assert.Equal("Gra", SceneManager.GetActiveScene().name);
+    }
+}
