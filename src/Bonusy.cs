@@ -496,7 +496,10 @@ public partial class Bonusy : MonoBehaviour
         // per-car earning.
         float czasNaDodaniue = 60f * (float) godziny; //czas w minutach
         // Convert.ToInt64 rounds the float to the nearest whole number, with halves going to the
-        // even number. It does not truncate.
+        // even number. It does not truncate. Without a build time (no car in state Odkryty, or its
+        // time not yet set) nothing is earned, rather than dividing by 0.
+        if (czasBudowySamochoduWektor == 0)
+            return 0;
         long ilosciaSamachodow = Convert.ToInt64(czasNaDodaniue / czasBudowySamochoduWektor);
         return ilosciaSamachodow * ileZarabiaSamochod;
     }

@@ -204,7 +204,8 @@ public class CodzienneLogowanie : MonoBehaviour {
             }
 
             // The price comes from the last car in the list with state Odkryty,
-            // divided by 5. If no car matches, cena keeps its previous value, and starts at 15000.
+            // divided by 5. If no car matches, it is 15000. It is worked out afresh each frame.
+            cena = 0;
             foreach (Samochod samochod in Samochody.instancja.wszystkieSamochody)
             {
                 if(samochod.stan == StanSamochodu.Odkryty)
@@ -439,9 +440,10 @@ public class CodzienneLogowanie : MonoBehaviour {
             }
         }
 
-        // Index 2 means the newest claim is two periods before naKoniec, so a whole period passed
-        // with no claim: the streak is broken, stored claims are cleared and the result is 0.
-        if (ktoreDni.Count > 0 && ktoreDni[0] == 2)
+        // Index 2 or more means the newest claim is two or more periods before naKoniec, so a whole
+        // period passed with no claim: the streak is broken, stored claims are cleared and the
+        // result is 0.
+        if (ktoreDni.Count > 0 && ktoreDni[0] >= 2)
         {
             PlayerPrefs.SetString("datyOdebranNagrody", string.Empty);
             PlayerPrefsManager.Save();

@@ -103,6 +103,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour {
             if (dialog.Contains("ok"))
             {
                 Gra.instancja.spolka = spolka;
+                PlayerPrefs.SetString("Spolka", spolka); PlayerPrefsManager.Save();
                 dolaczenieDoSpolki.SetActive(false);
                 Gra.instancja.OstatnieDzialania();
             }

@@ -244,9 +244,9 @@ public class DzialPersonalny : MonoBehaviour
                     Statystyki.instancja.CzyMozeSieSzkolicDalej();
                 }
 
-                // The receipt date moves forward by only half of the consumed game days, so each
-                // later check starts from an earlier point than the time actually used up.
-                z.pracownik.dataOdbioruStazu = z.pracownik.dataOdbioruStazu.AddDays((iloscDni * PanelLiczniki.instancja.normalnePrzyspieszenieCzasuGry) / 2);
+                // The receipt date moves forward by the consumed game days, so the leftover time
+                // counts toward the next day.
+                z.pracownik.dataOdbioruStazu = z.pracownik.dataOdbioruStazu.AddDays(iloscDni * PanelLiczniki.instancja.normalnePrzyspieszenieCzasuGry);
                 z.pracownik.ZapiszPracownikaDoPlayerPrefs();
             }
         }
@@ -739,7 +739,7 @@ public class DzialPersonalny : MonoBehaviour
     void KonserwacjaStanowisk()
     {
         // Only the first worn station on the current shift is considered per frame; later worn
-        // stations neither get a worker nor have their repair attempt stopped.
+        // stations wait, and any repair attempt on them is stopped, until the first is repaired.
         bool nieSmiglujZBedzieKonserwator = false;
 
         if (Konserwatorzy[PanelLiczniki.instancja.zmiana] != null)

@@ -183,7 +183,7 @@ public class GameDataStore : MonoBehaviour
 		PlayerPrefsManager.Save();
 	}
 
-	public void Load()
+	public void Load(bool zKopii = false)
 	{
 		if (!File.Exists(savePath)) {
 			return;
@@ -204,7 +204,7 @@ public class GameDataStore : MonoBehaviour
 			}
 			catch {}
 
-			if (!PlayerPrefs.HasKey("data") || PlayerPrefs.GetString("data") == string.Empty) {
+			if (zKopii || !PlayerPrefs.HasKey("data") || PlayerPrefs.GetString("data") == string.Empty) {
 				return;
 			}
 
@@ -214,7 +214,7 @@ public class GameDataStore : MonoBehaviour
 			}
 			File.Delete(Instance.savePath);
 			File.WriteAllBytes(Instance.savePath, backupBytes.ToArray());
-			Load();
+			Load(true);
 			return;
 		}
 		stream.Close();

@@ -27,8 +27,7 @@ public partial class Gra : MonoBehaviour
 			// trailing empty entry.
 			czlonkowie.RemoveAt(czlonkowie.Count - 1);
 			int g;
-			// This pass steps by 4 while the notice pass steps by 2; both read entry g+1 as the
-			// status of name g.
+			// Both passes step by 4 over the records; entry g+1 is the status of name g.
 			for (g = 0; g < czlonkowie.Count; g += 4)
 			{
 				if (czlonkowie[g + 1] == "Wyrzucony" && this.nick == czlonkowie[g])
@@ -44,7 +43,7 @@ public partial class Gra : MonoBehaviour
 					}
 				}
 			}
-			for (int i = 0; i < czlonkowie.Count; i += 2)
+			for (int i = 0; i < czlonkowie.Count; i += 4)
 			{
 				if (czlonkowie[i] == this.nick)
 				{

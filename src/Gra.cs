@@ -92,7 +92,7 @@ public partial class Gra : MonoBehaviour
         if (tylkoBudynek)
             totalCoinsCurrentPrestige += howmuch;
         StartCoroutine(DodajPieniadzeDoOsiagniecia());
-        if (fpsWlaczony)
+        if (AAB)
             PanelLiczniki.instancja.UpdateCoinsAmount();
         // Saved on every add, so coins survive the app being killed between frames.
         ZapiszIloscMonet();
@@ -109,13 +109,13 @@ public partial class Gra : MonoBehaviour
     /// </summary>
     void ZapiszIloscMonet()
     {
-        PlayerPrefs.SetString("android.util.Log", _monety.ToString());
-        PlayerPrefs.SetString("OtworzOpcje", totalCoins.ToString());
-        PlayerPrefs.SetString("Sprawdź czy jesteś połączony z internetem.", totalCoinsCurrentPrestige.ToString());
-        PlayerPrefs.SetString(":", totalCoinsSpent.ToString());
+        PlayerPrefs.SetString("Monety", _monety.ToString());
+        PlayerPrefs.SetString("TotalCoins", totalCoins.ToString());
+        PlayerPrefs.SetString("totalCoinsCurrentPrestige", totalCoinsCurrentPrestige.ToString());
+        PlayerPrefs.SetString("TotalCoinsSpent", totalCoinsSpent.ToString());
         PlayerPrefsManager.Save();
 
-        EventManager.TriggerEventBigInteger("prepareNextPowerup:roe", _monety);
+        EventManager.TriggerEventBigInteger("coinsAmountUpdated", _monety);
         EventManager.TriggerEvent("<br/>");
     }
 
@@ -653,9 +653,11 @@ public partial class Gra : MonoBehaviour
         {
             listaKluczy.Add(osiagniecie.opis);
             wartosciKluczy.Add(PlayerPrefs.GetInt(osiagniecie.opis, 0));
-            zadaniaDoWybrania.Add(Convert.ToInt64(PlayerPrefs.GetString(osiagniecie.opis + ": [", "wybranyJezyk")));
+            // A stored value that is not a number (the default here) reads as 0 instead of throwing.
+            long.TryParse(PlayerPrefs.GetString(osiagniecie.opis + ": [", "wybranyJezyk"), out long zadanieDoWybrania);
+            zadaniaDoWybrania.Add(zadanieDoWybrania);
         }
-        long daty = Convert.ToInt64(PlayerPrefs.GetString("Camera Control - <#ffff00>Shift + RMB\n</color>Zoom - <#ffff00>Mouse wheel.", "Ja, /1/ rozwiązuję spółkę /2/ z dniem /3/"));
+        long.TryParse(PlayerPrefs.GetString("Camera Control - <#ffff00>Shift + RMB\n</color>Zoom - <#ffff00>Mouse wheel.", "Ja, /1/ rozwiązuję spółkę /2/ z dniem /3/"), out long daty);
         string tekst15 = PlayerPrefs.GetString("pominSamouczek");
         string tekst16 = PlayerPrefs.GetString(" ");
 

@@ -85,7 +85,7 @@ public class KupKrysztaly : MonoBehaviour , IStoreListener
     
     public void OnInitializeFailed(InitializationFailureReason error)
     {
-        
+        nieUdaloSiePolaczycZeSklepem.SetActive(true);
     }
 
     public void OnInitialized(IStoreController controller, IExtensionProvider extensions)

@@ -722,7 +722,7 @@ public partial class ListaSpolek : MonoBehaviour
     {
         if (szukajNazwy.text.Length < 6)
         {
-            InformacjaZaKrotkieSzukaneSlowo.SetActive(false);
+            InformacjaZaKrotkieSzukaneSlowo.SetActive(true);
         }
         else
         {
@@ -734,7 +734,7 @@ public partial class ListaSpolek : MonoBehaviour
     {
         if (szukajNazwy.text.Length < 7)
         {
-            InformacjaZaKrotkieSzukaneSlowo.SetActive(false);
+            InformacjaZaKrotkieSzukaneSlowo.SetActive(true);
         }
         else
         {

@@ -310,11 +310,11 @@ public class Minigra : MonoBehaviour
 
             for (int i = 0; i < wyniki.Length; i += 3)
             {
+                if (wyniki[i] == ".") break;
                 if (wyniki[i].Length < 3)
                 {
                     continue;
                 }
-                if (wyniki[i] == ".") break;
 
                 DateTime data = Gra.instancja.ZamienStringNaDate(wyniki[i + 2]);
                 if ((DateTime.UtcNow - data).TotalDays < 1.0)
@@ -330,11 +330,16 @@ public class Minigra : MonoBehaviour
             string adresPunktow = Gra.instancja.adres + "PobierzZdobytePunkty.php?spolka=" + WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8);
             WWW www3 = new WWW(adresPunktow);
             yield return www3;
-            string adresPunktow2 = Gra.instancja.adres + "PobierzZdobytePunkty.php?spolka=" + WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8);
-            WWW www4 = new WWW(adresPunktow2);
-            yield return www4;
+            // The limit as SpolkaZadania counts it: 400 + 100 per point of the best past result.
+            int najwiecejPunktow = 0;
+            foreach (string wartosc in www3.text.Split(new string[] { "<br/>" }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int liczba;
+                if (int.TryParse(wartosc, out liczba) && liczba > najwiecejPunktow)
+                    najwiecejPunktow = liczba;
+            }
 
-            SpolkaZadania.instancja.limit = 800;
+            SpolkaZadania.instancja.limit = 400 + najwiecejPunktow * 100;
             SpolkaUlepszenia.instancja.DodajPunkt();
             StartCoroutine(ZapiszWykonanieZadania());
         }

@@ -152,9 +152,9 @@ public class OfflineIncomeCalculator : MonoBehaviour
 		//DZIAL PERSONALNY - przy min 10 minutach offline konserwatorzy sami naprawiaja rozwalone linie
 		if(timePassed >= new TimeSpan(0,10, 0)){
 			bool befp = false;
-			// Only the first two maintenance slots are checked. One filled slot is enough to
+			// All three shifts' maintenance slots are checked. One filled slot is enough to
 			// repair every broken stand.
-			for(int i = 0; i < 2; i++)
+			for(int i = 0; i < DzialPersonalny.instancja.Konserwatorzy.Length; i++)
 			{
 				if(DzialPersonalny.instancja.Konserwatorzy[i] != null)
 				{
@@ -247,8 +247,7 @@ public class OfflineIncomeCalculator : MonoBehaviour
 			for(int i=0; i<lacznaIloscSurowcowKtorychMogeSprzedac; i++){
 				iteration++;
 				if(iteration >= rawMaterials.Count){
-					iteration = -1;
-					continue;
+					iteration = 0;
 				}
 
 				RawMaterial random = rawMaterials[iteration];
@@ -309,7 +308,8 @@ public class OfflineIncomeCalculator : MonoBehaviour
 					iloscSamochodowDoWcisniecia -= s;
 				}
 
-				if(iloscSamochodowDoWcisniecia<0)
+				// A car that takes no materials would never use any up, so it ends the count.
+				if(iloscSamochodowDoWcisniecia<0 || samochod.iloscSurowcow.TrueForAll(x => x == 0))
 					break;
 
 				iloscSamochodow++;

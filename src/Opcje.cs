@@ -99,27 +99,25 @@ public class Opcje : MonoBehaviour
 
     public void WyswietlDzwiekMuzyke()
     {
-        // Here the marker shows the opposite of OtworzOkno: it is hidden when the stored value is
-        // "tak" and shown otherwise, so the two methods must not share this object's state.
         if (PlayerPrefs.GetString("wylaczonyDzwiek") == "tak")
         {
-            wylaczonyDzwiek.SetActive(false);
+            wylaczonyDzwiek.SetActive(true);
             dzwiek = false;
         }
         else
         {
-            wylaczonyDzwiek.SetActive(true);
+            wylaczonyDzwiek.SetActive(false);
             dzwiek = true;
         }
 
         if (PlayerPrefs.GetString("wylaczonaMuzyka") == "tak")
         {
-            wylaczonaMuzyka.SetActive(false);
+            wylaczonaMuzyka.SetActive(true);
             muzyka = false;
         }
         else
         {
-            wylaczonaMuzyka.SetActive(true);
+            wylaczonaMuzyka.SetActive(false);
             muzyka = true;
         }
     }

@@ -5,6 +5,7 @@ using UnityEngine.UI;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
+using System.Text;
 public partial class PrzejmowanieSpolki : MonoBehaviour
 {
 	/// <summary>
@@ -39,6 +40,49 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 					this.WyswietlWynikiGlosowania(wartosci, datastr);
 				}
 			}
+		}
+		yield break;
+	}
+
+	/// <summary>
+	/// Resolves the company vote once its deadline has passed. The server reply is split into
+	/// lines, and the second line is read as the deadline's start time.
+	/// </summary>
+	public IEnumerator RozstrzygnijGlosowanie()
+	{
+		WWW www = new WWW(Gra.instancja.adres + "PobierzGlosy.php?spolka=" + WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
+		yield return www;
+		// The server separates entries with "<br/>". Turning them into newlines lets the split
+		// below yield one entry per line.
+		string text = www.text.Replace("<br/>", "\n");
+		bool flag = false;
+		// Empty entries are dropped, so blank lines or a trailing break do not shift the indexes.
+		List<string> pobraneElementy = text.Split(new char[]
+		{
+			'\n'
+		}, StringSplitOptions.RemoveEmptyEntries).ToList<string>();
+		// With fewer than two entries there is no date to read, and flag stays false, so nothing
+		// is resolved.
+		if (pobraneElementy.Count >= 2)
+		{
+			DateTime parseDate = Gra.instancja.ZamienStringNaDate(pobraneElementy[1]);
+			// In normal play the vote closes one full day after its start. With the testing toggle
+			// on, the same check uses minutes, so a start at 12:00 counts as expired after 12:01.
+			if (!this.testowanie.isOn)
+			{
+				flag = ((DateTime.UtcNow - parseDate).TotalDays > 1.0);
+			}
+			else
+			{
+				flag = ((DateTime.UtcNow - parseDate).TotalMinutes > 1.0);
+			}
+		}
+		// The "Wyniki głosowania" preference, keyed by the start time, marks a vote already
+		// handled on this device. When it holds "tak", resolution is skipped, so each vote is
+		// resolved at most once here.
+		if (flag && !PlayerPrefs.GetString("Wyniki głosowania " + pobraneElementy[1]).Equals("tak"))
+		{
+			base.StartCoroutine(this.RozstrzygnijGlosowanie(pobraneElementy, pobraneElementy[1]));
 		}
 		yield break;
 	}

@@ -57,10 +57,10 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 					if (czyNieGlosowal == true)
 						WyswietlGlosowanie();
 					else
-						StartCoroutine(CzyMinelaDobaOdPierwszegoGlosu());
+						StartCoroutine(RozstrzygnijGlosowanie());
 				}
 				else
-					StartCoroutine(WynikiGlosowaniaDoWyswietlenia());
+					StartCoroutine(sprawdzCzyMoznaWyswietlicWynikiGlosowania());
 			}
 		}
 	}

@@ -39,7 +39,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 
 	public IEnumerator PrezesNieLogowalSiePrzezTydzienWWW()
 	{
-		string url = Gra.instancja.adres + "/PrezesNieLogowalSiePrzezTydzien.php?nazwa=" + Gra.instancja.spolka +
+		string url = Gra.instancja.adres + "/PrezesNieLogowalSiePrzezTydzien.php?nazwa=" + WWW.EscapeURL(Gra.instancja.spolka, System.Text.Encoding.UTF8) +
 			"&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
 			"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
 			"&B=" + WWW.EscapeURL("1279221", System.Text.Encoding.UTF8)  +
@@ -50,8 +50,10 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 
 		yield return hs_post;
 
-		// Ranks are refreshed after the request completes, whatever the server answered.
+		// Ranks are refreshed after the request completes, whatever the server answered; then the
+		// takeover vote is checked.
 		Gra.instancja.PobierzRange(false);
+		StartCoroutine(PobierzGlosy());
 	}
 
 	public void ZapiszGraczaJakoPrezesa()
@@ -61,7 +63,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 
 	IEnumerator ZapiszGraczaJakoPrezesaWWW()
 	{
-		string url = Gra.instancja.adres + "/ZapiszGraczaJakoPrezesa.php?nazwa=" + Gra.instancja.spolka +
+		string url = Gra.instancja.adres + "/ZapiszGraczaJakoPrezesa.php?nazwa=" + WWW.EscapeURL(Gra.instancja.spolka, System.Text.Encoding.UTF8) +
 			"&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
 			"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
 			"&B=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8) +
@@ -84,7 +86,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 	/// </summary>
 	public IEnumerator RozstrzygnijGlosowanie(List<string> res , string data)
 	{
-		string url = Gra.instancja.adres + "/RozstrzygnijGlosowanie.php?nazwa=" + Gra.instancja.spolka +
+		string url = Gra.instancja.adres + "/RozstrzygnijGlosowanie.php?nazwa=" + WWW.EscapeURL(Gra.instancja.spolka, System.Text.Encoding.UTF8) +
 			"&data=" + WWW.EscapeURL(data, System.Text.Encoding.UTF8) +
 			"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
 			"&B=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8) +
@@ -102,7 +104,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 	/// </summary>
 	public IEnumerator CzyMinelaDobaOdPierwszegoGlosu()
     {
-		string url = Gra.instancja.adres + "/CzyMinelaDobaOdPierwszegoGlosu.php?nazwa=" + Gra.instancja.spolka +
+		string url = Gra.instancja.adres + "/CzyMinelaDobaOdPierwszegoGlosu.php?nazwa=" + WWW.EscapeURL(Gra.instancja.spolka, System.Text.Encoding.UTF8) +
 		"&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
 		"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
 		"&B=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8) +
@@ -115,7 +117,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 
 	public IEnumerator WynikiGlosowaniaDoWyswietlenia()
 	{
-		string url = Gra.instancja.adres + "/PobierzGlosy.php?spolka=" + Gra.instancja.spolka +
+		string url = Gra.instancja.adres + "/PobierzGlosy.php?spolka=" + WWW.EscapeURL(Gra.instancja.spolka, System.Text.Encoding.UTF8) +
 		"&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
 		"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
 		"&B=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8) +

@@ -6,6 +6,5 @@ public enum Ranga
 {
     Zwykla,
     ZastepcaPrezesa,
-    Prezes,
-    Czlonek
+    Prezes
 }

@@ -102,7 +102,10 @@ public partial class Ranking : MonoBehaviour
     IEnumerator PoUlamkuSekundy()
     {
         yield return new WaitForSeconds(1f/60f);
-        ranking.SetActive(false);
+        // Brings back the window OtworzRanking moved up and hid while the rows were built.
+        ((RectTransform)ranking.transform.GetChild(1)).transform.localPosition -= new Vector3(0, 1000, 0);
+        ((RectTransform)ranking.transform.GetChild(1)).gameObject.SetActive(true);
+        StartCoroutine(AnimacjaOkien.instancja.Okno((RectTransform)ranking.transform.GetChild(1), true));
     }
 
     private void PanelZMoimWynikiem()

@@ -15,6 +15,10 @@ public class RozwiazywanieSpolki : MonoBehaviour {
 	public GameObject dolneMenu;
 	public GameObject tloSpolka;
 
+	void Start(){
+		instancja = this;
+	}
+
 	public void ZamknijRozwiazywanieSpolki(){
 		rozwiazSpolke.SetActive(false);
 	}

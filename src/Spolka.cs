@@ -265,10 +265,10 @@ public class Spolka : MonoBehaviour {
         ulepszeniaCanvasGroup.blocksRaycasts = false;
         Gra.instancja.WczytajKomponentDlaWszystkichChild(ulepszeniaCanvasGroup.gameObject);
 
-        // Buttons are granted by rank: Czlonek may only leave; ZastepcaPrezesa may also set the
+        // Buttons are granted by rank: Zwykla may only leave; ZastepcaPrezesa may also set the
         // description and remove players; Prezes gets every action. Any other rank value leaves
         // the buttons as they were.
-        if(Gra.instancja.ranga == Ranga.Czlonek) {
+        if(Gra.instancja.ranga == Ranga.Zwykla) {
             rozwiazSpolke.interactable = false;
             ustawOpis.interactable = false;
             wyjdzZeSpolki.interactable = true;

@@ -35,7 +35,7 @@ public partial class SpolkaCzat : MonoBehaviour {
 		// skipped.
 		tekstWiadomosci = tekstWiadomosci.Skip(Math.Max(0, wiadomosci.Count() - 1000)).ToList();
 		wiadomosci = wiadomosci.Skip(Math.Max(0, wiadomosci.Count() - 1000)).ToList();
-		czasWiadomosci = czasWiadomosci.Skip(Math.Max(0, wiadomosci.Count() - 1000)).ToList();
+		czasWiadomosci = czasWiadomosci.Skip(Math.Max(0, czasWiadomosci.Count() - 1000)).ToList();
 		WyswietlWiadomosci (wiadomosci,tekstWiadomosci,czasWiadomosci,przewinDoKonca);
 	}
 }

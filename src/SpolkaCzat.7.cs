@@ -22,7 +22,7 @@ public partial class SpolkaCzat : MonoBehaviour {
 		WWW www = new WWW(adres);
 		yield return www;
 		// The reload starts only after the request has finished, so the new message can be listed.
-		StartCoroutine(PobierzWiadomosciGracza(true));
+		StartCoroutine(PobierzWiadomosci(true));
 		wiadomoscInputField.text = "";
 		Osiagniecia.instancja.DodajIlosc("Napisz coś na czacie", 1);
 	}

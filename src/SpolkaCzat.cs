@@ -201,7 +201,7 @@ public partial class SpolkaCzat : MonoBehaviour
 
 	public void PobierzWiadomosci()
 	{
-		StartCoroutine(PobierzWiadomosciGracza(true));
+		StartCoroutine(PobierzWiadomosci(true));
 	}
 
 	public void WyslijWiadomosc()

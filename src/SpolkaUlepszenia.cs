@@ -83,6 +83,8 @@ public class SpolkaUlepszenia : MonoBehaviour {
 
     public IEnumerator PobierzPoziomyUlepszen()
     {
+        foreach (UlepszenieSpolkiDane ulepszenie in wszystkieUlepszenia)
+            ulepszenie.PobierzPoziomUlepszenia();
         yield break;
     }
 
@@ -103,7 +105,6 @@ public class SpolkaUlepszenia : MonoBehaviour {
         catch
         {
             dostepnePunkty = 0;
-            StartCoroutine(ZapiszPunktyWWW(0));
         }
         dostepnePunktyText.text = Tlumaczenia.instancja.Tlumaczenie("Dostępne punkty:") + " " + dostepnePunkty;
         if(powiekszacPunkty)

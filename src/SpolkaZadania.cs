@@ -37,8 +37,8 @@ public class SpolkaZadania : MonoBehaviour
     {
 
         
-            // koniec stays at DateTime.MinValue until OtworzZakladkeZadania runs, so before that
-            // the difference is negative and the else branch opens the tab.
+            // koniec stays at DateTime.MinValue until OtworzZakladkeZadania runs; the else branch
+            // only refreshes a tab the player has open.
             TimeSpan czasDoNastepnegoDnia = koniec - DateTime.UtcNow;
 
             if (czasDoNastepnegoDnia.TotalMinutes > 0)
@@ -49,11 +49,10 @@ public class SpolkaZadania : MonoBehaviour
                 else czas.text = Tlumaczenia.instancja.Tlumaczenie("Kolejne zadanie za:") + " " + czasDoNastepnegoDnia.Hours + ":" + czasDoNastepnegoDnia.Minutes + "h";
 
             }
-            else
+            else if (zadania.activeInHierarchy)
             {
 
-                // Once midnight passes this reopens the tab every frame until WyswietlWyniki has
-                // set a new koniec, starting a new coroutine each time.
+                // Once midnight passes an open tab is refreshed for the new day.
                 OtworzZakladkeZadania();
             }
 
@@ -139,10 +138,10 @@ public class SpolkaZadania : MonoBehaviour
         // skipped and "." ends the list.
         for (int i = 0; i < dane.Length; i += 3)
         {
-            if (dane[i].Length < 3)
-                continue;
             if (dane[i] == ".")
                 break;
+            if (dane[i].Length < 3)
+                continue;
 
             DateTime data = Gra.instancja.ZamienStringNaDate(dane[i + 2]);
 

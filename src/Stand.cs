@@ -364,6 +364,7 @@ public class Stand : MonoBehaviour
         // The interval between automatic work steps shrinks as game speed and the production bonus
         // grow. Example: tempoPracy 3, speed 2, bonus 1.5 gives 1 s.
         float czasDoWykonanejPracy = tempoPracy / (speedMultiplier * productionSpeedBonus);
+        CancelInvoke("WykonaniePracy");
         InvokeRepeating("WykonaniePracy", czasDoWykonanejPracy, czasDoWykonanejPracy);
 
         if (state == States.StandState.Production)

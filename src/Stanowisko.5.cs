@@ -161,10 +161,10 @@ public partial class Stanowisko : MonoBehaviour
             }
         }
 
-        if (brakPracownikaFlaga == false)
+        if (brakPracownikaFlaga == true)
         {
             brakPracownika.SetActive(true);
-            pracownikZatrudniony.SetActive(true);
+            pracownikZatrudniony.SetActive(false);
             if (stanowisko != null)
             {
                 if (stanowisko.state == States.StandState.Hidden || stanowisko.state == States.StandState.Available)
@@ -173,12 +173,12 @@ public partial class Stanowisko : MonoBehaviour
                 }
                 else
                 {
-                    zatrudnij.interactable = false;
+                    zatrudnij.interactable = true;
                 }
             }
             else
             {
-                zatrudnij.interactable = false;
+                zatrudnij.interactable = true;
             }
         }
 

@@ -105,7 +105,6 @@ public class Statystyki : MonoBehaviour
         WylaczStrzalki();
         pensjaText.text = pracownik.pensjaOstateczna + " " + Gra.instancja.banknotGrafika;
         CzyMozeSieSzkolicDalej();
-        Osiagniecia.instancja.DodajIlosc("Przeszkól pracowników x razy", 1);
         DzialPersonalny.instancja.ZmienPracownikowNaStanowiskach();
         ileSzkolen = PlayerPrefs.GetInt("Pracownik Szkolenie " + pracownik.numerPracownik, 0);
         TimeSpan czas = new TimeSpan(0, Convert.ToInt32(CzasSzkolenia(ileSzkolen + 1) * 60), 0);
@@ -476,6 +475,7 @@ public class Statystyki : MonoBehaviour
 
         // KTORA cechA SIE WYSWIETLA
         WyswietlCeche(pracownik.cecha, pracownik.cecha2);
+        ileSzkolen = PlayerPrefs.GetInt("Pracownik Szkolenie " + pracownik.numerPracownik, 0);
         // An empty stored end date means no training is running; otherwise the running training is
         // restored from PlayerPrefs.
         if (PlayerPrefs.GetString("Pracownik " + pracownik.numerPracownik + "-KoniecBadania") != string.Empty)
@@ -491,7 +491,6 @@ public class Statystyki : MonoBehaviour
         {
             informacjaOSzkoleniu.SetActive(true);
             trwajaceSzkolenie.SetActive(false);
-            ileSzkolen = PlayerPrefs.GetInt("Pracownik Szkolenie " + pracownik.numerPracownik, 0);
         }
 
         CzyMozeSieSzkolicDalej();

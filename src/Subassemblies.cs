@@ -289,26 +289,11 @@ public class Subassemblies : MonoBehaviour {
         // A null part is ignored: no payout, no removal and no save.
         if (subassembly == null) return;
 
-        // The price is taken before the part is destroyed because it reads the part's materials.
-        int cost = CalculateSubassemblyPrice(subassembly);
-
-        // Finished cars go to the production controller instead of paying coins here.
+        // Finished cars go to the production controller. An unfinished part was paid when it left
+        // the final stand (Subassembly.MoveAway), so nothing is paid here.
         if(subassembly.IsCarFinished())
         {
             ProductionController.Instance.SubassemblyMovedAway(subassembly);
-        }
-        else
-        {
-            // The doubled payout applies only while this time is later than the current UTC time;
-            // once it has passed, the plain price is paid.
-            if (Bonusy.instancja.sumaProfitow < DateTime.UtcNow)
-            {
-                Gra.instancja.DodajMonety(cost, false,true);
-            }
-            else
-            {
-                Gra.instancja.DodajMonety(cost * 2, false,true);
-            }
         }
 
         // Removal from the list comes before Destroy and Save so the saved state no longer holds

@@ -6,18 +6,18 @@ using UnityEngine.UI;
 /// </summary>
 public partial class Tlumaczenia : MonoBehaviour
 {
-    private string Polski;
-    private Dictionary<string, string> PolskiSlownik;
-    private string Espanol;
-    private Dictionary<string, string> EspanolSlownik;
-    private string Francais;
-    private Dictionary<string, string> FrancaisSlownik;
-    private string Rosyjski;
-    private Dictionary<string, string> RosyjskiSlownik;
-    private string Niemiecki;
-    private Dictionary<string, string> NiemieckiSlownik;
-    private string Turecki;
-    private Dictionary<string, string> TureckiSlownik;
+    private string Polski = string.Empty;
+    private Dictionary<string, string> PolskiSlownik = new Dictionary<string, string>();
+    private string Espanol = string.Empty;
+    private Dictionary<string, string> EspanolSlownik = new Dictionary<string, string>();
+    private string Francais = string.Empty;
+    private Dictionary<string, string> FrancaisSlownik = new Dictionary<string, string>();
+    private string Rosyjski = string.Empty;
+    private Dictionary<string, string> RosyjskiSlownik = new Dictionary<string, string>();
+    private string Niemiecki = string.Empty;
+    private Dictionary<string, string> NiemieckiSlownik = new Dictionary<string, string>();
+    private string Turecki = string.Empty;
+    private Dictionary<string, string> TureckiSlownik = new Dictionary<string, string>();
     private void Start()
     {
         // The instance is set first, so other code reached during the rest of Start already sees

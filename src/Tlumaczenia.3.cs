@@ -31,7 +31,7 @@ public partial class Tlumaczenia : MonoBehaviour
 
     /// <summary>
     /// Translates tekst into the language from Opcje.instnacja.Jezyk(). Polish keeps the key
-    /// itself, and any language not listed uses p0.
+    /// itself, and any language not listed uses PolskiSlownik (the English texts).
     /// </summary>
     public string Tlumaczenie(string tekst,List<string> n = null)
     {
@@ -41,17 +41,17 @@ public partial class Tlumaczenia : MonoBehaviour
             if (jezyk != SystemLanguage.Polish)
             {
                 if (jezyk == SystemLanguage.Spanish)
-                    tekst = n0[tekst];
+                    tekst = EspanolSlownik.GetValueOrDefault(tekst, tekst);
                 else if (jezyk == SystemLanguage.French)
-                    tekst = p1[tekst];
+                    tekst = FrancaisSlownik.GetValueOrDefault(tekst, tekst);
                 else if (jezyk == SystemLanguage.Russian)
-                    tekst = n1[tekst];
+                    tekst = RosyjskiSlownik.GetValueOrDefault(tekst, tekst);
                 else if (jezyk == SystemLanguage.German)
-                    tekst = p2[tekst];
+                    tekst = NiemieckiSlownik.GetValueOrDefault(tekst, tekst);
                 else if (jezyk == SystemLanguage.Turkish)
-                    tekst = n2[tekst];
+                    tekst = TureckiSlownik.GetValueOrDefault(tekst, tekst);
                 else
-                    tekst = p0[tekst];
+                    tekst = PolskiSlownik.GetValueOrDefault(tekst, tekst);
             }
             // Placeholders are filled after the lookup, so the translated text must keep the same
             // "/i/" markers.
@@ -68,9 +68,8 @@ public partial class Tlumaczenia : MonoBehaviour
         }
         catch
         {
-            // If the key is missing or a lookup fails, tekst comes back as it stood at that
-            // moment. That can be the untranslated key, or a translation whose placeholders are
-            // only partly filled.
+            // If a lookup fails, tekst comes back as it stood at that moment. A text missing from
+            // the table is kept as it is above, and its placeholders are still filled.
             return tekst;
         }
     }

@@ -49,8 +49,8 @@ public class WczorajszeZadania : MonoBehaviour
         // if its nick has at least three characters, and a "." entry ends the list.
         for (int i = 0; i < kody.Length; i += 3)
         {
-            if (kody[i].Length < 3) continue;
             if (kody[i] == ".") break;
+            if (kody[i].Length < 3) continue;
 
             System.DateTime ostania = Gra.instancja.ZamienStringNaDate(kody[i + 2]);
             double roznica = (System.DateTime.UtcNow - ostania).TotalDays;

@@ -88,7 +88,7 @@ public partial class Wojna : MonoBehaviour
                 {
                     czyKrajGracza = (Gra.instancja.pelnaNazwaKraju == nazwyKrajow[linie[j + 1]]);
                     
-                    if (nazwyKrajow[linie[j + 1]] == "RU")
+                    if (linie[j + 1] == "RU")
                         continue;
                 }
                 catch

@@ -62,7 +62,10 @@ public partial class Wojna : MonoBehaviour
             ob.GetComponent<RectTransform>().anchoredPosition = scrollRect.transform.InverseTransformPoint(ob.GetComponent<RectTransform>().position)
                 - scrollRect.transform.InverseTransformPoint(panel.GetComponent<RectTransform>().position + new Vector3(76f, 308f, 30f));
         }
-        scrollRect.verticalNormalizedPosition = 1579f;
+        scrollRect.verticalNormalizedPosition = 1f;
+        // Brings back the window WczytajWojneFanow moved up while the rows were built.
+        wojna.transform.GetChild(1).transform.localPosition -= new Vector3(0f, 1000f, 0f);
+        StartCoroutine(AnimacjaOkien.instancja.Okno(wojna.transform.GetChild(1).GetComponent<RectTransform>(), true));
 
         wiersz.SetActive(true);
     }
@@ -135,6 +138,8 @@ public partial class Wojna : MonoBehaviour
         tlo.SetActive(true);
 
         Samouczek.instancja.WlaczOpisZakladki(4);
+        // The round ends at the next Monday boundary, a week after the last one.
+        TuraKonczy = OstatniPoniedzialek().AddDays(7);
         StartCoroutine(WczytajWojneFanow());
     }
 }

@@ -475,6 +475,11 @@ public class Zadania : MonoBehaviour
         {
             typySamochodow.RemoveAt(0);
         }
+        // With no discovered car, the offers are for the first car, the one every game starts with.
+        if (typySamochodow.Count == 0)
+        {
+            typySamochodow.Add(Samochody.instancja.wszystkieSamochody[0].typ);
+        }
 
         zadania.Clear();
 

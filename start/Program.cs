@@ -11,30 +11,45 @@ public static class Program
     public static void RegisterScenes()
     {
         Engine.RegisterScene("Wczytywanie", typeof(LoadGame));
+        // Opcje comes first: Nick.Start reads Opcje.instnacja, which Opcje sets in its Start (the
+        // game's script execution order).
         Engine.RegisterScene("Nick",
-            typeof(Nick), typeof(Kraj), typeof(Gra), typeof(Tlumaczenia), typeof(Opcje),
-            typeof(SoundManager), typeof(BrakInternetu));
-        Engine.RegisterScene("Gra",
+            typeof(Opcje), typeof(Nick), typeof(Kraj), typeof(Gra), typeof(Tlumaczenia),
+            typeof(SoundManager), typeof(BrakInternetu), typeof(PlayerPrefsManager),
+            typeof(EventManager));
+        // Gra first: its Start sets Gra.instancja and the server address that the other Starts
+        // read (the game's script execution order puts it first).
+        // GraScene.cs adds the parts that come more than once (stands, raw materials, car models)
+        // and the scene's inspector values. Opcje and Tlumaczenia come next: the other Starts ask
+        // them for the language and the texts.
+        Engine.RegisterScene("Gra", GraScene.WithRepeated(typeof(Gra), typeof(Opcje), typeof(Tlumaczenia),
+            // Samochody next: its Start sets Samochody.instancja, which the production line's
+            // Initialize (from GameDataStore.Start) reads.
+            typeof(Samochody),
             typeof(AnimacjaOkien), typeof(AnimacjaPlatnosci), typeof(Bankrupt), typeof(Bonusy),
             typeof(BrakInternetu), typeof(BuildStandPanel), typeof(BuildingsAppearanceController),
-            typeof(CarSeller), typeof(CodzienneLogowanie), typeof(DebugPanel), typeof(Deszcz),
-            typeof(DzialPersonalny), typeof(FactoryBuyer), typeof(FinalStand),
+            typeof(CarSeller), typeof(CodzienneLogowanie), typeof(DebugPanel), typeof(Deszcz), typeof(DolaczenieDoSpolki),
+            typeof(DzialPersonalny), typeof(EventManager), typeof(FactoryBuyer), typeof(FinalStand),
             typeof(FlyingNumbersController), typeof(FunkcjeUnityAnalytics), typeof(GameDataStore),
-            typeof(GameSpeedController), typeof(Gra), typeof(Konserwator), typeof(Kraj),
+            typeof(GameSpeedController), typeof(Konserwator), typeof(Kraj),
             typeof(KupKrysztaly), typeof(ListaSpolek), typeof(MapPanel), typeof(Menu),
-            typeof(Merchant), typeof(Nick), typeof(OfflineIncomeCalculator), typeof(Opcje),
-            typeof(Osiagniecia), typeof(PanelLiczniki), typeof(Parking), typeof(ParkingDriver),
+            typeof(Merchant), typeof(Minigra), typeof(Nick), typeof(OfflineIncomeCalculator),
+            typeof(OpisSpolki), typeof(Osiagniecia), typeof(PanelLiczniki), typeof(Parking), typeof(ParkingDriver),
             typeof(PlayerPrefsManager), typeof(Poczta), typeof(PowerupBonuses),
             typeof(PowerupsController), typeof(ProductionController), typeof(PrzejmowanieSpolki),
-            typeof(Przeniesienie), typeof(QC), typeof(RangaGracza), typeof(Ranking),
-            typeof(Reklamy), typeof(RoutesTracer), typeof(RozwiazywanieSpolki), typeof(Samochody),
+            typeof(Przeniesienie), typeof(Zwolnienie), typeof(PracownikAnimacja), typeof(QC), typeof(RangaGracza), typeof(Ranking),
+            typeof(Reklamy), typeof(RejestracjaSpolki), typeof(RoutesTracer), typeof(RozwiazywanieSpolki),
             typeof(Samouczek), typeof(SoundManager), typeof(Spolka), typeof(SpolkaCzat),
             typeof(SpolkaListaCzlonkow), typeof(SpolkaUlepszenia), typeof(SpolkaZadania),
             typeof(Statystyki), typeof(Storehouse), typeof(StorehousePanel), typeof(Subassemblies),
-            typeof(Szejk), typeof(Tlumaczenia), typeof(Ulepszenia), typeof(UpgradeStandPanel),
-            typeof(WczorajszeZadania), typeof(Wojna), typeof(WozekWidlowy), typeof(WyjscieZeSpolki),
+            typeof(Szejk), typeof(SzejkMouseDown), typeof(Ulepszenia), typeof(UpgradeStandPanel),
+            // The debug panel, and the three task offer cards (Zadania.wszystkieZadania).
+            typeof(UsunWszystkieInformacjeGracza), typeof(Zadanie), typeof(Zadanie), typeof(Zadanie),
+            typeof(WczorajszeZadania), typeof(Wojna), typeof(WozekWidlowy), typeof(WyjscieZeSpolki), typeof(WymaganiaSpolki),
             typeof(WyrzucanieGracza), typeof(Zadania), typeof(ZapiszBlad),
-            typeof(ZmianyUstawienKamery));
+            typeof(ZmianyUstawienKamery), typeof(AnimacjaSprzedazy), typeof(DzwiekPrzycisk), typeof(StartGry),
+            typeof(WczytajKomponent), typeof(WczytajSprite), typeof(ZmienSkalePanelu), typeof(ZmienSzerokoscPanelu)));
+        Engine.RegisterSceneSetup("Gra", GraScene.Setup);
     }
 
     public static int Main(string[] args)

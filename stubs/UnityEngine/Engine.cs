@@ -13,6 +13,8 @@ namespace UnityEngine
         public const float FrameTime = 1f / 30f;
 
         private static readonly Dictionary<string, Type[]> scenes = new Dictionary<string, Type[]>();
+        // The scenes' inspector values (see RegisterSceneSetup).
+        private static readonly Dictionary<string, Action> sceneSetups = new Dictionary<string, Action>();
         private static string pendingScene;
         internal static string activeSceneName = "";
         private static bool quitRequested;
@@ -31,6 +33,15 @@ namespace UnityEngine
                 }
             }
             scenes[name] = (Type[])components.Clone();
+        }
+
+        // Gives a scene the values its objects hold in the editor (numbers, references, prefabs):
+        // the setup runs when the scene is built, after its components are made and before the
+        // wiring fills the fields it left null and before Awake; it may add objects
+        // (AddSceneComponent). Kept by Reset like the scenes.
+        public static void RegisterSceneSetup(string name, Action setup)
+        {
+            sceneSetups[name] = setup;
         }
 
         public static bool QuitRequested
@@ -98,6 +109,7 @@ namespace UnityEngine
                 }
             }
             liveObjects.Clear();
+            sceneComponents = new List<Component>();
             liveComponents.Clear();
             scripts.Clear();
             pendingDestroys.Clear();
@@ -113,6 +125,7 @@ namespace UnityEngine
             Application.ResetPaths();
             PlayerPrefs.Reload();
             Resources.ClearCache();
+            SceneManagement.SceneManager.ClearSceneLoaded();
         }
 
         // The live components of type T (active or not), in creation order.
@@ -200,7 +213,8 @@ namespace UnityEngine
             pendingDestroys.RemoveAll(o => o.isDestroyed);
             activeSceneName = name;
             Time.levelLoadTime = Time.time;
-            BuildScene(scenes[name]);
+            BuildScene(scenes[name], sceneSetups.TryGetValue(name, out Action setup) ? setup : null);
+            SceneManagement.SceneManager.RaiseSceneLoaded(name);
         }
 
         // Start for each script that is active and enabled and has not started; repeated for

@@ -574,9 +574,10 @@ namespace UnityEngine
 
         // ---- building a scene ----
 
-        private static void BuildScene(Type[] types)
+        private static void BuildScene(Type[] types, Action setup)
         {
             List<Component> built = new List<Component>();
+            sceneComponents = built;
             buildingScene = true;
             try
             {
@@ -590,7 +591,11 @@ namespace UnityEngine
                         built.Add(c);
                     }
                 }
-                foreach (Component c in built)
+                if (setup != null)
+                {
+                    setup();
+                }
+                foreach (Component c in built.ToArray())
                 {
                     FillSerializedFields(c, built);
                 }
@@ -649,11 +654,12 @@ namespace UnityEngine
             }
             if (type.IsArray && type.GetArrayRank() == 1 && IsSerializableType(type.GetElementType()))
             {
-                return Array.CreateInstance(type.GetElementType(), 0);
+                Array array = Array.CreateInstance(type.GetElementType(), 0);
+                return ScenePartsOf(type.GetElementType(), scene, array);
             }
             if (IsList(type) && IsSerializableType(type.GetGenericArguments()[0]))
             {
-                return Activator.CreateInstance(type);
+                return ScenePartsOf(type.GetGenericArguments()[0], scene, (System.Collections.IList)Activator.CreateInstance(type));
             }
             if (IsSerializableClass(type) && depth < SerializationDepthLimit)
             {
@@ -662,6 +668,77 @@ namespace UnityEngine
                 return made;
             }
             return null;
+        }
+
+        // The components of the scene built last: blank parts are wired to them as well.
+        private static List<Component> sceneComponents = new List<Component>();
+        private static int blankWiringDepth;
+
+        // A blank part a placeholder gives out is wired like a scene component (its null
+        // serialized fields filled, see FillValue) before it wakes, a few levels deep; the parts
+        // past that depth stay unwired and asleep (they hold values and run no messages), so a
+        // running part never finds a field of its own empty.
+        internal static Component AddBlankComponent(GameObject go, Type type)
+        {
+            Component c = AddComponent(go, type, false);
+            if (c == null || go.isAsset)
+            {
+                return c;
+            }
+            if (blankWiringDepth >= 3 && type.Assembly != StubsAssembly)
+            {
+                return c;
+            }
+            blankWiringDepth++;
+            try
+            {
+                FillSerializedFields(c, sceneComponents);
+            }
+            finally
+            {
+                blankWiringDepth--;
+            }
+            ActivateComponent(c);
+            return c;
+        }
+
+        // For a scene's setup (RegisterSceneSetup): adds a component to an object, which becomes
+        // part of the scene; the component is wired and wakes with the scene's own components.
+        // A prefab's parts are not wired (wire false): a prefab holds no references to a scene.
+        public static T AddSceneComponent<T>(GameObject go, bool wire = true) where T : Component
+        {
+            go.isSceneObject = true;
+            Component c = AddComponent(go, typeof(T), !wire);
+            if (wire)
+            {
+                sceneComponents.Add(c);
+            }
+            return (T)c;
+        }
+
+        // A list or array of a component type holds the scene's components of that type, in the
+        // scene's order (a scene with several stands fills the list of stands); else it is empty.
+        private static System.Collections.IList ScenePartsOf(Type element, List<Component> scene, System.Collections.IList empty)
+        {
+            if (!typeof(Component).IsAssignableFrom(element))
+            {
+                return empty;
+            }
+            List<Component> found = scene.FindAll(c => element.IsInstanceOfType(c));
+            if (empty.IsFixedSize)
+            {
+                Array array = Array.CreateInstance(element, found.Count);
+                for (int i = 0; i < found.Count; i++)
+                {
+                    array.SetValue(found[i], i);
+                }
+                return array;
+            }
+            foreach (Component c in found)
+            {
+                empty.Add(c);
+            }
+            return empty;
         }
 
         private static Object FillObject(Type type, string label, List<Component> scene)

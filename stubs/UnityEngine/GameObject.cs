@@ -123,7 +123,7 @@ namespace UnityEngine
             bool makeBlank = isPlaceholder || (isSceneObject && type.Assembly == typeof(GameObject).Assembly);
             if (makeBlank && Engine.CanMakeBlank(type))
             {
-                return Engine.AddComponent(this, type, true);
+                return Engine.AddBlankComponent(this, type);
             }
             return null;
         }

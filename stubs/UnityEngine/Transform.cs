@@ -53,7 +53,8 @@ namespace UnityEngine
 
         public Transform GetChild(int index)
         {
-            if (index >= 0 && gameObjectValue != null && gameObjectValue.isPlaceholder)
+            // A scene object's children are scene content that is not here, like a placeholder's.
+            if (index >= 0 && gameObjectValue != null && (gameObjectValue.isPlaceholder || gameObjectValue.isSceneObject))
             {
                 while (children.Count <= index)
                 {
@@ -86,7 +87,7 @@ namespace UnityEngine
                         break;
                     }
                 }
-                if (next == null && current.gameObjectValue.isPlaceholder)
+                if (next == null && (current.gameObjectValue.isPlaceholder || current.gameObjectValue.isSceneObject))
                 {
                     GameObject made = Engine.NewPlaceholder(part, current.gameObjectValue.isAsset);
                     current.Attach(made.transformComponent, current.children.Count);

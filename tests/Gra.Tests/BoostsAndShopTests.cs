@@ -1,0 +1,165 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// Boosts, the crystal shop, ads and the debug panel in the Gra scene.
+public class BoostsAndShopTests : GameTest
+{
+    private void LoadGra()
+    {
+        PlayerPrefs.SetString("Nick", "Gracz1");
+        Load("Gra", 40);
+    }
+
+    private static double HoursLeft(DateTime end)
+    {
+        return (end - DateTime.UtcNow).TotalHours;
+    }
+
+    [Fact]
+    public void Profit8CostsSixteenCrystalsAndStacksEightHours()
+    {
+        LoadGra();
+        long crystals = Gra.instancja.B;
+
+        Bonusy.instancja.Profit8();
+        Assert.Equal(crystals - 16, Gra.instancja.B);
+        Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaProfit8), 7.99, 8.0);
+
+        Bonusy.instancja.Profit8();
+        Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaProfit8), 15.99, 16.0);
+    }
+
+    [Fact]
+    public void AnAdAddsFourHoursToTheEarningsBonusUpToEight()
+    {
+        LoadGra();
+        Bonusy.instancja.BonusDoZarobkow();
+        Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaBonusDoZarobkow), 3.99, 4.0);
+        Bonusy.instancja.BonusDoZarobkow();
+        Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaBonusDoZarobkow), 7.99, 8.0);
+        Bonusy.instancja.BonusDoZarobkow();
+        Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaBonusDoZarobkow), 7.99, 8.0);
+    }
+
+    [Fact]
+    public void AnUnpaidPurchaseGivesNothingAndAPaidOneGivesItsCrystalsOnce()
+    {
+        LoadGra();
+        long crystals = Gra.instancja.B;
+        KupKrysztaly.instancja.nieUdaloSieZakupicKrysztalow.SetActive(false);
+
+        KupKrysztaly.instancja.Kup("425krysztal");
+        Assert.Equal(crystals, Gra.instancja.B);
+        Assert.True(KupKrysztaly.instancja.nieUdaloSieZakupicKrysztalow.activeSelf);
+
+        StoreStandIn.SucceedNextPurchase();
+        KupKrysztaly.instancja.Kup("425krysztal");
+        KupKrysztaly.instancja.Kup("425krysztal");
+        Assert.Equal(crystals + 425, Gra.instancja.B);
+    }
+
+    [Fact]
+    public void AStoreThatFailsToStartShowsTheNoConnectionPanel()
+    {
+        LoadGra();
+        KupKrysztaly.instancja.nieUdaloSiePolaczycZeSklepem.SetActive(false);
+        KupKrysztaly.instancja.OnInitializeFailed(InitializationFailureReason.PurchasingUnavailable);
+        Assert.True(KupKrysztaly.instancja.nieUdaloSiePolaczycZeSklepem.activeSelf);
+    }
+
+    [Fact]
+    public void InstantEarningsPayTheHoursOfTheLastDiscoveredCarForCrystals()
+    {
+        PlayerPrefs.SetString("Compact", "Odkryty");
+        PlayerPrefs.SetString("Sedan", "Odkryty");
+        LoadGra();
+        Samochod car = Samochody.instancja.wszystkieSamochody.Last(s => s.stan == StanSamochodu.Odkryty);
+        long expected = (long)Math.Round(180f / car.czasBudowy, MidpointRounding.ToEven) * car.A;
+        ScottGarland.BigInteger coins = Gra.instancja.Monety;
+        long crystals = Gra.instancja.B;
+
+        Bonusy.instancja.OdbierzZarobek(3);
+        Assert.Equal((coins + expected).ToString(), Gra.instancja.Monety.ToString());
+        Assert.Equal(crystals - 30, Gra.instancja.B);
+    }
+
+    [Fact]
+    public void WithNoDiscoveredCarTheEarningsPreviewIsZero()
+    {
+        LoadGra();
+        foreach (Samochod car in Samochody.instancja.wszystkieSamochody)
+        {
+            car.stan = StanSamochodu.NieOdkryty;
+        }
+        Assert.Equal(0, Bonusy.instancja.ObliczZarobek(3));
+    }
+
+    [Fact]
+    public void APermanentBonusLevelCostsItsCrystalsAndRaisesTheBonus()
+    {
+        LoadGra();
+        // One bonus card as the shop's prefab holds it.
+        Bonus bonus = new GameObject("Bonus").AddComponent<Bonus>();
+        bonus.nazwa = "Ulepszenie stanowisk permanentne";
+        bonus.cenaPoczatkowa = 10;
+        bonus.maksymalnyPoziom = 3;
+        bonus.cenaRazyDwa = true;
+        bonus.ilosc = 5;
+        bonus.poziom = new GameObject("Poziom").AddComponent<UnityEngine.UI.Text>();
+        bonus.cenaText = new GameObject("Cena").AddComponent<UnityEngine.UI.Text>();
+        bonus.przycisk = new GameObject("Przycisk").AddComponent<UnityEngine.UI.Button>();
+        bonus.cena = bonus.cenaText.gameObject;
+        bonus.max = new GameObject("Max");
+        Frames(40);
+        long crystals = Gra.instancja.B;
+
+        bonus.PrzyciskDodajPoziom();
+        bonus.PrzyciskDodajPoziom();
+        Assert.Equal(crystals - 30, Gra.instancja.B);
+        Assert.Equal(10, Bonusy.instancja.DodajUlepszenieStanowisk());
+        Assert.Contains(bonus, Bonusy.instancja.wszystkieBonusy);
+    }
+
+    [Fact]
+    public void AnAdIsShownByUnityAdsWhenReadyElseByTheAdMobInterstitialAndTheJobIsRewarded()
+    {
+        LoadGra();
+        GoogleMobileAds.Api.InterstitialAd interstitial = Reklamy.instancja.interstitial;
+        Bonusy.instancja.BonusDoZarobkow();
+        Assert.NotSame(interstitial, Reklamy.instancja.interstitial);
+        Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaBonusDoZarobkow), 3.99, 4.0);
+
+        Advertisement.Initialize("ANDROID_GAME_ID");
+        interstitial = Reklamy.instancja.interstitial;
+        Bonusy.instancja.BonusDoZarobkow();
+        Assert.Same(interstitial, Reklamy.instancja.interstitial);
+        Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaBonusDoZarobkow), 7.99, 8.0);
+    }
+
+    [Fact]
+    public void TheDebugPanelAddsCoinsCrystalsAndFansAndWipesTheSave()
+    {
+        LoadGra();
+        UsunWszystkieInformacjeGracza debug = Engine.FindAll<UsunWszystkieInformacjeGracza>().First();
+        ScottGarland.BigInteger coins = Gra.instancja.Monety;
+        long crystals = Gra.instancja.B;
+        long fans = Gra.instancja.fani;
+
+        debug.DodajZloto();
+        debug.AddCrystals(5);
+        debug.DodajFanow2();
+        Assert.Equal((coins + 10000).ToString(), Gra.instancja.Monety.ToString());
+        Assert.Equal(crystals + 5, Gra.instancja.B);
+        Assert.Equal(fans + 197, Gra.instancja.fani);
+
+        debug.SkasujPlayerPrefs();
+        Assert.False(PlayerPrefs.HasKey("Nick"));
+        Frames(10);
+        Assert.Equal("Nick", SceneManager.GetActiveScene().name);
+    }
+}

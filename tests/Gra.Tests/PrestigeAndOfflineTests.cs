@@ -1,0 +1,316 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// Prestige, bankruptcy, offline income, daily reward, tasks and power-ups in the Gra scene.
+public class PrestigeAndOfflineTests : GameTest
+{
+    // Loads Gra for a player with a nick and closes the panels the scene holds closed.
+    private void LoadGra(int frames = 90)
+    {
+        PlayerPrefs.SetString("Nick", "Gracz1");
+        Load("Gra", frames);
+        ClosePanels();
+    }
+
+    private static void ClosePanels()
+    {
+        foreach (BuildStandPanel panel in Engine.FindAll<BuildStandPanel>())
+        {
+            panel.gameObject.SetActive(false);
+        }
+        foreach (UpgradeStandPanel panel in Engine.FindAll<UpgradeStandPanel>())
+        {
+            panel.gameObject.SetActive(false);
+        }
+        OfflineIncomeCalculator.Instance.offlineIncomePanel.SetActive(false);
+        Bankrupt.instancja.bankruptPopup.SetActive(false);
+        BrakInternetu.instancja.okno.SetActive(false);
+        FactoryBuyer.instancja.sellFactoryPanel.SetActive(false);
+    }
+
+    [Fact]
+    public void EnoughCoinsBringTheBuyerWhoseDealRaisesThePrestigeAndStartsANewGame()
+    {
+        LoadGra();
+        var err = new StringWriter(); var old = Console.Error; Console.SetError(err);
+        try { Gra.instancja.DodajMonety(4000000, false, true); } finally { Console.SetError(old); File.WriteAllText("/tmp/J8/dbg.txt", err.ToString() + "\n" + Gra.instancja.prestizPobrany + " " + Gra.instancja.zaplacono + " " + Gra.instancja.totalCoinsCurrentPrestige + " " + FactoryBuyer.instancja.WymaganaIloscZlota(true) + " " + PlayerPrefs.GetInt("PrestigePanelAlreadyDisplayed", 0)); }
+        Assert.True(FactoryBuyer.instancja.sellFactoryPanel.activeSelf);
+
+        // Declined, the buyer stays around; a tap on him brings the offer back.
+        FactoryBuyer.instancja.ClosePanel();
+        SzejkMouseDown szejk = Engine.FindAll<SzejkMouseDown>().First();
+        szejk.mrchantPanel.SetActive(false);
+        Engine.SendMessage(szejk.gameObject, "OnMouseDown");
+        Frames(10);
+        Assert.True(FactoryBuyer.instancja.sellFactoryPanel.activeSelf);
+
+        FactoryBuyer.instancja.AcceptDeal();
+        Frames(200);
+        Assert.Equal(1, Gra.instancja.prestigeLevel);
+        Assert.Equal("110000", Gra.instancja.Monety.ToString());
+        Assert.NotEqual(string.Empty, PlayerPrefs.GetString("wzrostWartosciPojazdow", string.Empty).Trim());
+    }
+
+    [Fact]
+    public void ABankruptPlayerGetsThePopupAndStartOverResetsTheGameKeepingTheCompany()
+    {
+        LoadGra();
+        PlayerPrefs.SetString("Spolka", "Firma");
+        PlayerPrefs.SetString("dataZakonczeniaProfit8", "123");
+
+        // Nothing on the line, nothing stored or parked, and the coins spent.
+        Subassemblies.Instance.subassemblies.Clear();
+        Gra.instancja.Zaplac(Gra.instancja.Monety);
+        Frames(10);
+        Assert.True(Bankrupt.instancja.bankruptPopup.activeSelf);
+
+        Bankrupt.instancja.StartOver();
+        Assert.Equal("Firma", PlayerPrefs.GetString("Spolka"));
+        Assert.False(PlayerPrefs.HasKey("dataZakonczeniaProfit8"));
+        Assert.Equal("10000", Gra.instancja.Monety.ToString());
+    }
+
+    private static string Dates(params int[] daysAgo)
+    {
+        return string.Join(" ", daysAgo.Select(d => DateTime.UtcNow.AddDays(-d).ToBinary().ToString())) + " ";
+    }
+
+    // The daily reward window as the scene holds it: six days with a checkmark and a frame each,
+    // and three coin labels.
+    private static CodzienneLogowanie DailyReward()
+    {
+        CodzienneLogowanie daily = CodzienneLogowanie.instancja;
+        daily.checkmarki = Enumerable.Range(0, 6).Select(i => new GameObject("Checkmark")).ToList();
+        daily.checkmarkiTlo = Enumerable.Range(0, 6).Select(i => new GameObject("Tlo")).ToList();
+        daily.ramki = Enumerable.Range(0, 6).Select(i => new GameObject("Ramka")).ToList();
+        daily.nagrody = Enumerable.Range(0, 3).Select(i => new GameObject("Nagroda").AddComponent<UnityEngine.UI.Text>()).ToList();
+        Frames(2);
+        return daily;
+    }
+
+    [Fact]
+    public void TheDailyRewardFollowsTheStreakOfClaimedDays()
+    {
+        PlayerPrefs.SetString("datyLogowan", Dates(1));
+        LoadGra();
+        CodzienneLogowanie daily = DailyReward();
+        Assert.True(daily.OdbierzButton.interactable);
+        ScottGarland.BigInteger coins = Gra.instancja.Monety;
+
+        // Day one pays 15000 coins once the flying icons land.
+        daily.Odbierz();
+        Frames(120);
+        Assert.Equal((coins + 15000).ToString(), Gra.instancja.Monety.ToString());
+        Assert.False(daily.OdbierzButton.interactable);
+        Assert.True(daily.checkmarki[0].activeSelf);
+
+        // Claimed yesterday and today's claim is the second day: 25 crystals.
+        PlayerPrefs.SetString("datyOdebranNagrody", Dates(1));
+        Frames(2);
+        long crystals = Gra.instancja.B;
+        daily.Odbierz();
+        Frames(120);
+        Assert.Equal(crystals + 25, Gra.instancja.B);
+    }
+
+    [Fact]
+    public void AStreakLeftForMoreThanOneDayStartsAgain()
+    {
+        PlayerPrefs.SetString("datyLogowan", Dates(1));
+        PlayerPrefs.SetString("datyOdebranNagrody", Dates(5, 4, 3));
+        LoadGra();
+        CodzienneLogowanie daily = DailyReward();
+        Assert.Equal(string.Empty, PlayerPrefs.GetString("datyOdebranNagrody"));
+        Assert.False(daily.checkmarki[0].activeSelf);
+        Assert.True(daily.ramki[0].activeSelf);
+    }
+
+    [Fact]
+    public void TheCoinRewardStaysPutFromFrameToFrame()
+    {
+        PlayerPrefs.SetInt("PrestigeLevel", 1);
+        LoadGra();
+        foreach (Samochod car in Samochody.instancja.wszystkieSamochody)
+        {
+            car.stan = StanSamochodu.NieOdkryty;
+        }
+        CodzienneLogowanie daily = DailyReward();
+        string reward = daily.nagrody[0].text;
+        Frames(10);
+        Assert.Equal(reward, daily.nagrody[0].text);
+        Assert.Equal(Gra.instancja.FormatujKwote(16500), reward);
+    }
+
+    // The tasks window with its three offer cards, which show the car's picture.
+    private static Zadania Tasks()
+    {
+        foreach (Zadanie card in Zadania.instancja.wszystkieZadania)
+        {
+            card.parkingCar = Parking.Instance.carTemplate;
+        }
+        Zadania.instancja.wybraneZadanie.parkingCar = Parking.Instance.carTemplate;
+        Zadania.instancja.WlaczZadania(false);
+        return Zadania.instancja;
+    }
+
+    [Fact]
+    public void ATaskTakenAndFinishedBeforeItsDeadlinePaysItsRewardsByMail()
+    {
+        PlayerPrefs.SetString("Compact", "Odkryty");
+        LoadGra();
+        Zadania tasks = Tasks();
+        Assert.Equal(3, tasks.zadania.Count);
+        Assert.All(tasks.zadania, z => Assert.Equal("Compact", z.typ));
+
+        Zadanie card = tasks.wszystkieZadania[1];
+        card.PrzyjmijZadanie();
+        Frames(2);
+        ZadanieDane task = tasks.wybraneZadaniePrzezGracza;
+        Assert.Same(card.zadanieDane, task);
+        ScottGarland.BigInteger coins = Gra.instancja.Monety;
+        int mail = Poczta.instancja.iloscNieObejrzanychWiadomosci;
+
+        // The parking counts each car of the task's type that is built.
+        tasks.iloscWyprodukowanychSamochodow = task.iloscSamochodow;
+        Frames(2);
+        Assert.Equal(0, tasks.przyjeteZadanie);
+        Assert.Equal((coins + task.iloscPieniedzyNagroda).ToString(), Gra.instancja.Monety.ToString());
+        Assert.Equal(mail + 1, Poczta.instancja.iloscNieObejrzanychWiadomosci);
+    }
+
+    [Fact]
+    public void AfterATaskNewOffersComeForAnAdOrFiveCrystals()
+    {
+        PlayerPrefs.SetString("Compact", "Odkryty");
+        LoadGra();
+        Zadania tasks = Tasks();
+        tasks.wszystkieZadania[0].PrzyjmijZadanie();
+        tasks.AnulujZadanie();
+        Frames(2);
+        int first = tasks.zadania[0].numerZadania;
+
+        long crystals = Gra.instancja.B;
+        tasks.SkrocCzasOczekiwaniaNaKolejneZadaniaKrysztaly();
+        Frames(2);
+        Assert.Equal(crystals - 5, Gra.instancja.B);
+        Assert.True(tasks.zadaniaDoWybrania.activeSelf);
+        Assert.True(tasks.zadania[0].numerZadania > first);
+
+        int second = tasks.zadania[0].numerZadania;
+        tasks.ZmienZadania();
+        Assert.True(tasks.zadania[0].numerZadania > second);
+    }
+
+    [Fact]
+    public void WithNoDiscoveredCarTheOffersAreOfTheFirstCar()
+    {
+        LoadGra();
+        foreach (Samochod car in Samochody.instancja.wszystkieSamochody)
+        {
+            car.stan = StanSamochodu.NieOdkryty;
+        }
+        Zadania tasks = Tasks();
+        Assert.Equal(3, tasks.zadania.Count);
+        Assert.All(tasks.zadania, z => Assert.Equal("Compact", z.typ));
+    }
+
+    // Loads Gra for a player whose last save is `away` old: the offline check runs 2 s after the
+    // start, so the save's time is set before it.
+    private void LoadGraAfter(TimeSpan away)
+    {
+        PlayerPrefs.SetString("Nick", "Gracz1");
+        Load("Gra", 10);
+        ClosePanels();
+        GameDataStore.Instance.lastActualSaveTimestamp = DateTime.UtcNow - away;
+    }
+
+    // Buys the first raw material, opened as the first stand opens it.
+    private static RawMaterial BuyMaterial(int quantity)
+    {
+        Storehouse.Instance.UnblockRawMaterials(1);
+        RawMaterial material = Storehouse.Instance.rawMaterials.First(m => !m.blocked);
+        material.Buy(null, quantity);
+        return material;
+    }
+
+    [Fact]
+    public void AfterAnHourAwayTenMinutesArePlayedFastAndTheStockIsSoldForTake()
+    {
+        LoadGraAfter(TimeSpan.FromHours(1));
+        RawMaterial material = BuyMaterial(10);
+        ScottGarland.BigInteger coins = Gra.instancja.Monety;
+
+        Frames(300);
+        Assert.True(OfflineIncomeCalculator.Instance.offlineIncomePanel.activeSelf);
+        Assert.Equal(0, Storehouse.Instance.capacityUsed);
+
+        OfflineIncomeCalculator.Instance.Take();
+        Assert.Equal((coins + 10 * 2 * material.GetPrice()).ToString(), Gra.instancja.Monety.ToString());
+        Assert.False(OfflineIncomeCalculator.Instance.offlineIncomePanel.activeSelf);
+    }
+
+    [Fact]
+    public void TakeX2PaysTheOfflineIncomeTwiceAndTheStockSoldCountsForTheTask()
+    {
+        PlayerPrefs.SetString("Compact", "Odkryty");
+        LoadGraAfter(TimeSpan.FromHours(1));
+        Zadania tasks = Tasks();
+        tasks.wszystkieZadania[0].PrzyjmijZadanie();
+        RawMaterial material = BuyMaterial(10);
+        ScottGarland.BigInteger coins = Gra.instancja.Monety;
+
+        Frames(300);
+        OfflineIncomeCalculator.Instance.TakeX2();
+        Assert.Equal((coins + 2 * 10 * 2 * material.GetPrice()).ToString(), Gra.instancja.Monety.ToString());
+        // A Compact takes one of each of five materials: ten units sold make two.
+        Assert.Equal(2, tasks.iloscWyprodukowanychSamochodow);
+    }
+
+    [Fact]
+    public void ATaskCarThatNeedsNoMaterialsDoesNotStopTheGame()
+    {
+        PlayerPrefs.SetString("Compact", "Odkryty");
+        LoadGraAfter(TimeSpan.FromHours(1));
+        Zadania tasks = Tasks();
+        tasks.wszystkieZadania[0].PrzyjmijZadanie();
+        Samochody.instancja.wszystkieSamochody.First(c => c.typ == "Compact").iloscSurowcowStart = new System.Collections.Generic.List<int> { 0, 0, 0, 0, 0 };
+        BuyMaterial(10);
+
+        System.Threading.Tasks.Task run = System.Threading.Tasks.Task.Run(() => Frames(300));
+        Assert.True(run.Wait(TimeSpan.FromSeconds(60)), "the frames never ended");
+        Assert.Equal(0, tasks.iloscWyprodukowanychSamochodow);
+    }
+
+    [Fact]
+    public void AMaintenanceWorkerOnTheThirdShiftRepairsTheStandsWhileAway()
+    {
+        LoadGraAfter(TimeSpan.FromHours(1));
+        Frames(50);
+        // The third shift's maintenance worker, and a worn stand.
+        DzialPersonalny.instancja.zatrudnieni.Add(new Zatrudniony("Konserwator", 2, new PracownikDane("Jan", 1, 100, 1, 1, 1, "", 1, 1, 1)));
+        Stand stand = ProductionController.Instance.stands.First();
+        stand.unitsProduced = stand.durabilityMax;
+
+        string log = "";
+        for (int k = 0; k < 25; k++) { Frames(10); log += k + ":" + stand.unitsProduced + "/" + (DzialPersonalny.instancja.Konserwatorzy[2] != null) + "/" + OfflineIncomeCalculator.Instance.trwaObliczanie + " "; }
+        File.WriteAllText("/tmp/J8/dbg3.txt", log);
+        Assert.Equal(0, stand.unitsProduced);
+    }
+
+    [Fact]
+    public void AClockSetBackSinceTheLastLaunchIsReportedAsCheating()
+    {
+        LoadGraAfter(TimeSpan.FromHours(1));
+        CheatingController cheating = GameDataStore.Instance.GetCheatingController();
+        typeof(CheatingController).GetField("lastLaunchTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .SetValue(cheating, DateTime.UtcNow.AddDays(1));
+
+        Frames(100);
+        Assert.True(cheating.isCheater);
+        Assert.Contains(Requests(), r => r.Contains("ZapiszGraczaKtoryOszukal.php?Nick=Gracz1"));
+    }
+}
