@@ -80,9 +80,8 @@ public class Merchant : MonoBehaviour {
     /*  POKAZYWANIE 
     /*==============================================*/
     public void Show() {
-        // Polling stops for good once the merchant is shown or skipped; nothing shown here starts
-        // it again.
-        StopCoroutine(update_coroutine);
+        // Polling goes on: it shows the merchant again once the next visit time comes (isShown
+        // keeps it from showing twice).
         // Fewer than five cars skips this visit and reschedules instead of showing the button.
         if (Parking.Instance.GetParkingCarsNumber() >= 5)
         {

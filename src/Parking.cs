@@ -183,9 +183,9 @@ public class Parking : MonoBehaviour {
         var minPrice = theSamochod.cenaMinimalna;
         var maxPrice = theSamochod.cenaMaksymalna;
         var priceDiff = maxPrice - minPrice;
-        // priceDiff / 5f * 5f cancels out, so this overload always yields the maximum price; no
-        // quality points are used here.
-        var priceBasedOnSubassembly = minPrice + priceDiff / 5f * 5f;
+        // With no body to read, the quality points (0 to 5, as the line's rolls give) are rolled
+        // here.
+        var priceBasedOnSubassembly = minPrice + priceDiff / 5f * new System.Random().Next(0, 6);
 
         if (priceBasedOnSubassembly < 0)
             priceBasedOnSubassembly *= -1f;
@@ -441,8 +441,9 @@ public class Parking : MonoBehaviour {
         // processed even when no level is added.
         AutaCzekajaceNaWyjazd();
 
-        // At maxLevel the level and spots stay unchanged and the state is not set back to Ready.
+        // At maxLevel the level and spots stay unchanged; the parking is Ready again.
         if (level >= maxLevel) {
+            SetState(ParkingState.Ready);
             return;
         }
 
@@ -498,7 +499,7 @@ public class Parking : MonoBehaviour {
         // Pobranie pieniędzy
         Gra.instancja.ZaplacKrysztalami(upgCrystalsCalc, true, false);
         // Skrócebnie budowy
-        upgradeTimePassed += UpgradeStatsCalculator.GetUpgradeTimeSeconds(level + 2);
+        upgradeTimePassed += UpgradeStatsCalculator.GetUpgradeTimeSeconds(level + 1);
 
         // Unity Analytics
         if (FunkcjeUnityAnalytics.instancja.WybudowanoOstatnieStanowisko()) {

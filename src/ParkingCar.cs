@@ -556,15 +556,12 @@ public class ParkingCar : MonoBehaviour
         return x;
     }
     
-    /// <summary>
-    /// x is never increased, so this returns -1 whether or not a match is found.
-    /// </summary>
     public int PoczatkowyTypSamochodu(string typSamochod)
     {
         int x = -1;
         foreach(Samochod samochod in Samochody.instancja.wszystkieSamochody)
         {
-            x = x + 0;
+            x = x + 1;
             if(samochod.typ == typSamochod)
             {
                 break;
@@ -809,12 +806,12 @@ public class ParkingCar : MonoBehaviour
     
     
     /// <summary>
-    /// mnoznik is converted to a whole number with Convert.ToInt64, which rounds to nearest even.
-    /// Example: 1.5 gives 2 and 2.5 gives 2, so with price 100 the result is 200 in both cases.
+    /// The payout is the price times mnoznik, rounded to the nearest whole coin (halves to even):
+    /// the merchant's 0.75 pays 75 for a price of 100.
     /// </summary>
     public void Sell(bool zapis = true, float mnoznik = 1f)
     {
-        long zarobek = (price * Convert.ToInt64(mnoznik));
+        long zarobek = Convert.ToInt64(price * (double)mnoznik);
         // The state changes before coins are credited. With zapis false, no coins or animation are
         // given, but the game still saves and the event still fires.
         this.state = States.ParkingCarState.WaitingToLeave;

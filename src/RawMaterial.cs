@@ -18,7 +18,7 @@ public class RawMaterial : MonoBehaviour {
         return DiscountedBuyPrice * howMuch <= Gra.instancja.PobierzMonety();
     }
     bool gotEnoughPlace(int howMuch) {
-        int capacityUsed = Storehouse.Instance.capacityUsed;
+        int capacityUsed = Storehouse.Instance.GetCapacityUsed();
         // The storehouse upgrade is added to the base capacity on every check.
         int capacity = Storehouse.Instance.capacity + Bonusy.instancja.DodajUlepszenieMagazynu();
 
@@ -90,7 +90,7 @@ public class RawMaterial : MonoBehaviour {
         }
     }
 
-    private int DiscountedBuyPrice
+    public int DiscountedBuyPrice
     {
         get
         {

@@ -71,10 +71,10 @@ public class Samochod : MonoBehaviour
     {
         get
         {
-            // Reads the first five entries of iloscSurowcow, pairing entry i-1 with raw material
-            // number i (1 to 5).
+            // Reads the entries of iloscSurowcow (up to five; the cost reduction removes the last
+            // ones), pairing entry i-1 with raw material number i.
             long zarobekCalkowity = 0;
-            for (int i = 1; i <= 5; i++)
+            for (int i = 1; i <= iloscSurowcow.Count; i++)
             {
                 long ilosc = iloscSurowcow[i - 1];
                 long wartoscSurowca = Storehouse.Instance.GetRawMaterialByNumber(i).GetPrice();
@@ -117,7 +117,7 @@ public class Samochod : MonoBehaviour
 
             TimeSpan pozostalyCzasPracownika = new TimeSpan(pozostaloWBadaniu.Ticks / (int)PanelLiczniki.instancja.normalnePrzyspieszenieCzasuGry);
 
-            pozostalyCzasBadania.text = pozostalyCzasPracownika.Hours + "h" + pozostalyCzasPracownika.Minutes + "m";
+            pozostalyCzasBadania.text = (int)pozostalyCzasPracownika.TotalHours + "h" + pozostalyCzasPracownika.Minutes + "m";
 
             // Completion depends on the slider holding its maximum once the research end has
             // passed.

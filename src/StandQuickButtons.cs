@@ -47,19 +47,30 @@ public class StandQuickButtons : MonoBehaviour
 
 	private void Start()
 	{
-		EventManager.AddListener("RawMaterial:changed", updateButtonsState);
+		EventManager.AddListener("RawMaterial:changed", new UnityEngine.Events.UnityAction<int>(onRawMaterialChanged));
 		EventManager.AddListener("Storehouse:upgradeCompleted", updateButtonsState);
 		EventManager.AddListener("StorehousePanel:rawMaterialsBought", updateButtonsState);
-		EventManager.AddListener("coinsAmountUpdated", updateButtonsState);
+		EventManager.AddListenerBigInteger("coinsAmountUpdated", onCoinsAmountUpdated);
+	}
+
+	// These two events carry a value (the material's number, the coins), so their listeners take it.
+	private void onRawMaterialChanged(int number)
+	{
+		updateButtonsState();
+	}
+
+	private void onCoinsAmountUpdated(BigInteger coins)
+	{
+		updateButtonsState();
 	}
 
 	private void updateButtonsState()
 	{
 		int capacityLeft = Storehouse.Instance.GetCapacityLeft();
 		BigInteger a = Gra.instancja.Monety;
-		int num = rawMaterial.price;
-		// The price is multiplied as int before conversion to BigInteger, so a price above about
-		// 21 million overflows the 100-unit check.
+		// The price Buy charges. It is multiplied as int before conversion to BigInteger, so a
+		// price above about 21 million overflows the 100-unit check.
+		int num = rawMaterial.DiscountedBuyPrice;
 		button100.interactable = (capacityLeft >= 100 && a >= (BigInteger)(num * 100));
 		button25.interactable = (capacityLeft >= 25 && a >= (BigInteger)(num * 25));
 		button1.interactable = (capacityLeft >= 1 && a >= (BigInteger)num);

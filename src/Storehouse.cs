@@ -382,7 +382,7 @@ public class Storehouse : MonoBehaviour
 
     public int GetCapacityLeft()
     {
-        return capacity-GetCapacityUsed();
+        return capacity + Bonusy.instancja.DodajUlepszenieMagazynu() - GetCapacityUsed();
     }
 
     /// <summary>

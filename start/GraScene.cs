@@ -1,7 +1,8 @@
 // The start's part of the Gra scene that the editor would hold: the inspector values of the
 // production line (five stands, five raw materials), the parking's waypoints and spots, the
-// prefabs' parts (body and parking car) and the sixteen car models. The engine runs Setup when
-// the scene is built, after the wiring and before Awake (Engine.RegisterSceneSetup).
+// prefabs' parts (body and parking car), the sixteen car models, the forklift's way and the
+// panels. The engine runs Setup when the scene is built, after its components are made and
+// before the wiring fills the fields left null and before Awake (Engine.RegisterSceneSetup).
 // The numbers are this build's own: the editor's values are not here.
 using System.Collections.Generic;
 using System.Linq;
@@ -12,6 +13,8 @@ public static class GraScene
     public const int Stands = 5;
     public const int RawMaterials = 5;
     public const int CarModels = 16;
+    public static readonly string[] ModelUpgrades = { "Wartość samochodu poziom", "Dopracowanie projektu poziom",
+        "Czas budowy samochodu poziom" };
 
     // The scene's component types, with those that come more than once added.
     public static System.Type[] WithRepeated(params System.Type[] singles)
@@ -21,6 +24,11 @@ public static class GraScene
         types.AddRange(Enumerable.Repeat(typeof(RawMaterial), RawMaterials));
         types.AddRange(Enumerable.Repeat(typeof(RawMaterialView), RawMaterials));
         types.AddRange(Enumerable.Repeat(typeof(Samochod), CarModels));
+        // The upgrade panels of the storehouse and the parking, and the merchant's offer.
+        types.AddRange(new[] { typeof(UpgradeStorehousePanel), typeof(UpgradeParkingPanel), typeof(MerchantPanel) });
+        // The car models' upgrade tiles and each model's line on the parking tab.
+        types.AddRange(Enumerable.Repeat(typeof(Ulepszenie), ModelUpgrades.Length));
+        types.AddRange(Enumerable.Repeat(typeof(SamochodNaParkingu), CarModels));
         // The HR panel: a post for each workstation and shift, and the four candidate cards.
         types.AddRange(Enumerable.Repeat(typeof(Stanowisko), StaffScene.Posts.Length * 3));
         types.AddRange(Enumerable.Repeat(typeof(Pracownik), StaffScene.Cards));
@@ -83,6 +91,11 @@ public static class GraScene
         FinalStand finalStand = Engine.FindAll<FinalStand>().First();
         finalStand.carRevisionTimeSec = 5;
         Engine.FindAll<QC>().First().ostatnieStanowisko = stands[Stands - 1];
+        // The forklift drives from the storehouse to the line and back.
+        WozekWidlowy forklift = Engine.FindAll<WozekWidlowy>().First();
+        forklift.start = new GameObject("Wozek start");
+        forklift.koniec = new GameObject("Wozek koniec");
+        forklift.koniec.transform.position = new Vector3(10f, 0f, 0f);
 
         // The parking's waypoints: the way in, the spots, the way out and the underground.
         ParkingDriver driver = Engine.FindAll<ParkingDriver>().First();
@@ -132,6 +145,10 @@ public static class GraScene
             car.sprites[i] = new TablicaSprite { tablica = new Sprite[] { Sprite(), Sprite(), Sprite() } };
         }
         parking.carTemplate = car;
+        foreach (Zadanie offer in Engine.FindAll<Zadanie>())
+        {
+            offer.parkingCar = car;
+        }
         GameObject bodyPrefab = new GameObject("Subassembly");
         Subassembly body = Engine.AddSceneComponent<Subassembly>(bodyPrefab, false);
         Engine.AddSceneComponent<AnimacjaSprzedazy>(bodyPrefab, false);
@@ -146,13 +163,25 @@ public static class GraScene
         body.backSprites = Sprites(5);
         body.parkingCar = car;
         Engine.FindAll<Subassemblies>().First().subassemblyTemplate = body;
+        // Until the line makes a body, the newest body the model choice reads is the prefab.
+        Engine.FindAll<Samochody>().First().ostatniSubassembly = body;
 
         // The car models: five material amounts each (Samochody.Start fills them), the first
         // stand for the model choice.
+        SamochodNaParkingu[] parked = Engine.FindAll<SamochodNaParkingu>().ToArray();
+        int m = 0;
         foreach (Samochod model in Engine.FindAll<Samochod>())
         {
             model.iloscSurowcowStart = new List<int> { 0, 0, 0, 0, 0 };
             model.stand1 = stands[0];
+            model.samochodNaParkingu = parked[m];
+            parked[m].samochod = model;
+            m++;
+        }
+        Ulepszenie[] upgrades = Engine.FindAll<Ulepszenie>().ToArray();
+        for (int i = 0; i < ModelUpgrades.Length; i++)
+        {
+            upgrades[i].nazwa = ModelUpgrades[i];
         }
 
         // The HR panel (StaffScene.cs).
@@ -163,6 +192,9 @@ public static class GraScene
 
         // The company panels' price label and upgrade rows (CompanyScene.cs).
         CompanyScene.Setup();
+
+        // The daily reward, shop, tasks, power-ups and popups (BoostsScene.cs).
+        BoostsScene.Setup();
     }
 
     private static Waypoint NewWaypoint(string id)

@@ -23,9 +23,10 @@ public static class Program
         // and the scene's inspector values. Opcje and Tlumaczenia come next: the other Starts ask
         // them for the language and the texts.
         Engine.RegisterScene("Gra", GraScene.WithRepeated(typeof(Gra), typeof(Opcje), typeof(Tlumaczenia),
-            // Samochody next: its Start sets Samochody.instancja, which the production line's
-            // Initialize (from GameDataStore.Start) reads.
-            typeof(Samochody),
+            // Samochody and PanelLiczniki next: their Starts set Samochody.instancja and
+            // PanelLiczniki.instancja, which the production line's Initialize (from
+            // GameDataStore.Start) reads.
+            typeof(Samochody), typeof(PanelLiczniki),
             typeof(AnimacjaOkien), typeof(AnimacjaPlatnosci), typeof(Bankrupt), typeof(Bonusy),
             typeof(BrakInternetu), typeof(BuildStandPanel), typeof(BuildingsAppearanceController),
             typeof(CarSeller), typeof(CodzienneLogowanie), typeof(DebugPanel), typeof(Deszcz), typeof(DolaczenieDoSpolki),
@@ -34,7 +35,7 @@ public static class Program
             typeof(GameSpeedController), typeof(Konserwator), typeof(Kraj),
             typeof(KupKrysztaly), typeof(ListaSpolek), typeof(MapPanel), typeof(Menu),
             typeof(Merchant), typeof(Minigra), typeof(Nick), typeof(OfflineIncomeCalculator),
-            typeof(OpisSpolki), typeof(Osiagniecia), typeof(PanelLiczniki), typeof(Parking), typeof(ParkingDriver),
+            typeof(OpisSpolki), typeof(Osiagniecia), typeof(Parking), typeof(ParkingDriver),
             typeof(PlayerPrefsManager), typeof(Poczta), typeof(PowerupBonuses),
             typeof(PowerupsController), typeof(ProductionController), typeof(PrzejmowanieSpolki),
             typeof(Przeniesienie), typeof(Zwolnienie), typeof(PracownikAnimacja), typeof(QC), typeof(RangaGracza), typeof(Ranking),
@@ -43,8 +44,10 @@ public static class Program
             typeof(SpolkaListaCzlonkow), typeof(SpolkaUlepszenia), typeof(SpolkaZadania),
             typeof(Statystyki), typeof(Storehouse), typeof(StorehousePanel), typeof(Subassemblies),
             typeof(Szejk), typeof(SzejkMouseDown), typeof(Ulepszenia), typeof(UpgradeStandPanel),
-            // The debug panel, and the three task offer cards (Zadania.wszystkieZadania).
+            // The debug panel, the three task offer cards (Zadania.wszystkieZadania) and the
+            // power-ups (PowerupsController's lists).
             typeof(UsunWszystkieInformacjeGracza), typeof(Zadanie), typeof(Zadanie), typeof(Zadanie),
+            typeof(PlanePowerup), typeof(GnomePowerup), typeof(KitePowerup), typeof(RoePowerup),
             typeof(WczorajszeZadania), typeof(Wojna), typeof(WozekWidlowy), typeof(WyjscieZeSpolki), typeof(WymaganiaSpolki),
             typeof(WyrzucanieGracza), typeof(Zadania), typeof(ZapiszBlad),
             typeof(ZmianyUstawienKamery), typeof(AnimacjaSprzedazy), typeof(DzwiekPrzycisk), typeof(StartGry),

@@ -21,14 +21,17 @@ public class BoostsAndShopTests : GameTest
     }
 
     [Fact]
-    public void Profit8CostsSixteenCrystalsAndStacksEightHours()
+    public void ProfitBoostsCostTheirCrystalsAndStackTheirHours()
     {
+        PlayerPrefs.SetInt("Waluta", 100);
         LoadGra();
-        long crystals = Gra.instancja.B;
 
+        Bonusy.instancja.Profit4();
         Bonusy.instancja.Profit8();
-        Assert.Equal(crystals - 16, Gra.instancja.B);
-        Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaProfit8), 7.99, 8.0);
+        Bonusy.instancja.Profit12();
+        Assert.Equal(100 - 6 - 16 - 30, Gra.instancja.B);
+        Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaProfit4), 3.99, 4.0);
+        Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaProfit12), 11.99, 12.0);
 
         Bonusy.instancja.Profit8();
         Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaProfit8), 15.99, 16.0);
@@ -51,7 +54,6 @@ public class BoostsAndShopTests : GameTest
     {
         LoadGra();
         long crystals = Gra.instancja.B;
-        KupKrysztaly.instancja.nieUdaloSieZakupicKrysztalow.SetActive(false);
 
         KupKrysztaly.instancja.Kup("425krysztal");
         Assert.Equal(crystals, Gra.instancja.B);
@@ -67,7 +69,6 @@ public class BoostsAndShopTests : GameTest
     public void AStoreThatFailsToStartShowsTheNoConnectionPanel()
     {
         LoadGra();
-        KupKrysztaly.instancja.nieUdaloSiePolaczycZeSklepem.SetActive(false);
         KupKrysztaly.instancja.OnInitializeFailed(InitializationFailureReason.PurchasingUnavailable);
         Assert.True(KupKrysztaly.instancja.nieUdaloSiePolaczycZeSklepem.activeSelf);
     }
@@ -89,14 +90,18 @@ public class BoostsAndShopTests : GameTest
     }
 
     [Fact]
-    public void WithNoDiscoveredCarTheEarningsPreviewIsZero()
+    public void WithNoDiscoveredCarTheShopOpensAndInstantEarningsPayNothing()
     {
         LoadGra();
         foreach (Samochod car in Samochody.instancja.wszystkieSamochody)
         {
             car.stan = StanSamochodu.NieOdkryty;
         }
-        Assert.Equal(0, Bonusy.instancja.ObliczZarobek(3));
+        ScottGarland.BigInteger coins = Gra.instancja.Monety;
+
+        Bonusy.instancja.OtworzOkno();
+        Bonusy.instancja.OdbierzZarobek(3);
+        Assert.Equal(coins.ToString(), Gra.instancja.Monety.ToString());
     }
 
     [Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -8,7 +7,8 @@ using Xunit;
 // Prestige, bankruptcy, offline income, daily reward, tasks and power-ups in the Gra scene.
 public class PrestigeAndOfflineTests : GameTest
 {
-    // Loads Gra for a player with a nick and closes the panels the scene holds closed.
+    // Loads Gra for a player with a nick. The nick and no-connection windows are closed, as the
+    // scene holds them for a player who has a nick and a connection.
     private void LoadGra(int frames = 90)
     {
         PlayerPrefs.SetString("Nick", "Gracz1");
@@ -18,26 +18,15 @@ public class PrestigeAndOfflineTests : GameTest
 
     private static void ClosePanels()
     {
-        foreach (BuildStandPanel panel in Engine.FindAll<BuildStandPanel>())
-        {
-            panel.gameObject.SetActive(false);
-        }
-        foreach (UpgradeStandPanel panel in Engine.FindAll<UpgradeStandPanel>())
-        {
-            panel.gameObject.SetActive(false);
-        }
-        OfflineIncomeCalculator.Instance.offlineIncomePanel.SetActive(false);
-        Bankrupt.instancja.bankruptPopup.SetActive(false);
         BrakInternetu.instancja.okno.SetActive(false);
-        FactoryBuyer.instancja.sellFactoryPanel.SetActive(false);
+        Nick.instancja.nick.SetActive(false);
     }
 
     [Fact]
     public void EnoughCoinsBringTheBuyerWhoseDealRaisesThePrestigeAndStartsANewGame()
     {
         LoadGra();
-        var err = new StringWriter(); var old = Console.Error; Console.SetError(err);
-        try { Gra.instancja.DodajMonety(4000000, false, true); } finally { Console.SetError(old); File.WriteAllText("/tmp/J8/dbg.txt", err.ToString() + "\n" + Gra.instancja.prestizPobrany + " " + Gra.instancja.zaplacono + " " + Gra.instancja.totalCoinsCurrentPrestige + " " + FactoryBuyer.instancja.WymaganaIloscZlota(true) + " " + PlayerPrefs.GetInt("PrestigePanelAlreadyDisplayed", 0)); }
+        Gra.instancja.DodajMonety(4000000, false, true);
         Assert.True(FactoryBuyer.instancja.sellFactoryPanel.activeSelf);
 
         // Declined, the buyer stays around; a tap on him brings the offer back.
@@ -79,25 +68,12 @@ public class PrestigeAndOfflineTests : GameTest
         return string.Join(" ", daysAgo.Select(d => DateTime.UtcNow.AddDays(-d).ToBinary().ToString())) + " ";
     }
 
-    // The daily reward window as the scene holds it: six days with a checkmark and a frame each,
-    // and three coin labels.
-    private static CodzienneLogowanie DailyReward()
-    {
-        CodzienneLogowanie daily = CodzienneLogowanie.instancja;
-        daily.checkmarki = Enumerable.Range(0, 6).Select(i => new GameObject("Checkmark")).ToList();
-        daily.checkmarkiTlo = Enumerable.Range(0, 6).Select(i => new GameObject("Tlo")).ToList();
-        daily.ramki = Enumerable.Range(0, 6).Select(i => new GameObject("Ramka")).ToList();
-        daily.nagrody = Enumerable.Range(0, 3).Select(i => new GameObject("Nagroda").AddComponent<UnityEngine.UI.Text>()).ToList();
-        Frames(2);
-        return daily;
-    }
-
     [Fact]
     public void TheDailyRewardFollowsTheStreakOfClaimedDays()
     {
         PlayerPrefs.SetString("datyLogowan", Dates(1));
         LoadGra();
-        CodzienneLogowanie daily = DailyReward();
+        CodzienneLogowanie daily = CodzienneLogowanie.instancja;
         Assert.True(daily.OdbierzButton.interactable);
         ScottGarland.BigInteger coins = Gra.instancja.Monety;
 
@@ -108,7 +84,7 @@ public class PrestigeAndOfflineTests : GameTest
         Assert.False(daily.OdbierzButton.interactable);
         Assert.True(daily.checkmarki[0].activeSelf);
 
-        // Claimed yesterday and today's claim is the second day: 25 crystals.
+        // For a player who claimed yesterday, today is the second day: 25 crystals.
         PlayerPrefs.SetString("datyOdebranNagrody", Dates(1));
         Frames(2);
         long crystals = Gra.instancja.B;
@@ -123,36 +99,35 @@ public class PrestigeAndOfflineTests : GameTest
         PlayerPrefs.SetString("datyLogowan", Dates(1));
         PlayerPrefs.SetString("datyOdebranNagrody", Dates(5, 4, 3));
         LoadGra();
-        CodzienneLogowanie daily = DailyReward();
+        CodzienneLogowanie daily = CodzienneLogowanie.instancja;
         Assert.Equal(string.Empty, PlayerPrefs.GetString("datyOdebranNagrody"));
         Assert.False(daily.checkmarki[0].activeSelf);
         Assert.True(daily.ramki[0].activeSelf);
     }
 
     [Fact]
-    public void TheCoinRewardStaysPutFromFrameToFrame()
+    public void TheCoinRewardDoesNotGrowFromFrameToFrame()
     {
         PlayerPrefs.SetInt("PrestigeLevel", 1);
+        PlayerPrefs.SetString("datyLogowan", Dates(1));
         LoadGra();
         foreach (Samochod car in Samochody.instancja.wszystkieSamochody)
         {
             car.stan = StanSamochodu.NieOdkryty;
         }
-        CodzienneLogowanie daily = DailyReward();
-        string reward = daily.nagrody[0].text;
-        Frames(10);
-        Assert.Equal(reward, daily.nagrody[0].text);
-        Assert.Equal(Gra.instancja.FormatujKwote(16500), reward);
+        CodzienneLogowanie daily = CodzienneLogowanie.instancja;
+        ScottGarland.BigInteger coins = Gra.instancja.Monety;
+
+        // 15000 with no discovered car, 10% more at prestige 1, however long the window waits.
+        Frames(30);
+        daily.Odbierz();
+        Frames(120);
+        Assert.Equal((coins + 16500).ToString(), Gra.instancja.Monety.ToString());
     }
 
-    // The tasks window with its three offer cards, which show the car's picture.
+    // Opens the tasks window.
     private static Zadania Tasks()
     {
-        foreach (Zadanie card in Zadania.instancja.wszystkieZadania)
-        {
-            card.parkingCar = Parking.Instance.carTemplate;
-        }
-        Zadania.instancja.wybraneZadanie.parkingCar = Parking.Instance.carTemplate;
         Zadania.instancja.WlaczZadania(false);
         return Zadania.instancja;
     }
@@ -200,9 +175,19 @@ public class PrestigeAndOfflineTests : GameTest
         Assert.True(tasks.zadaniaDoWybrania.activeSelf);
         Assert.True(tasks.zadania[0].numerZadania > first);
 
+        // An ad refreshes the offers on show, and again once the next task is over.
         int second = tasks.zadania[0].numerZadania;
         tasks.ZmienZadania();
         Assert.True(tasks.zadania[0].numerZadania > second);
+
+        tasks.wszystkieZadania[0].PrzyjmijZadanie();
+        tasks.AnulujZadanie();
+        Frames(2);
+        int third = tasks.zadania[0].numerZadania;
+        tasks.SkrocCzasOczekiwaniaNaKolejneZadania();
+        Frames(2);
+        Assert.True(tasks.zadaniaDoWybrania.activeSelf);
+        Assert.True(tasks.zadania[0].numerZadania > third);
     }
 
     [Fact]
@@ -281,7 +266,7 @@ public class PrestigeAndOfflineTests : GameTest
         BuyMaterial(10);
 
         System.Threading.Tasks.Task run = System.Threading.Tasks.Task.Run(() => Frames(300));
-        Assert.True(run.Wait(TimeSpan.FromSeconds(60)), "the frames never ended");
+        Assert.True(run.Wait(TimeSpan.FromSeconds(20)), "the frames never ended");
         Assert.Equal(0, tasks.iloscWyprodukowanychSamochodow);
     }
 
@@ -295,9 +280,7 @@ public class PrestigeAndOfflineTests : GameTest
         Stand stand = ProductionController.Instance.stands.First();
         stand.unitsProduced = stand.durabilityMax;
 
-        string log = "";
-        for (int k = 0; k < 25; k++) { Frames(10); log += k + ":" + stand.unitsProduced + "/" + (DzialPersonalny.instancja.Konserwatorzy[2] != null) + "/" + OfflineIncomeCalculator.Instance.trwaObliczanie + " "; }
-        File.WriteAllText("/tmp/J8/dbg3.txt", log);
+        Frames(250);
         Assert.Equal(0, stand.unitsProduced);
     }
 
@@ -312,5 +295,51 @@ public class PrestigeAndOfflineTests : GameTest
         Frames(100);
         Assert.True(cheating.isCheater);
         Assert.Contains(Requests(), r => r.Contains("ZapiszGraczaKtoryOszukal.php?Nick=Gracz1"));
+    }
+
+    [Fact]
+    public void TappedPowerUpsPayCrystalsCoinsAndFansOrStartBonusesThatRunOut()
+    {
+        LoadGra();
+        PowerupsController powerups = PowerupsController.Instance;
+
+        // The gnome turns up after its wait and a tap pays its crystals.
+        GnomePowerup gnome = powerups.gnomePowerups.Single();
+        gnome.frequencyMin = gnome.frequencyMax = 1;
+        EventManager.TriggerEvent("prepareNextPowerup:gnome");
+        Frames(40);
+        Assert.Contains(powerups.gnomePositions, p => p.position == gnome.transform.position);
+        long crystals = Gra.instancja.B;
+        Engine.SendMessage(gnome.gameObject, "OnMouseDown");
+        Frames(60);
+        Assert.Equal(crystals + 3, Gra.instancja.B);
+
+        // The plane pays a minute of the produced car's coins.
+        PlanePowerup plane = powerups.planePowerups.First();
+        ScottGarland.BigInteger coins = Gra.instancja.Monety;
+        Engine.SendMessage(plane.gameObject, "OnMouseDown");
+        Assert.Equal((coins + 20).ToString(), Gra.instancja.Monety.ToString());
+
+        // A fans kite pays 5 to 24 fans; a bonus kite starts its bonus, which runs out.
+        KitePowerup kite = powerups.kitePowerups.Single();
+        kite.kitePowerupType = KitePowerupType.MoreFans;
+        long fans = Gra.instancja.fani;
+        Engine.SendMessage(kite.gameObject, "OnMouseDown");
+        Assert.InRange(Gra.instancja.fani - fans, 5, 24);
+
+        kite.kitePowerupType = KitePowerupType.CheaperRawMaterials;
+        kite.duration = 2;
+        kite.bonusFactor = 0.5f;
+        Engine.SendMessage(kite.gameObject, "OnMouseDown");
+        Assert.True(PowerupBonuses.Instance.kiteBonusIsActive);
+
+        // A roe starts its selling bonus the same way.
+        RoePowerup roe = powerups.roePowerups.Single();
+        roe.duration = 2;
+        Engine.SendMessage(roe.gameObject, "OnMouseDown");
+        Assert.True(PowerupBonuses.Instance.roeBonusIsActive);
+        Frames(90);
+        Assert.False(PowerupBonuses.Instance.kiteBonusIsActive);
+        Assert.False(PowerupBonuses.Instance.roeBonusIsActive);
     }
 }

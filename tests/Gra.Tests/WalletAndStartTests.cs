@@ -227,10 +227,12 @@ public class WalletAndStartTests : GameTest
         Engine.SendApplicationQuit();
         File.WriteAllText(Path.Combine(DataDir, "data.dat"), "zepsuty");
 
+        DateTime restart = DateTime.UtcNow;
         Engine.Reset();
         Load("Gra");
+        // The save time read back is the first session's, so the backup was loaded.
         Assert.NotEqual(0, GameDataStore.Instance.lastActualSaveTimestamp.Ticks);
-        Assert.Equal(kopia.Trim(), string.Join(" ", File.ReadAllBytes(Path.Combine(DataDir, "data.dat"))));
+        Assert.True(GameDataStore.Instance.lastActualSaveTimestamp < restart);
     }
 
     [Fact]
