@@ -41,6 +41,12 @@ public partial class Gra : MonoBehaviour
         System.GC.Collect();
     }
 
+    // The instance is known from Awake on, so other scripts' Awake (StorehousePanel's) can reach it.
+    void Awake()
+    {
+        instancja = this;
+    }
+
     void Start()
     {
         string scenaName = SceneManager.GetActiveScene().name;

@@ -1,10 +1,12 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
-// The Gra scene with all its parts runs several hundred frames without throwing (issue 5): no
-// exception is printed (the engine prints each one a script throws, and goes on).
+// A returning player's start leads to the Gra scene, which with all its parts runs several hundred
+// frames without throwing (issue 5): no exception is printed (the engine prints each one a script
+// throws, and goes on).
 public class GraSceneTests : GameTest
 {
     [Fact]
@@ -16,12 +18,13 @@ public class GraSceneTests : GameTest
         Console.SetError(errors);
         try
         {
-            Load("Gra", 300);
+            Load("Wczytywanie", 300);
         }
         finally
         {
             Console.SetError(old);
         }
+        Assert.Equal("Gra", SceneManager.GetActiveScene().name);
         Assert.DoesNotMatch(@"(?m)^\w*Exception: ", errors.ToString());
     }
 }
