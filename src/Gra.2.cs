@@ -392,4 +392,13 @@ public partial class Gra : MonoBehaviour
         }
     }
 
+    void IloscFanow()
+    {
+        // Invoked 0.1 seconds after Start, so the fans counter shows the loaded count.
+        if (AAB)
+        {
+            PanelLiczniki.instancja.faniText.text = FormatujKwote(fani);
+        }
+    }
+
 }

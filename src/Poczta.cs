@@ -325,7 +325,7 @@ public partial class Poczta : MonoBehaviour
         // Style the row as read at once, before the flag is saved.
         WyszarzWiadomosc(kliknietyWiersz);
         // The read flag is keyed by the row name, so it matches the id used when rows are rebuilt.
-        PlayerPrefs.SetString(" " + kliknietyWiersz.name + ".", " (");
+        PlayerPrefs.SetString("Poczta " + kliknietyWiersz.name + " przeczytana", "tak");
         // Save immediately, so a read mark is not lost if the app closes right after the click.
         PlayerPrefs.Save();
     }

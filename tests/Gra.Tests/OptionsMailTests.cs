@@ -107,6 +107,13 @@ public class OptionsMailTests : GameTest
         Assert.Equal(0.5f, wiersze[0].GetChild(0).GetComponent<Image>().color.a);
         Assert.False(wiersze[0].GetChild(5).GetChild(0).gameObject.activeSelf);
         Assert.Equal(1f, wiersze[1].GetChild(0).GetComponent<Image>().color.a);
+
+        // The read mark is kept: reopened, the message is still drawn read.
+        poczta.ZamknijPoczte();
+        poczta.WlaczPoczte();
+        Frames(2);
+        Transform przeczytany = Enumerable.Range(0, panel.childCount).Select(panel.GetChild).Single(w => w.name == "2");
+        Assert.Equal(0.5f, przeczytany.GetChild(0).GetComponent<Image>().color.a);
     }
 
     // Poczta.cs:81-96 sized the panel from a row list that the opening never filled, so the height

@@ -185,6 +185,7 @@ public class WalletAndStartTests : GameTest
         Assert.Equal(wydane, Gra.instancja.totalCoinsSpent);
         Assert.Equal(krysztaly, Gra.instancja.B);
         Assert.Equal(fani, Gra.instancja.fani);
+        Assert.Equal(Gra.instancja.FormatujKwote(fani), PanelLiczniki.instancja.faniText.text);
     }
 
     [Fact]
