@@ -87,7 +87,7 @@ public partial class Bonusy : MonoBehaviour
         instancja = this;
         if (PlayerPrefs.HasKey("dataZakonczeniaBonusDoZarobkow"))
         {
-            dataZakonczeniaBonusDoZarobkow = ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaBonusDoZarobkow"));
+            dataZakonczeniaBonusDoZarobkow = Gra.instancja.ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaBonusDoZarobkow"));
         }
         else
         {
@@ -97,7 +97,7 @@ public partial class Bonusy : MonoBehaviour
         }
         if (PlayerPrefs.HasKey("dataZakonczeniaProfit4"))
         {
-            dataZakonczeniaProfit4 = ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaProfit4"));
+            dataZakonczeniaProfit4 = Gra.instancja.ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaProfit4"));
         }
         else
         {
@@ -105,7 +105,7 @@ public partial class Bonusy : MonoBehaviour
         }
         if (PlayerPrefs.HasKey("dataZakonczeniaProfit8"))
         {
-            dataZakonczeniaProfit8 = ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaProfit8"));
+            dataZakonczeniaProfit8 = Gra.instancja.ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaProfit8"));
         }
         else
         {
@@ -113,7 +113,7 @@ public partial class Bonusy : MonoBehaviour
         }
         if (PlayerPrefs.HasKey("dataZakonczeniaProfit12"))
         {
-            dataZakonczeniaProfit12 = ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaProfit12"));
+            dataZakonczeniaProfit12 = Gra.instancja.ZamienStringNaDate(PlayerPrefs.GetString("dataZakonczeniaProfit12"));
         }
         else
         {
@@ -502,21 +502,5 @@ public partial class Bonusy : MonoBehaviour
             return 0;
         long ilosciaSamachodow = Convert.ToInt64(czasNaDodaniue / czasBudowySamochoduWektor);
         return ilosciaSamachodow * ileZarabiaSamochod;
-    }
-
-    /// <summary>
-    /// Reads a date stored as DateTime.ToBinary text. Any unreadable or missing value becomes now,
-    /// which makes the boost count as expired instead of throwing.
-    /// </summary>
-    public DateTime ZamienStringNaDate(string data)
-    {
-        try
-        {
-            return DateTime.FromBinary(Convert.ToInt64(data));
-        }
-        catch
-        {
-            return DateTime.UtcNow;
-        }
     }
 }
