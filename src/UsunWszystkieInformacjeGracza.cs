@@ -93,10 +93,10 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   IEnumerator Ulepsz()
   {
     Button button = GameObject.Find("Upgrade").GetComponent<Button>();
-    button.interactable = false;
     // The count comes from the field text. Zero or a negative number skips the loop, and the
     // button is re-enabled at once.
     int powtorzenia = System.Convert.ToInt32(GameObject.Find("Upgrade InputField").GetComponent<InputField>().text);
+    button.interactable = false;
     for (int a = 0; a < powtorzenia; a++)
     {
       yield return new WaitForSeconds(0.5f);
@@ -454,10 +454,9 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
   IEnumerator UpgradeStart()
   {
     Button button = GameObject.Find("Upgrade").GetComponent<Button>();
-    button.interactable = false;
-    // Convert.ToInt32 throws on empty or non-numeric text. The button has already been disabled
-    // when that happens.
+    // Convert.ToInt32 throws on empty or non-numeric text, before the button is disabled.
     int powtorzenia = System.Convert.ToInt32(GameObject.Find("Upgrade InputField").GetComponent<InputField>().text);
+    button.interactable = false;
     for (int a = 0; a < powtorzenia; a++)
     {
       yield return new WaitForSeconds(0.5f);

@@ -118,6 +118,15 @@ public static class GraScene
         parking.progressbar = Engine.AddSceneComponent<FlatProgressbar>(parking.transform.Find("Progressbar").gameObject);
         parking.progressbar.fillSprites = Sprites(2);
         parking.progressbar.buttonSprites = Sprites(2);
+        // The parking's look: one main graphic per stage (IndeksGrafik gives stages 0 to 11),
+        // blank parts of the main graphics.
+        parking.appearance = Engine.AddSceneComponent<ParkingAppearance>(parking.transform.Find("Appearance").gameObject);
+        parking.appearance.mainGraphicsContainer = parking.appearance.transform.Find("Main graphics").gameObject;
+        parking.appearance.parkingGraphics = new List<GameObject>();
+        for (int i = 0; i <= 11; i++)
+        {
+            parking.appearance.parkingGraphics.Add(parking.appearance.mainGraphicsContainer.transform.Find("Stage " + i).gameObject);
+        }
         for (int i = 1; i <= parking.maxNumberOfExternalParkingSpots; i++)
         {
             Waypoint spot = NewWaypoint("parkingSpot" + i.ToString().PadLeft(2, '0'));
