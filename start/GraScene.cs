@@ -204,6 +204,9 @@ public static class GraScene
 
         // The daily reward, shop, tasks, power-ups and popups (BoostsScene.cs).
         BoostsScene.Setup();
+
+        // The windows, closed (WindowsScene.cs).
+        WindowsScene.Setup();
     }
 
     private static Waypoint NewWaypoint(string id)

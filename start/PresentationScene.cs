@@ -32,7 +32,7 @@ public static class PresentationScene
     }
 
     // A scene part made from a blank prefab, so it answers for its own parts (children, components).
-    private static GameObject HiddenPart(string name)
+    public static GameObject HiddenPart(string name)
     {
         GameObject part = Object.Instantiate(Resources.Load<GameObject>(name));
         part.SetActive(false);

@@ -17,12 +17,13 @@ public static class Program
             typeof(Opcje), typeof(Nick), typeof(Kraj), typeof(Gra), typeof(Tlumaczenia),
             typeof(SoundManager), typeof(BrakInternetu), typeof(PlayerPrefsManager),
             typeof(EventManager));
-        // Gra first: its Start sets Gra.instancja and the server address that the other Starts
-        // read (the game's script execution order puts it first).
+        // Wojna first: its Start only sets Wojna.instancja, which Gra.Start reads for a player
+        // with a country. Gra next: its Start sets Gra.instancja and the server address that the
+        // other Starts read (the game's script execution order puts them first).
         // GraScene.cs adds the parts that come more than once (stands, raw materials, car models)
         // and the scene's inspector values. Opcje and Tlumaczenia come next: the other Starts ask
         // them for the language and the texts.
-        Engine.RegisterScene("Gra", GraScene.WithRepeated(typeof(Gra), typeof(Opcje), typeof(Tlumaczenia),
+        Engine.RegisterScene("Gra", GraScene.WithRepeated(typeof(Wojna), typeof(Gra), typeof(Opcje), typeof(Tlumaczenia),
             // Samochody and PanelLiczniki next: their Starts set Samochody.instancja and
             // PanelLiczniki.instancja, which the production line's Initialize (from
             // GameDataStore.Start) reads.
@@ -48,7 +49,7 @@ public static class Program
             // power-ups (PowerupsController's lists).
             typeof(UsunWszystkieInformacjeGracza), typeof(Zadanie), typeof(Zadanie), typeof(Zadanie),
             typeof(PlanePowerup), typeof(GnomePowerup), typeof(KitePowerup), typeof(RoePowerup),
-            typeof(WczorajszeZadania), typeof(Wojna), typeof(WozekWidlowy), typeof(WyjscieZeSpolki), typeof(WymaganiaSpolki),
+            typeof(WczorajszeZadania), typeof(WozekWidlowy), typeof(WyjscieZeSpolki), typeof(WymaganiaSpolki),
             typeof(WyrzucanieGracza), typeof(Zadania), typeof(ZapiszBlad),
             typeof(ZmianyUstawienKamery), typeof(AnimacjaSprzedazy), typeof(DzwiekPrzycisk), typeof(StartGry),
             typeof(WczytajKomponent), typeof(WczytajSprite), typeof(ZmienSkalePanelu), typeof(ZmienSzerokoscPanelu)));

@@ -79,7 +79,7 @@ public class ChatRankingWarTests : GameTest
     {
         Reply("PobierzWynikiMinigra.php", "Ala<br/>120<br/>" + D(DateTime.UtcNow.AddSeconds(-5)) + "<br/>Ola<br/>7<br/>" + D(DateTime.UtcNow.AddHours(-30))
             + "<br/>.<br/>x<br/>y<br/>Bob<br/>");
-        LoadGra(hide: () => Engine.FindAll<SpolkaZadania>().First().zadania.SetActive(false));
+        LoadGra();
         Frames(40);
         Assert.Equal(0, Count("PobierzWynikiMinigra.php"));
         Assert.False(SpolkaZadania.instancja.zadania.activeSelf);
@@ -179,7 +179,7 @@ public class ChatRankingWarTests : GameTest
     public void ChatCountPollShowsTheBadgeAndAsksAgainEveryMinute()
     {
         Reply("IloscWiadomosci.php", "3");
-        LoadGra(hide: () => Engine.FindAll<Spolka>().First().czat.SetActive(false));
+        LoadGra();
         Frames(35);
         Assert.Equal(1, Count("IloscWiadomosci.php"));
         Assert.True(SpolkaCzat.instancja.wykrzyknikDolneMenu.activeSelf);
@@ -210,12 +210,7 @@ public class ChatRankingWarTests : GameTest
         Reply("OstatnieLogowaniePrezesa.php", D(DateTime.UtcNow.AddDays(-8)));
         Reply("ListaCzlonkowSpolki.php", "<br/>Szef<br/>Prezes<br/>1<br/>0<br/>Ola<br/>Zwykla<br/>2<br/>0<br/>Gracz1<br/>Zwykla<br/>3<br/>0<br/>");
         Reply("PobierzRangeGracza.php", "Zwykla");
-        LoadGra(hide: () =>
-        {
-            PrzejmowanieSpolki panels = Engine.FindAll<PrzejmowanieSpolki>().First();
-            panels.przejmowanieSpolki.SetActive(false);
-            panels.wynikiGlosowania.SetActive(false);
-        });
+        LoadGra();
         PrzejmowanieSpolki przejmowanie = PrzejmowanieSpolki.instancja;
 
         Menu.instancja.WlaczLubWylaczPanelLewy();

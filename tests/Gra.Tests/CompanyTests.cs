@@ -155,7 +155,6 @@ public class CompanyTests : GameTest
         ListaSpolek lista = ListaSpolek.instancja;
         GameObject ostrzezenie = lista.InformacjaZaKrotkieSzukaneSlowo;
         lista.szukajNazwy.text = "Al";
-        ostrzezenie.SetActive(false);
         lista.OnEndEdit();
         Assert.True(ostrzezenie.activeSelf);
         Assert.False(Sent("WszystkieSpolkiFabryka3.php"));
@@ -164,10 +163,10 @@ public class CompanyTests : GameTest
         Frames(2);
         Assert.True(Sent("WszystkieSpolkiFabryka3.php?nazwa=Alf"));
 
-        ostrzezenie.SetActive(false);
+        lista.ZamknijInformacjaZaKrotkieSzukaneSlowo();
         lista.WeryfikujSzukaneSlowo();
         Assert.True(ostrzezenie.activeSelf);
-        ostrzezenie.SetActive(false);
+        lista.ZamknijInformacjaZaKrotkieSzukaneSlowo();
         lista.SzukajSpolekPoNazwie();
         Assert.True(ostrzezenie.activeSelf);
     }

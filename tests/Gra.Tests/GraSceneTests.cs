@@ -4,15 +4,16 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// A returning player's start leads to the Gra scene, which with all its parts runs several hundred
-// frames without throwing (issue 5): no exception is printed (the engine prints each one a script
-// throws, and goes on).
+// A returning player's start (a nick and a country) leads to the Gra scene, which with all its
+// parts runs several hundred frames without throwing: no exception is printed (the engine prints
+// each one a script throws, and goes on).
 public class GraSceneTests : GameTest
 {
     [Fact]
     public void TheGraSceneRunsSeveralHundredFramesWithoutThrowing()
     {
         PlayerPrefs.SetString("Nick", "Gracz1");
+        PlayerPrefs.SetString("kraj", "PL");
         StringWriter errors = new StringWriter();
         TextWriter old = Console.Error;
         Console.SetError(errors);

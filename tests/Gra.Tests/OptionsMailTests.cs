@@ -181,7 +181,6 @@ public class OptionsMailTests : GameTest
         Load("Gra");
         Menu menu = Menu.instancja;
         GameObject mapa = MapPanel.Instance.notImplementedPanel;
-        mapa.SetActive(false);
         menu.LeftPanelMapClick();
         Assert.False(mapa.activeSelf);
 

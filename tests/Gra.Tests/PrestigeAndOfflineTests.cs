@@ -7,19 +7,12 @@ using Xunit;
 // Prestige, bankruptcy, offline income, daily reward, tasks and power-ups in the Gra scene.
 public class PrestigeAndOfflineTests : GameTest
 {
-    // Loads Gra for a player with a nick. The nick and no-connection windows are closed, as the
-    // scene holds them for a player who has a nick and a connection.
+    // Loads Gra for a player with a nick and a connection.
     private void LoadGra(int frames = 90)
     {
         PlayerPrefs.SetString("Nick", "Gracz1");
+        Reply("Internet.php", "ok");
         Load("Gra", frames);
-        ClosePanels();
-    }
-
-    private static void ClosePanels()
-    {
-        BrakInternetu.instancja.okno.SetActive(false);
-        Nick.instancja.nick.SetActive(false);
     }
 
     [Fact]
@@ -208,8 +201,8 @@ public class PrestigeAndOfflineTests : GameTest
     private void LoadGraAfter(TimeSpan away)
     {
         PlayerPrefs.SetString("Nick", "Gracz1");
+        Reply("Internet.php", "ok");
         Load("Gra", 10);
-        ClosePanels();
         GameDataStore.Instance.lastActualSaveTimestamp = DateTime.UtcNow - away;
     }
 

@@ -47,6 +47,11 @@ public class ProductionTests : GameTest
             StandNo(n).appearance.quickButtons.OnClick(1);
             Frames(2);
         }
+        if (count == GraScene.Stands)
+        {
+            // The finished line's congratulations: the player closes them.
+            SoundManager.Instance.PlayPanelClosed();
+        }
     }
 
     // Plays for a while: taps every stand at work and buys material where a stand has none.
