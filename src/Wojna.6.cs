@@ -154,6 +154,54 @@ public partial class Wojna : MonoBehaviour
             wojna.SetActive(true);
         }
     }
+    /// <summary>
+    /// Loads the fan records the game sends with ZapiszIloscFanowGraczyFabryka.php (nick, code,
+    /// full name, fans, date), counts each country's podium places over the finished weeks for
+    /// the trophies and shows last week's results once per week.
+    /// </summary>
+    IEnumerator PobierzIloscFanowGraczyFabryka()
+    {
+        WWW zapytanieFanow = new WWW(Gra.instancja.adres + "PobierzIloscFanowGraczyFabryka.php");
+        yield return zapytanieFanow;
+        if (zapytanieFanow.text.Length == 0)
+        {
+            BrakInternetu.instancja.NieMaInternetu();
+            tlo.SetActive(false);
+        }
+        else
+        {
+            string[] linie = zapytanieFanow.text.Split(new string[] { "<br/>" }, System.StringSplitOptions.None);
+            List<WynikiIloscFanowGracza> iloscFanow = new List<WynikiIloscFanowGracza>();
+            najFaniWPelnejNazwieWGrupieProstownika = new Dictionary<string, string>();
+            // Records come in fives; an empty first field ends the list.
+            for (int j = 0; j < linie.Length && linie[j] != string.Empty; j += 5)
+            {
+                iloscFanow.Add(new WynikiIloscFanowGracza(linie[j], linie[j + 1], linie[j + 2], System.Convert.ToInt32(linie[j + 3]), Gra.instancja.ZamienStringNaDate(linie[j + 4])));
+                najFaniWPelnejNazwieWGrupieProstownika[linie[j + 2]] = linie[j + 1];
+            }
+            najFaniWGrupieProstownika = new Dictionary<string, int>();
+            najTansiPrototypWGrupie = new Dictionary<string, int>();
+            najWiecejKliktaczyWGrupieProstownika = new Dictionary<string, int>();
+            Dictionary<string, int>[] miejsca = { najFaniWGrupieProstownika, najTansiPrototypWGrupie, najWiecejKliktaczyWGrupieProstownika };
+            // Each finished week, back from the last Monday, gives its first three countries a place.
+            for (System.DateTime data = OstatniPoniedzialek(); iloscFanow.Exists(f => f.data < data); data = data.AddDays(-7))
+            {
+                List<string> podium = iloscFanow.Where(f => f.data >= data.AddDays(-7) && f.data < data).GroupBy(f => f.pelnaNazwaKraju)
+                    .OrderByDescending(g => g.Sum(f => f.fani)).Select(g => g.Key).ToList();
+                for (int m = 0; m < podium.Count && m < 3; m++)
+                {
+                    miejsca[m][podium[m]] = (miejsca[m].ContainsKey(podium[m]) ? miejsca[m][podium[m]] : 0) + 1;
+                }
+            }
+            string wyswietlono = "Wyswietlono wyniki pojedynku fanow " + Gra.instancja.ZamienDateNaString(OstatniPoniedzialek());
+            if (PlayerPrefs.GetString(wyswietlono) != "tak" && IstniejeWynikZPoprzedniegoTygodnia(OstatniPoniedzialek(), iloscFanow))
+            {
+                WyswietlWynikiZPoprzedniegoTygodnia(iloscFanow, OstatniPoniedzialek());
+            }
+            PlayerPrefs.SetString(wyswietlono, "tak");
+            PlayerPrefs.Save();
+        }
+    }
     IEnumerator PokazWynikiPojedynku()
     {
         // The results panel is made invisible while its position, size and scroll settings change

@@ -75,6 +75,7 @@ public partial class Wojna : MonoBehaviour
         // Exposes this component to other scripts through the static field; it is set only from
         // Start.
         instancja = this;
+        InvokeRepeating("UpdateCoMinute", 0f, 60f);
     }
 
     void WyswietlFlage(string skrotKraju)
@@ -141,5 +142,6 @@ public partial class Wojna : MonoBehaviour
         // The round ends at the next Monday boundary, a week after the last one.
         TuraKonczy = OstatniPoniedzialek().AddDays(7);
         StartCoroutine(WczytajWojneFanow());
+        StartCoroutine(PobierzIloscFanowGraczyFabryka());
     }
 }

@@ -204,6 +204,7 @@ public static class GraScene
 
         // The daily reward, shop, tasks, power-ups and popups (BoostsScene.cs).
         BoostsScene.Setup();
+        WarScene.Setup();
     }
 
     private static Waypoint NewWaypoint(string id)
