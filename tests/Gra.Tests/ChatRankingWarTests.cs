@@ -332,4 +332,76 @@ public class ChatRankingWarTests : GameTest
         Assert.Equal(1f, wojna.scrollRect.verticalNormalizedPosition);
         Assert.Matches("^[0-7]d ([0-9]|1[0-9]|2[0-3])h [0-5]?[0-9]m$", wojna.pozostalyCzas.text);
     }
+
+    // Fan records (nick, code, name, fans, date) over the three weeks before the last Monday noon
+    // (UTC) and one of this week: last week Poland, Germany, France; before it Germany, France,
+    // Poland; before that Poland, France, Germany.
+    private void ReplyFans()
+    {
+        DateTime now = DateTime.UtcNow;
+        DateTime pon = now.Date.AddHours(12).AddDays(-(((int)now.DayOfWeek + 6) % 7));
+        pon = pon > now ? pon.AddDays(-7) : pon;
+        string[][] records = {
+            new[] { "Ala", "PL", "Poland", "300", D(pon.AddDays(-1)) }, new[] { "Ola", "PL", "Poland", "200", D(pon.AddDays(-6)) },
+            new[] { "Jan", "DE", "Germany", "400", D(pon.AddDays(-2)) }, new[] { "Luc", "FR", "France", "100", D(pon.AddDays(-3)) },
+            new[] { "Ala", "PL", "Poland", "50", D(pon.AddDays(-8)) }, new[] { "Jan", "DE", "Germany", "300", D(pon.AddDays(-9)) },
+            new[] { "Luc", "FR", "France", "200", D(pon.AddDays(-10)) }, new[] { "Ala", "PL", "Poland", "900", D(pon.AddDays(-15)) },
+            new[] { "Luc", "FR", "France", "10", D(pon.AddDays(-16)) }, new[] { "Jan", "DE", "Germany", "5", D(pon.AddDays(-17)) },
+            new[] { "Jan", "DE", "Germany", "10000", D(pon) } };
+        Reply("PobierzIloscFanowGraczyFabryka.php", string.Concat(records.Select(r => string.Join("<br/>", r) + "<br/>")));
+    }
+
+    [Fact]
+    public void FanWarShowsLastWeeksPodiumOncePerWeek()
+    {
+        ReplyFans();
+        Wojna wojna = OpenWar();
+        Frames(20);
+        Assert.True(wojna.wynikiPojedynkuFanow.activeSelf);
+        Assert.Equal(new[] { "Poland", "Germany", "France" }, Rows(wojna.panelWyniki, 3));
+        Assert.Equal(new[] { 500, 400, 100 }.Select(n => Gra.instancja.FormatujKwote(n)), Rows(wojna.panelWyniki, 4));
+
+        wojna.ZamknijWynikiZPoprzedniegoTygodnia();
+        wojna.ZamknijPojedynekFanow();
+        Menu.instancja.RightPanelWarClick();
+        Frames(20);
+        Assert.True(wojna.wojna.activeSelf);
+        Assert.False(wojna.wynikiPojedynkuFanow.activeSelf);
+    }
+
+    [Fact]
+    public void TrophyButtonShowsTheCountrysPlacesOverTheFinishedWeeksAndItsFlag()
+    {
+        ReplyFans();
+        Wojna wojna = OpenWar();
+        string[][] expected = { new[] { "Poland", "x2", "x0", "x1", "PL" }, new[] { "Germany", "x1", "x1", "x1", "DE" } };
+        for (int i = 0; i < 2; i++)
+        {
+            EventSystem.current.SetSelectedGameObject(wojna.panel.transform.GetChild(i).GetChild(5).gameObject);
+            wojna.WyswietlTrofea();
+            Assert.Equal(expected[i], new[] { wojna.nazwaKrajuText.text, wojna.miejsce1.text, wojna.miejsce2.text, wojna.miejsce3.text, wojna.krajImage.sprite.name });
+            Assert.True(wojna.krajImage.enabled);
+        }
+    }
+
+    [Fact]
+    public void FanWarMenuAnimatesEachMinuteUntilLastWeeksResultsAreSeen()
+    {
+        // No fan records yet: an empty reply, as with no connection.
+        Wojna wojna = OpenWar();
+        Frames(20);
+        Assert.False(wojna.tlo.activeSelf);
+        Assert.False(wojna.wynikiPojedynkuFanow.activeSelf);
+        Assert.False(wojna.wojnaMenuAnimator.enabled);
+        Frames(60 * 30);
+        Assert.True(wojna.wojnaMenuAnimator.enabled);
+
+        ReplyFans();
+        wojna.ZamknijPojedynekFanow();
+        Menu.instancja.RightPanelWarClick();
+        Frames(20);
+        Assert.True(wojna.wynikiPojedynkuFanow.activeSelf);
+        Frames(60 * 30 + 30);
+        Assert.False(wojna.wojnaMenuAnimator.enabled);
+    }
 }
