@@ -205,6 +205,9 @@ public static class GraScene
         // The daily reward, shop, tasks, power-ups and popups (BoostsScene.cs).
         BoostsScene.Setup();
 
+        // The fan war's flags (WarScene.cs).
+        WarScene.Setup();
+
         // The windows, closed (WindowsScene.cs).
         WindowsScene.Setup();
     }
