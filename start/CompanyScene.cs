@@ -1,7 +1,9 @@
 // The start's part of the Gra scene that the editor would hold for the company panels: the
 // founding fee on the registration's price label, and the upgrades panel's rows, one for each
 // company upgrade the game asks the level of, each with its data (name, description). The rows
-// are made from a blank prefab, so they answer for their own parts. GraScene.Setup runs it.
+// are made from a blank prefab, so they answer for their own parts. The dropdowns (the ballot's,
+// the rank window's two, the expel window's and the country window's) hold their three parts, a
+// label, an arrow and a template; an open one adds its list. GraScene.Setup runs it.
 // The numbers are this build's own: the editor's values are not here.
 using System.Linq;
 using UnityEngine;
@@ -30,5 +32,22 @@ public static class CompanyScene
             ulepszenie.maksymalnyPoziom = 10;
             ulepszenie.ilosc = 5;
         }
+
+        Engine.FindAll<PrzejmowanieSpolki>().First().osobyWSpolce = NewDropdown("Osoby w spolce");
+        RangaGracza rangaGracza = Engine.FindAll<RangaGracza>().First();
+        rangaGracza.gracz = NewDropdown("Gracz");
+        rangaGracza.ranga = NewDropdown("Ranga");
+        Engine.FindAll<WyrzucanieGracza>().First().dropdown = NewDropdown("Wyrzucany gracz");
+        Engine.FindAll<Gra>().First().dropdown = NewDropdown("Kraj");
+    }
+
+    private static Dropdown NewDropdown(string name)
+    {
+        Dropdown dropdown = Object.Instantiate(Resources.Load<GameObject>(name)).GetComponent<Dropdown>();
+        foreach (string part in new[] { "Label", "Arrow", "Template" })
+        {
+            new GameObject(part).transform.SetParent(dropdown.transform);
+        }
+        return dropdown;
     }
 }

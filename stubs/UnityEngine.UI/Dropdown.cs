@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.UI.Dropdown (Unity UI, not here): holds its options and the chosen
-// index; no list is shown.
+// index. Like Unity's, Show adds the option list as a child of the dropdown and Hide removes it
+// (scripts watch the child count); nothing is drawn.
 
 using System;
 using System.Collections.Generic;
@@ -31,6 +32,27 @@ namespace UnityEngine.UI
 
         private List<OptionData> optionList = new List<OptionData>();
         private int chosen;
+        private GameObject shownList;
+
+        // Opens the option list (a tap on the dropdown).
+        public void Show()
+        {
+            if (shownList == null)
+            {
+                shownList = new GameObject("Dropdown List");
+                shownList.transform.SetParent(transform);
+            }
+        }
+
+        // Closes the option list (a tap on an option, or outside the list).
+        public void Hide()
+        {
+            if (shownList != null)
+            {
+                Destroy(shownList);
+                shownList = null;
+            }
+        }
 
         public List<OptionData> options
         {

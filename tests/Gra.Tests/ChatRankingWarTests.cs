@@ -219,7 +219,9 @@ public class ChatRankingWarTests : GameTest
         Assert.True(przejmowanie.przejmowanieSpolki.activeSelf);
         Assert.Equal(new[] { "Gracz1", "Ola" }, przejmowanie.osobyWSpolce.options.Select(o => o.text));
 
-        przejmowanie.osobyWSpolce.value = 0;
+        Assert.False(przejmowanie.glosuj.interactable);
+        Pick(przejmowanie.osobyWSpolce, 0);
+        Assert.True(przejmowanie.glosuj.interactable);
         przejmowanie.ZapiszOddanyGlos();
         Frames(3);
         Assert.Contains(Requests(), r => r.Contains("/ZapiszGlos.php?spolka=Firma&") && r.Contains("&glos=Gracz1&glosujacy=Gracz1"));

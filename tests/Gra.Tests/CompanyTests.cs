@@ -284,8 +284,10 @@ public class CompanyTests : GameTest
         ranga.WlaczWybieranieRangiGracza();
         Frames(3);
         Assert.Equal(new[] { "Ala", "Bartek" }, ranga.gracz.options.Select(o => o.text));
-        ranga.gracz.value = 0;
-        ranga.ranga.value = 1;
+        Pick(ranga.gracz, 0);
+        Assert.False(ranga.zapisz.interactable);
+        Pick(ranga.ranga, 1);
+        Assert.True(ranga.zapisz.interactable);
         ranga.Uprawnienia();
         ranga.ZapiszRange();
         Frames(3);
@@ -295,7 +297,9 @@ public class CompanyTests : GameTest
         wyrzucanie.OtworzWyrzucanieGracza();
         Frames(3);
         Assert.Equal(new[] { "Ala", "Bartek" }, wyrzucanie.dropdown.options.Select(o => o.text));
-        wyrzucanie.dropdown.value = 1;
+        Assert.False(wyrzucanie.wyrzuc.interactable);
+        Pick(wyrzucanie.dropdown, 1);
+        Assert.True(wyrzucanie.wyrzuc.interactable);
         wyrzucanie.WyrzucGracza();
         Frames(3);
         Assert.True(Sent("ZapiszRangeGracza.php?spolka=Firma&Nick=Bartek&ranga=Wyrzucony"));

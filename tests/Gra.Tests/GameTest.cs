@@ -54,6 +54,16 @@ public abstract class GameTest : IDisposable
         }
     }
 
+    // The player opens a dropdown, taps option `index`, and its list closes.
+    protected static void Pick(UnityEngine.UI.Dropdown dropdown, int index)
+    {
+        dropdown.Show();
+        Frames(1);
+        dropdown.value = index;
+        dropdown.Hide();
+        Frames(2);
+    }
+
     public void Dispose()
     {
         Engine.Reset();
