@@ -262,7 +262,8 @@ public class ProductionTests : GameTest
     // The menu's storehouse button opens the storehouse panel.
     private static void OpenStorehouse()
     {
-        Engine.FindAll<StorehousePanel>().First().Show();
+        Menu.instancja.WlaczLubWylaczPanelLewy();
+        Menu.instancja.LeftPanelStorehouseClick();
         Frames(1);
     }
 
