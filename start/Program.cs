@@ -17,6 +17,7 @@ public static class Program
             typeof(Opcje), typeof(Nick), typeof(Kraj), typeof(Gra), typeof(Tlumaczenia),
             typeof(SoundManager), typeof(BrakInternetu), typeof(PlayerPrefsManager),
             typeof(EventManager));
+        Engine.RegisterSceneSetup("Nick", WindowsScene.SetupNick);
         // Wojna first: its Start only sets Wojna.instancja, which Gra.Start reads for a player
         // with a country. Gra next: its Start sets Gra.instancja and the server address that the
         // other Starts read (the game's script execution order puts them first).

@@ -5,16 +5,22 @@
 // results, the map panel, the tutorial hint and the merchant's panel. Closed by their canvas
 // group (alpha 0, no taps): the cars, bonus shop, staff and achievements windows, and the
 // storehouse panel (its Awake hides it), which the menu's button opens. GraScene.Setup runs it
-// before the wiring.
+// before the wiring; the Nick scene's setup is SetupNick.
 using System.Linq;
 using UnityEngine;
 
 public static class WindowsScene
 {
-    public static void Setup()
+    // The no-connection and nick windows, which the Nick scene holds too.
+    public static void SetupNick()
     {
         Engine.FindAll<BrakInternetu>().First().okno = PresentationScene.HiddenPart("Brak internetu");
         Engine.FindAll<Nick>().First().nick = PresentationScene.HiddenPart("Nick");
+    }
+
+    public static void Setup()
+    {
+        SetupNick();
         Engine.FindAll<Poczta>().First().pocztaGameobject = PresentationScene.HiddenPart("Poczta");
         Engine.FindAll<CodzienneLogowanie>().First().oknoCodzienneLogowanie = PresentationScene.HiddenPart("Codzienne logowanie");
         Engine.FindAll<Ranking>().First().ranking = PresentationScene.HiddenPart("Ranking");

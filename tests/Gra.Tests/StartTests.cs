@@ -9,10 +9,12 @@ public class StartTests : GameTest
     {
         Load("Wczytywanie", 10);
         Assert.Equal("Nick", SceneManager.GetActiveScene().name);
+        Assert.True(Nick.instancja.nick.activeSelf);
 
         Engine.Reset();
         PlayerPrefs.SetString("Nick", "Gracz1");
         Load("Wczytywanie", 10);
         Assert.Equal("Gra", SceneManager.GetActiveScene().name);
+        Assert.False(Nick.instancja.nick.activeSelf);
     }
 }
