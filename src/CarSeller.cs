@@ -74,12 +74,13 @@ public class CarSeller : MonoBehaviour
 		}
 		else
 		{
-			// The merchant queue uses a separate key from unpaid sales. These cars were already
-			// priced at 75%.
+			// The merchant queue uses a separate key from unpaid sales: these cars are paid now, at
+			// 75%, and leave without payment when the upgrade ends.
 			string ids = PlayerPrefs.GetString("autaCzekajaceNaWyjazdZaplacone", string.Empty);
 
 			foreach (ParkingCar car in cars)
 			{
+				Gra.instancja.DodajMonety(System.Convert.ToInt64(car.price * (double).75f), false, true);
 				ids += car.id.ToString() + " ";
 			}
 			PlayerPrefs.SetString("autaCzekajaceNaWyjazdZaplacone", ids);

@@ -56,9 +56,9 @@ public class FinalStand : MonoBehaviour
 
     public void StartRevision()
     {
-        // A finished car is announced again instead of starting a new run, so a Ready station
-        // never re-enters Production here.
-        if (state == States.FinalStandState.Ready)
+        // Without a final stand (the line not yet complete) the part is announced as done at once,
+        // so it moves on; a Ready stand starts the revision.
+        if (state == States.FinalStandState.Invisible)
         {
             EventManager.TriggerEvent("FinalStand:productionCompleted");
             return;

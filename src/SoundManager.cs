@@ -129,10 +129,9 @@ public class SoundManager : MonoBehaviour
             AndroidNativeAudio.play(sounds[3], volume, volume, 1, 0, 1f); // PanelClosed
             if (Application.platform == RuntimePlatform.WindowsEditor)
                 PlaySingle(loadClip("3"));
-            // Clickability is restored only when sound is enabled, because this call sits inside
-            // the sound check; with sound off, closing a panel does not reach it.
-            AnimacjaOkien.instancja.UruchomKlikalnoscSzejka();
         }
+        // Clickability is restored whether or not sound is enabled.
+        AnimacjaOkien.instancja.UruchomKlikalnoscSzejka();
     }
 
     public void PlayButtonPressed()

@@ -375,7 +375,8 @@ public class Storehouse : MonoBehaviour
         dataZakonczeniaMaterials = false;
         reward = Subassemblies.Instance.CreateSubassembly();
 
-        SetState(States.StorehouseState.Ready);
+        // A batch that finishes during an upgrade leaves the storehouse Upgrading.
+        if (state != States.StorehouseState.Upgrading) SetState(States.StorehouseState.Ready);
 
         EventManager.TriggerEvent("Storehouse:rawMaterialIsReady");
     }

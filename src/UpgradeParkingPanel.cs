@@ -42,7 +42,7 @@ public class UpgradeParkingPanel : BasePanel
 
     private void Start ()
     {
-        EventManager.AddListenerLong ("coinsAmountUpdated", checkGoldAmount);
+        EventManager.AddListenerBigInteger ("coinsAmountUpdated", amount => checkGoldAmount ());
         EventManager.AddListenerFloat ("PowerupBonusesChanged:buildingsPrice", onUpgradePriceBonusChanged);
     }
     #endregion

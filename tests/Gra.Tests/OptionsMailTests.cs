@@ -36,6 +36,22 @@ public class OptionsMailTests : GameTest
         Assert.True(opcje.muzyka && opcje.dzwiek);
     }
 
+    // SoundManager.PlayPanelClosed gave the parking its taps back only inside the sound check.
+    [Fact]
+    public void ClosingAPanelWithSoundOffGivesTheParkingItsTapsBack()
+    {
+        Load("Gra");
+        Opcje.instnacja.WlaczLubWylaczDzwiek();
+        Assert.False(Opcje.instnacja.dzwiek);
+        Engine.FindAll<UpgradeParkingPanel>().First().Show();
+        Frames(2);
+        Assert.False(AnimacjaOkien.instancja.moznaKliknacNaParking);
+
+        SoundManager.Instance.PlayPanelClosed();
+        Assert.True(AnimacjaOkien.instancja.moznaKliknacNaParking);
+        Assert.True(AnimacjaOkien.instancja.szejk.enabled);
+    }
+
     // Opcje.cs:104-124 showed the "off" markers while music and sound were on, and hid them while off.
     [Theory]
     [InlineData("tak", true)]

@@ -180,6 +180,21 @@ public class ProductionTests : GameTest
         Assert.Equal(0, (car.price - compact.cenaMinimalna) % step);
     }
 
+    // FinalStand.StartRevision returned at once for a Ready stand, so no body was ever revised.
+    [Fact]
+    public void TheFinalStandOfACompleteLineRevisesEachBodyForItsTimeBeforeTheParking()
+    {
+        StartGame(100000, 100);
+        BuildLine(5);
+        PlayUntil(() => FinalStand.Instance.state == FinalStandState.Production);
+        Assert.True(FinalStand.Instance.revisionInProgress);
+        Assert.Empty(Parking.Instance.parkingCars);
+        Frames(30 * FinalStand.Instance.carRevisionTimeSec - 10);
+        Assert.Equal(FinalStandState.Production, FinalStand.Instance.state);
+        FramesUntil(() => Parking.Instance.parkingCars.Count > 0, 30);
+        Assert.Equal(FinalStandState.Ready, FinalStand.Instance.state);
+    }
+
     [Fact]
     public void AnUnfinishedBodyLeavingTheFinalStandIsPaidOnce()
     {
@@ -293,6 +308,24 @@ public class ProductionTests : GameTest
         Frames(2);
         Assert.Equal(1, Storehouse.Instance.level);
         Assert.Equal(110, Storehouse.Instance.capacity);
+        Assert.Equal(States.StorehouseState.Ready, Storehouse.Instance.state);
+    }
+
+    // Storehouse.onProductionFinished set Ready over Upgrading, so the upgrade was offered and paid again.
+    [Fact]
+    public void ABatchFinishedDuringTheStorehouseUpgradeLeavesItUpgradingForOneLevel()
+    {
+        StartGame(100000, 100);
+        BuildLine(1);
+        Assert.Equal(States.StorehouseState.Production, Storehouse.Instance.state);
+        UpgradeStorehousePanel panel = Engine.FindAll<UpgradeStorehousePanel>().First();
+        panel.Show();
+        panel.Upgrade();
+        FramesUntil(() => Subassemblies.Instance.subassemblies.Count > 0, 30 * 3);
+        Assert.Equal(States.StorehouseState.Upgrading, Storehouse.Instance.state);
+        Storehouse.Instance.SkrocCzasUpgradeKrysztaly();
+        Frames(2);
+        Assert.Equal(1, Storehouse.Instance.level);
         Assert.Equal(States.StorehouseState.Ready, Storehouse.Instance.state);
     }
 
@@ -451,6 +484,18 @@ public class ProductionTests : GameTest
         Assert.Equal(ParkingState.Ready, parking.state);
     }
 
+    // UpgradeParkingPanel listened for the coin event as a long while Gra sends it as a BigInteger.
+    [Fact]
+    public void CoinsArrivingWhileTheParkingUpgradePanelIsOpenEnableItsButton()
+    {
+        StartGame(10);
+        UpgradeParkingPanel panel = Engine.FindAll<UpgradeParkingPanel>().First();
+        panel.Show();
+        Assert.False(panel.upgradeButton.interactable);
+        Gra.instancja.DodajMonety((long)UpgradeStatsCalculator.GetUpgradePrice(1), false, true);
+        Assert.True(panel.upgradeButton.interactable);
+    }
+
     [Fact]
     public void ACrystalSkipOfAParkingUpgradeAddsThatUpgradesTime()
     {
@@ -513,6 +558,34 @@ public class ProductionTests : GameTest
         AddParkedCars(5);
         merchant.nextVisitTime = PanelLiczniki.instancja.czasWGrze;
         FramesUntil(() => merchant.button.activeSelf, 60);
+    }
+
+    // CarSeller queued the merchant's cars during a parking upgrade as paid without paying them.
+    [Fact]
+    public void TheMerchantPaysThreeQuartersAlsoWhileTheParkingIsUpgrading()
+    {
+        StartGame(100000, 100);
+        AddParkedCars(6);
+        Engine.FindAll<UpgradeParkingPanel>().First().Upgrade();
+        Merchant merchant = Merchant.Instance;
+        merchant.nextVisitTime = PanelLiczniki.instancja.czasWGrze;
+        FramesUntil(() => merchant.button.activeSelf, 60);
+
+        MerchantPanel panel = Engine.FindAll<MerchantPanel>().First();
+        panel.Show();
+        long before = Coins();
+        panel.DealAccepted();
+        var sold = PlayerPrefs.GetString("autaCzekajaceNaWyjazdZaplacone").Split(' ', System.StringSplitOptions.RemoveEmptyEntries)
+            .Select(id => Parking.Instance.parkingCars.Single(c => c.id == int.Parse(id))).ToList();
+        Assert.NotEmpty(sold);
+        Assert.Equal(before + sold.Sum(c => System.Convert.ToInt64(c.price * 0.75)), Coins());
+
+        // When the upgrade ends they leave, paid once.
+        before = Coins();
+        Parking.Instance.SkrocCzasUpgradeKrysztaly();
+        Frames(2);
+        Assert.All(sold, c => Assert.NotEqual(ParkingCarState.Parked, c.state));
+        Assert.Equal(before, Coins());
     }
 
     private static Samochod Model(string typ)
