@@ -276,6 +276,7 @@ public class Minigra : MonoBehaviour
 
     public void ZamknijKoniecCzasu()
     {
+        graTrwa = false;
         StartCoroutine(ZapiszWynik());
         SpolkaZadania.instancja.ostatniaGra = DateTime.UtcNow;
 

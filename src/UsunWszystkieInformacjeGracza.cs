@@ -347,7 +347,7 @@ public class UsunWszystkieInformacjeGracza : MonoBehaviour
 
     PlayerPrefs.SetString("zmniejszCzasOczekiwania", line);
     GameDataStore.Instance.DeleteAll();
-    PlayerPrefs.SetInt("Monety", 100000);
+    PlayerPrefs.SetString("Monety", "100000");
     // Reloading the active scene makes objects start again from the rewritten prefs.
     RestartujGre();
   }

@@ -76,7 +76,8 @@ public class Zadania : MonoBehaviour
 
 
 
-        Invoke("WczytajZadanie", 1f);
+        // The taken task is loaded before the first Update, which may already end it.
+        WczytajZadanie();
     }
 
     bool OstatnieOfertyZadanSaZbytStare()

@@ -142,6 +142,20 @@ public class ChatRankingWarTests : GameTest
         Assert.Equal(600, SpolkaZadania.instancja.limit);
     }
 
+    // Minigra.graTrwa was never cleared, so once the round's time had run out its time's-up panel
+    // came back after the round was closed.
+    [Fact]
+    public void AClosedMinigameRoundDoesNotShowItsTimesUpPanelAgain()
+    {
+        Minigra gra = PlayRound("Ala<br/>10<br/>" + D(DateTime.UtcNow.AddSeconds(-5)) + "<br/>.");
+        Assert.False(gra.koniecCzasu.activeSelf);
+        // The round's 30 s (on the real clock) are over.
+        typeof(Minigra).GetField("koniecGry", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .SetValue(gra, DateTime.UtcNow.AddSeconds(-1));
+        Frames(5);
+        Assert.False(gra.koniecCzasu.activeSelf);
+    }
+
     // ---- 3. chat ----
 
     // Sends a message through the game and returns its encrypted text as the server got it.

@@ -58,6 +58,18 @@ public class DebugPanelTests : GameTest
         Assert.True(GameObject.Find("Upgrade").GetComponent<Button>().interactable);
     }
 
+    // UsunWszystkieInformacje stored the coins with SetInt where Gra reads them as a string.
+    [Fact]
+    public void TheDebugPanelsWipeKeepsTheNickAndStartsAgainWithItsCoins()
+    {
+        LoadGra();
+        Engine.FindAll<UsunWszystkieInformacjeGracza>().First().UsunWszystkieInformacje();
+        Frames(100);
+        Assert.Equal("Gracz1", PlayerPrefs.GetString("Nick"));
+        // Its 100000 coins and the new game's 10000.
+        Assert.Equal("110000", Gra.instancja.Monety.ToString());
+    }
+
     // An empty count fails to parse; the button must not stay disabled for good.
     [Fact]
     public void AnEmptyUpgradeCountLeavesTheDebugUpgradeButtonUsable()

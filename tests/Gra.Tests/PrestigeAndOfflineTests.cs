@@ -157,6 +157,25 @@ public class PrestigeAndOfflineTests : GameTest
         Assert.Equal(mail + 1, Poczta.instancja.iloscNieObejrzanychWiadomosci);
     }
 
+    // Zadania.Start loaded the taken task 1 s late, while Update already ended it against a blank
+    // one (0 cars), so a task whose deadline passed while the player was away was paid as done.
+    [Fact]
+    public void ATakenTaskWhoseDeadlinePassedWhileAwayFailsOnTheNextStart()
+    {
+        PlayerPrefs.SetString("Compact", "Odkryty");
+        LoadGra();
+        Tasks().wszystkieZadania[1].PrzyjmijZadanie();
+        Frames(2);
+        PlayerPrefs.SetString("dataKoncaZadania", Gra.instancja.ZamienDateNaString(DateTime.UtcNow.AddHours(-1)));
+        string coins = Gra.instancja.Monety.ToString();
+
+        LoadGra();
+        Assert.Equal(0, Zadania.instancja.przyjeteZadanie);
+        Assert.Equal(coins, Gra.instancja.Monety.ToString());
+        Assert.Contains("Niestety, zadanie nie zostało wykonane.",
+            Enumerable.Range(0, 20).Select(i => PlayerPrefs.GetString("Poczta " + i + " wiadomosc")));
+    }
+
     [Fact]
     public void AfterATaskNewOffersComeForAnAdOrFiveCrystals()
     {
