@@ -86,8 +86,8 @@ public class Bankrupt : MonoBehaviour
     public void StartOver()
     {
         string nick = PlayerPrefs.GetString("Nick");
-        // The company name is read before the reset and written back afterwards, so it survives
-        // restarting.
+        // The nick and the company name are read before the reset and written back afterwards, so
+        // they survive restarting.
         string company = PlayerPrefs.GetString("Spolka");
 
         Gra.instancja.ResetujGre(false, true);
@@ -98,7 +98,10 @@ public class Bankrupt : MonoBehaviour
             Analytics.CustomEvent("Zbankrutował lub użył guzika \"Zacznij od nowa\"");
         }
 
+        PlayerPrefs.SetString("Nick", nick);
         PlayerPrefs.SetString("Spolka", company);
+        // Poczta reports the player's own bankruptcy on the next start.
+        PlayerPrefs.SetString("Zbankrutowal", "tak");
 
         PlayerPrefsManager.Save();
     }

@@ -49,16 +49,6 @@ public partial class Poczta : MonoBehaviour
             StartCoroutine(LosujWyniki());
         }
         
-        if(PlayerPrefs.GetString("Zbankrutowal") == "tak")
-        {
-            DodajWiadomosc("/1/ zbankrutował i zaczął grę od nowa.",true,false,Gra.instancja.nick);
-            // The flag is cleared and saved right away so the bankruptcy note is posted only once,
-            // not again on the next start.
-            PlayerPrefs.SetString("Zbankrutowal","nie");
-            PlayerPrefs.Save();
-            StartCoroutine(LosujWyniki());
-        }
-        
         // Keys are numbered from 1: the pre-increment reads "Poczta 1" first, and loading stops at
         // the first missing number, so a gap hides every later message.
         while (PlayerPrefs.HasKey("Poczta " + ++normalnyNrWiadomosci + " wiadomosc"))
@@ -77,6 +67,17 @@ public partial class Poczta : MonoBehaviour
                 Wiadomosc pocztaLista = new Wiadomosc(data, wiadomosc, normalnyNrWiadomosci);
                 this.pocztaLista.Add(pocztaLista);
         }
+        // After the saved messages are read, so the note takes the next free slot.
+        if(PlayerPrefs.GetString("Zbankrutowal") == "tak")
+        {
+            DodajWiadomosc("/1/ zbankrutował i zaczął grę od nowa.",true,false,Gra.instancja.nick);
+            // The flag is cleared and saved right away so the bankruptcy note is posted only once,
+            // not again on the next start.
+            PlayerPrefs.SetString("Zbankrutowal","nie");
+            PlayerPrefs.Save();
+            StartCoroutine(LosujWyniki());
+        }
+        
         StartCoroutine(PobierzBankrutow());
     }
 

@@ -132,6 +132,27 @@ public class OptionsMailTests : GameTest
         Assert.Equal(0.5f, przeczytany.GetChild(0).GetComponent<Image>().color.a);
     }
 
+    // With "Zbankrutowal" set, Poczta.Start stored the note before reading the saved messages: it
+    // took slot 0 and message 1 dropped out of the list.
+    [Fact]
+    public void TheBankruptcyNoteTakesTheNextSlotAfterTheSavedMessages()
+    {
+        string data = System.DateTime.UtcNow.ToBinary().ToString();
+        PlayerPrefs.SetString("Poczta 1 wiadomosc", "Witaj w grze.");
+        PlayerPrefs.SetString("Poczta 1 data", data);
+        PlayerPrefs.SetString("Poczta 2 wiadomosc", "Druga.");
+        PlayerPrefs.SetString("Poczta 2 data", data);
+        PlayerPrefs.SetString("Zbankrutowal", "tak");
+        Load("Gra");
+        Assert.Equal("Gracz1 zbankrutował i zaczął grę od nowa.", PlayerPrefs.GetString("Poczta 3 wiadomosc"));
+
+        Menu.instancja.WlaczLubWylaczPanelLewy();
+        Menu.instancja.LeftPanelMailClick();
+        Transform panel = Poczta.instancja.panel.transform;
+        Assert.Equal(new[] { "Gracz1 zbankrutował i zaczął grę od nowa.", "Druga.", "Witaj w grze." },
+            Enumerable.Range(0, panel.childCount).Select(i => panel.GetChild(i).GetChild(1).GetComponent<TextMeshProUGUI>().text));
+    }
+
     // Poczta.cs:81-96 sized the panel from a row list that the opening never filled, so the height
     // always fell back to 900: it follows the last row (its y beside the panel, plus 710).
     [Fact]

@@ -63,6 +63,54 @@ public class PrestigeAndOfflineTests : GameTest
         Assert.Equal("10000", Gra.instancja.Monety.ToString());
     }
 
+    // Gra.ResetujGre loaded a scene that no scene has, wrote the prestige level back under another
+    // key and stored the achievements not yet reached at level 0, which their tiles cannot show.
+    [Fact]
+    public void ThePrestigeDealBuildsTheNewGameAtTheNewPrestigeWithItsAchievements()
+    {
+        LoadGra();
+        Gra old = Gra.instancja;
+        Gra.instancja.DodajMonety(4000000, false, true);
+        FactoryBuyer.instancja.AcceptDeal();
+        Frames(200);
+        Assert.NotSame(old, Gra.instancja);
+        Assert.Equal(1, Gra.instancja.prestigeLevel);
+        Assert.Equal(1, PlayerPrefs.GetInt("Wykonaj x zadań"));
+        Assert.Contains(Osiagniecia.instancja.kafelki, k => k.opis == "Wykonaj x zadań");
+    }
+
+    // Bankrupt.StartOver dropped the nick and nothing set "Zbankrutowal"; Gra.ResetujGre built no
+    // new game and read or wrote back under scrambled keys the prestige level, the tutorial choice,
+    // the crystals, the 12 h profit and the claimed daily rewards.
+    [Fact]
+    public void AfterStartingOverTheNewGameKeepsNickPrestigeAndTutorialChoiceAndReportsTheBankruptcy()
+    {
+        string profit12 = DateTime.UtcNow.AddHours(5).ToBinary().ToString();
+        string claimed = Dates(1);
+        PlayerPrefs.SetInt("PrestigeLevel", 2);
+        PlayerPrefs.SetString("pominSamouczek", "tak");
+        PlayerPrefs.SetInt("Waluta", 7);
+        PlayerPrefs.SetString("dataZakonczeniaProfit12", profit12);
+        PlayerPrefs.SetString("datyOdebranNagrody", claimed);
+        LoadGra();
+        Gra old = Gra.instancja;
+        Subassemblies.Instance.subassemblies.Clear();
+        Gra.instancja.Zaplac(Gra.instancja.Monety);
+        Frames(10);
+        Bankrupt.instancja.StartOver();
+        Frames(10);
+
+        Assert.NotSame(old, Gra.instancja);
+        Assert.Equal("Gracz1", Gra.instancja.nick);
+        Assert.Equal(2, Gra.instancja.prestigeLevel);
+        Assert.Equal("tak", PlayerPrefs.GetString("pominSamouczek"));
+        Assert.Equal(7, Gra.instancja.B);
+        Assert.Equal(profit12, PlayerPrefs.GetString("dataZakonczeniaProfit12"));
+        Assert.Equal(claimed, PlayerPrefs.GetString("datyOdebranNagrody"));
+        Assert.Equal("Gracz1 zbankrutował i zaczął grę od nowa.", PlayerPrefs.GetString("Poczta 1 wiadomosc"));
+        Assert.Contains(Requests(), r => r.Contains("/ZapiszInformacjeOBankructwie.php?Nick=Gracz1&"));
+    }
+
     private static string Dates(params int[] daysAgo)
     {
         return string.Join(" ", daysAgo.Select(d => DateTime.UtcNow.AddDays(-d).ToBinary().ToString())) + " ";
