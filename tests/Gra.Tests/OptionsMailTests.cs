@@ -36,6 +36,22 @@ public class OptionsMailTests : GameTest
         Assert.True(opcje.muzyka && opcje.dzwiek);
     }
 
+    // SoundManager.PlayPanelClosed gave the parking its taps back only inside the sound check.
+    [Fact]
+    public void ClosingAPanelWithSoundOffGivesTheParkingItsTapsBack()
+    {
+        Load("Gra");
+        Opcje.instnacja.WlaczLubWylaczDzwiek();
+        Assert.False(Opcje.instnacja.dzwiek);
+        Engine.FindAll<UpgradeParkingPanel>().First().Show();
+        Frames(2);
+        Assert.False(AnimacjaOkien.instancja.moznaKliknacNaParking);
+
+        SoundManager.Instance.PlayPanelClosed();
+        Assert.True(AnimacjaOkien.instancja.moznaKliknacNaParking);
+        Assert.True(AnimacjaOkien.instancja.szejk.enabled);
+    }
+
     // Opcje.cs:104-124 showed the "off" markers while music and sound were on, and hid them while off.
     [Theory]
     [InlineData("tak", true)]
@@ -114,6 +130,27 @@ public class OptionsMailTests : GameTest
         Frames(2);
         Transform przeczytany = Enumerable.Range(0, panel.childCount).Select(panel.GetChild).Single(w => w.name == "2");
         Assert.Equal(0.5f, przeczytany.GetChild(0).GetComponent<Image>().color.a);
+    }
+
+    // With "Zbankrutowal" set, Poczta.Start stored the note before reading the saved messages: it
+    // took slot 0 and message 1 dropped out of the list.
+    [Fact]
+    public void TheBankruptcyNoteTakesTheNextSlotAfterTheSavedMessages()
+    {
+        string data = System.DateTime.UtcNow.ToBinary().ToString();
+        PlayerPrefs.SetString("Poczta 1 wiadomosc", "Witaj w grze.");
+        PlayerPrefs.SetString("Poczta 1 data", data);
+        PlayerPrefs.SetString("Poczta 2 wiadomosc", "Druga.");
+        PlayerPrefs.SetString("Poczta 2 data", data);
+        PlayerPrefs.SetString("Zbankrutowal", "tak");
+        Load("Gra");
+        Assert.Equal("Gracz1 zbankrutował i zaczął grę od nowa.", PlayerPrefs.GetString("Poczta 3 wiadomosc"));
+
+        Menu.instancja.WlaczLubWylaczPanelLewy();
+        Menu.instancja.LeftPanelMailClick();
+        Transform panel = Poczta.instancja.panel.transform;
+        Assert.Equal(new[] { "Gracz1 zbankrutował i zaczął grę od nowa.", "Druga.", "Witaj w grze." },
+            Enumerable.Range(0, panel.childCount).Select(i => panel.GetChild(i).GetChild(1).GetComponent<TextMeshProUGUI>().text));
     }
 
     // Poczta.cs:81-96 sized the panel from a row list that the opening never filled, so the height
