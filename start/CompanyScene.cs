@@ -1,8 +1,11 @@
 // The start's part of the Gra scene that the editor would hold for the company panels: the
-// founding fee on the registration's price label, and the upgrades panel's rows, one for each
-// company upgrade the game asks the level of, each with its data (name, description). The rows
-// are made from a blank prefab, so they answer for their own parts. GraScene.Setup runs it.
+// founding fee on the registration's price label, the upgrades panel's rows, one for each
+// company upgrade the game asks the level of, each with its data (name, description), and the
+// minigame's window (hidden) with its six cards and pictures: seven pictures, each with its odd
+// one, the seventh's odd one being one of two. The rows and the window are made from a blank
+// prefab, so they answer for their own parts. GraScene.Setup runs it.
 // The numbers are this build's own: the editor's values are not here.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -30,5 +33,19 @@ public static class CompanyScene
             ulepszenie.maksymalnyPoziom = 10;
             ulepszenie.ilosc = 5;
         }
+
+        Minigra minigame = Engine.FindAll<Minigra>().First();
+        minigame.minigra = Object.Instantiate(Resources.Load<GameObject>("Minigra"));
+        minigame.minigra.SetActive(false);
+        minigame.grafiki = Enumerable.Range(0, 6).Select(i => minigame.minigra.transform.GetChild(i).GetComponent<Image>()).ToList();
+        minigame.ilustracjeDobre = Pictures("Dobra", 7);
+        minigame.ilustracjeZle = Pictures("Zla", 6);
+        minigame.dwieIlustracjeZle = Pictures("Dwie zle", 2);
+    }
+
+    // Art is not here: blank pictures, each its own.
+    private static List<Sprite> Pictures(string name, int count)
+    {
+        return Enumerable.Range(0, count).Select(i => Resources.Load<Sprite>(name + " " + i)).ToList();
     }
 }

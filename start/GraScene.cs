@@ -175,12 +175,15 @@ public static class GraScene
         // Until the line makes a body, the newest body the model choice reads is the prefab.
         Engine.FindAll<Samochody>().First().ostatniSubassembly = body;
 
-        // The car models: five material amounts each (Samochody.Start fills them), the first
-        // stand for the model choice.
+        // The car models: each its number (0 for the first, Compact), five material amounts
+        // (Samochody.Start fills them), the first stand for the model choice; the first is
+        // discovered from the start of a game.
         SamochodNaParkingu[] parked = Engine.FindAll<SamochodNaParkingu>().ToArray();
         int m = 0;
         foreach (Samochod model in Engine.FindAll<Samochod>())
         {
+            model.samochodIdNumber = m;
+            model.samochodOdkrytyNaPoczatkuGry = m == 0;
             model.iloscSurowcowStart = new List<int> { 0, 0, 0, 0, 0 };
             model.stand1 = stands[0];
             model.samochodNaParkingu = parked[m];

@@ -1,8 +1,10 @@
 // The start's part of the Gra scene that the editor would hold for the HR panel (closed): the two
-// crystal prices on its buttons, a post for each workstation and shift in three shift columns
-// (Rano, Popoludnie, Noc; a post's buttons sit two levels below it), the worker's windows (stats,
-// fire, transfer, hire list) closed, and the maintenance man's reception walk and a path to each
-// stand, ending at the stand's repair spot. GraScene.Setup runs it before the wiring.
+// crystal prices on its buttons, the fourth candidate card hired for crystals (the others for
+// nothing), a post for each workstation and shift in three shift columns (Rano, Popoludnie, Noc; a
+// post's buttons sit two levels below it), the worker's windows (stats, fire, transfer, hire list)
+// closed, the stats window's sliders up to 100, the new worker's walk from the door, and the
+// maintenance man's reception walk and a path to each stand, ending at the stand's repair spot.
+// GraScene.Setup runs it before the wiring.
 // The numbers are this build's own: the editor's values are not here.
 using System.Collections.Generic;
 using System.Linq;
@@ -27,8 +29,12 @@ public static class StaffScene
         dp.zatrudnijWaluta.transform.GetChild(1).GetComponent<Text>().text = "10";
         dp.dzialZatrudnienie = Part("Zatrudnianie");
         dp.dzialZatrudnienie.SetActive(false);
-        Engine.FindAll<Statystyki>().First().statystyki = Part("Statystyki pracownika");
-        Engine.FindAll<Statystyki>().First().statystyki.SetActive(false);
+        Statystyki stats = Engine.FindAll<Statystyki>().First();
+        stats.statystyki = Part("Statystyki pracownika");
+        stats.statystyki.SetActive(false);
+        stats.jakosc = Slider("Jakosc");
+        stats.szybkosc = Slider("Szybkosc");
+        stats.wytrzymalosc = Slider("Wytrzymalosc");
         Engine.FindAll<Zwolnienie>().First().zwolnienie = Part("Zwolnienie");
         Engine.FindAll<Zwolnienie>().First().zwolnienie.SetActive(false);
         Engine.FindAll<Przeniesienie>().First().przeniesienie = Part("Przeniesienie");
@@ -44,6 +50,16 @@ public static class StaffScene
             grids[z].SetParent(new GameObject(columns[z]).transform);
         }
         dp.pracownikRectTransform = Engine.FindAll<Pracownik>().Select(card => (RectTransform)card.transform).ToArray();
+        // The fourth candidate (the better roll) is hired for crystals: his hire button is the
+        // panel's crystal hire button, the one that shows the crystal price.
+        Pracownik crystalCard = Engine.FindAll<Pracownik>().Last();
+        crystalCard.waluta = true;
+        crystalCard.zatrudnij = dp.przyciskZatrudnijWaluta = dp.zatrudnijWaluta.GetComponent<Button>();
+        PracownikAnimacja newWorker = Engine.FindAll<PracownikAnimacja>().First();
+        newWorker.start = new GameObject("Nowy pracownik start");
+        newWorker.koniec = new GameObject("Nowy pracownik koniec");
+        newWorker.start.transform.position = newWorker.transform.position = new Vector3(-4, -2, 0);
+        newWorker.koniec.transform.position = new Vector3(-1, -2, 0);
         List<Stanowisko> maintenance = new List<Stanowisko>();
         GameObject noStandYet = new GameObject("Brak stanowiska");
         noStandYet.SetActive(false);
@@ -99,6 +115,14 @@ public static class StaffScene
             path.transform.GetChild(0).position = new Vector3(stand.standNumber, 1, 0);
             konserwator.sciezki.Add(path);
         }
+    }
+
+    // A stat slider: stats run from 0 to 100.
+    private static Slider Slider(string name)
+    {
+        Slider slider = Part(name).GetComponent<Slider>();
+        slider.maxValue = 100;
+        return slider;
     }
 
     // A scene part made from a blank prefab, so it answers for its own parts (children, components).

@@ -76,10 +76,22 @@ public class BoostsAndShopTests : GameTest
     [Fact]
     public void InstantEarningsPayTheHoursOfTheLastDiscoveredCarForCrystals()
     {
-        PlayerPrefs.SetString("Compact", "Odkryty");
         PlayerPrefs.SetString("Sedan", "Odkryty");
         LoadGra();
+        InstantEarningsPayTheHoursOf("Sedan");
+    }
+
+    [Fact]
+    public void AtTheStartOfAGameInstantEarningsPayTheHoursOfTheFirstCar()
+    {
+        LoadGra();
+        InstantEarningsPayTheHoursOf("Compact");
+    }
+
+    private static void InstantEarningsPayTheHoursOf(string model)
+    {
         Samochod car = Samochody.instancja.wszystkieSamochody.Last(s => s.stan == StanSamochodu.Odkryty);
+        Assert.Equal(model, car.typ);
         long expected = (long)Math.Round(180f / car.czasBudowy, MidpointRounding.ToEven) * car.A;
         ScottGarland.BigInteger coins = Gra.instancja.Monety;
         long crystals = Gra.instancja.B;
@@ -108,19 +120,7 @@ public class BoostsAndShopTests : GameTest
     public void APermanentBonusLevelCostsItsCrystalsAndRaisesTheBonus()
     {
         LoadGra();
-        // One bonus card as the shop's prefab holds it.
-        Bonus bonus = new GameObject("Bonus").AddComponent<Bonus>();
-        bonus.nazwa = "Ulepszenie stanowisk permanentne";
-        bonus.cenaPoczatkowa = 10;
-        bonus.maksymalnyPoziom = 3;
-        bonus.cenaRazyDwa = true;
-        bonus.ilosc = 5;
-        bonus.poziom = new GameObject("Poziom").AddComponent<UnityEngine.UI.Text>();
-        bonus.cenaText = new GameObject("Cena").AddComponent<UnityEngine.UI.Text>();
-        bonus.przycisk = new GameObject("Przycisk").AddComponent<UnityEngine.UI.Button>();
-        bonus.cena = bonus.cenaText.gameObject;
-        bonus.max = new GameObject("Max");
-        Frames(40);
+        Bonus bonus = Engine.FindAll<Bonus>().Single(b => b.nazwa == "Ulepszenie stanowisk permanentne");
         long crystals = Gra.instancja.B;
 
         bonus.PrzyciskDodajPoziom();
@@ -156,9 +156,11 @@ public class BoostsAndShopTests : GameTest
         long fans = Gra.instancja.fani;
 
         debug.DodajZloto();
+        GameObject.Find("Money InputField").GetComponent<UnityEngine.UI.InputField>().text = "500";
+        debug.Zloto();
         debug.AddCrystals(5);
         debug.DodajFanow2();
-        Assert.Equal((coins + 10000).ToString(), Gra.instancja.Monety.ToString());
+        Assert.Equal((coins + 10500).ToString(), Gra.instancja.Monety.ToString());
         Assert.Equal(crystals + 5, Gra.instancja.B);
         Assert.Equal(fans + 197, Gra.instancja.fani);
 

@@ -98,24 +98,15 @@ public class ChatRankingWarTests : GameTest
     {
         Reply("PobierzWynikiMinigra.php", results);
         Reply("PobierzZdobytePunkty.php", "2");
-        Minigra gra = null;
-        LoadGra(hide: () =>
-        {
-            gra = Engine.FindAll<Minigra>().First();
-            for (int i = 0; i < 3; i++)
-            {
-                gra.grafiki.Add(gra.minigra.transform.GetChild(i).GetComponent<Image>());
-                gra.ilustracjeDobre.Add(Resources.Load<Sprite>("dobra" + i));
-                gra.ilustracjeZle.Add(Resources.Load<Sprite>("zla" + i));
-            }
-        });
+        LoadGra();
+        Minigra gra = Engine.FindAll<Minigra>().First();
         Spolka.instancja.Zadania();
         Frames(10);
 
         gra.RozpocznijMinigre();
         Frames(40);
         Assert.Matches("^(29|30)s$", gra.czas.text);
-        Image odd = gra.grafiki.Single(g => gra.ilustracjeZle.Contains(g.sprite));
+        Image odd = gra.grafiki.Single(g => gra.ilustracjeZle.Contains(g.sprite) || gra.dwieIlustracjeZle.Contains(g.sprite));
         EventSystem.current.SetSelectedGameObject(odd.gameObject);
         gra.WybranieGrafiki();
         Assert.EndsWith(" 2", gra.punktyText.text);

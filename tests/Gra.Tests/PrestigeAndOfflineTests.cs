@@ -29,9 +29,12 @@ public class PrestigeAndOfflineTests : GameTest
         Gra.instancja.DodajMonety(4000000, false, true);
         Assert.True(FactoryBuyer.instancja.sellFactoryPanel.activeSelf);
 
-        // Declined, the buyer stays around; a tap on him brings the offer back.
+        // Declined, the buyer comes and walks about; a tap on him brings the offer back.
         FactoryBuyer.instancja.ClosePanel();
         SzejkMouseDown szejk = Engine.FindAll<SzejkMouseDown>().First();
+        Vector3 at = szejk.transform.position;
+        Frames(10);
+        Assert.NotEqual(at, szejk.transform.position);
         szejk.mrchantPanel.SetActive(false);
         Engine.SendMessage(szejk.gameObject, "OnMouseDown");
         Frames(10);
@@ -135,7 +138,6 @@ public class PrestigeAndOfflineTests : GameTest
     [Fact]
     public void ATaskTakenAndFinishedBeforeItsDeadlinePaysItsRewardsByMail()
     {
-        PlayerPrefs.SetString("Compact", "Odkryty");
         LoadGra();
         Zadania tasks = Tasks();
         Assert.Equal(3, tasks.zadania.Count);
@@ -160,7 +162,6 @@ public class PrestigeAndOfflineTests : GameTest
     [Fact]
     public void AfterATaskNewOffersComeForAnAdOrFiveCrystals()
     {
-        PlayerPrefs.SetString("Compact", "Odkryty");
         LoadGra();
         Zadania tasks = Tasks();
         tasks.wszystkieZadania[0].PrzyjmijZadanie();
@@ -232,6 +233,9 @@ public class PrestigeAndOfflineTests : GameTest
         Frames(300);
         Assert.True(OfflineIncomeCalculator.Instance.offlineIncomePanel.activeSelf);
         Assert.Equal(0, Storehouse.Instance.capacityUsed);
+        // The total's six digits show the income.
+        Counter total = OfflineIncomeCalculator.Instance.offlineTotalCounter;
+        Assert.Equal((10 * 2 * material.GetPrice()).ToString("D6"), string.Concat(total.numbers.Select(n => total.numbersSprites.IndexOf(n.sprite))));
 
         OfflineIncomeCalculator.Instance.Take();
         Assert.Equal((coins + 10 * 2 * material.GetPrice()).ToString(), Gra.instancja.Monety.ToString());
@@ -241,7 +245,6 @@ public class PrestigeAndOfflineTests : GameTest
     [Fact]
     public void TakeX2PaysTheOfflineIncomeTwiceAndTheStockSoldCountsForTheTask()
     {
-        PlayerPrefs.SetString("Compact", "Odkryty");
         LoadGraAfter(TimeSpan.FromHours(1));
         Zadania tasks = Tasks();
         tasks.wszystkieZadania[0].PrzyjmijZadanie();
@@ -258,7 +261,6 @@ public class PrestigeAndOfflineTests : GameTest
     [Fact]
     public void ATaskCarThatNeedsNoMaterialsDoesNotStopTheGame()
     {
-        PlayerPrefs.SetString("Compact", "Odkryty");
         LoadGraAfter(TimeSpan.FromHours(1));
         Zadania tasks = Tasks();
         tasks.wszystkieZadania[0].PrzyjmijZadanie();
@@ -300,6 +302,7 @@ public class PrestigeAndOfflineTests : GameTest
     [Fact]
     public void TappedPowerUpsPayCrystalsCoinsAndFansOrStartBonusesThatRunOut()
     {
+        PlayerPrefs.SetString("Sedan", "Odkryty");
         LoadGra();
         PowerupsController powerups = PowerupsController.Instance;
 
@@ -314,11 +317,15 @@ public class PrestigeAndOfflineTests : GameTest
         Frames(60);
         Assert.Equal(crystals + 3, Gra.instancja.B);
 
-        // The plane pays a minute of the produced car's coins.
+        // The plane pays a minute of the produced car's coins: 20 for the first model, 34 for
+        // the second.
         PlanePowerup plane = powerups.planePowerups.First();
         ScottGarland.BigInteger coins = Gra.instancja.Monety;
         Engine.SendMessage(plane.gameObject, "OnMouseDown");
         Assert.Equal((coins + 20).ToString(), Gra.instancja.Monety.ToString());
+        Samochody.instancja.wszystkieSamochody[1].Produkuj();
+        Engine.SendMessage(plane.gameObject, "OnMouseDown");
+        Assert.Equal((coins + 20 + 34).ToString(), Gra.instancja.Monety.ToString());
 
         // A fans kite pays 5 to 24 fans; a bonus kite starts its bonus, which runs out.
         KitePowerup kite = powerups.kitePowerups.Single();

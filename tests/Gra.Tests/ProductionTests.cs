@@ -236,6 +236,25 @@ public class ProductionTests : GameTest
         Assert.Equal(before + 2 * car.price, Coins());
     }
 
+    // The sale bar's progress over a second.
+    private static float SaleProgress()
+    {
+        float at = Parking.Instance.progressbar.fillImage.fillAmount;
+        Frames(30);
+        return Parking.Instance.progressbar.fillImage.fillAmount - at;
+    }
+
+    [Fact]
+    public void ARoeSellsTheCarsFaster()
+    {
+        StartGame(1000);
+        AddParkedCars(2);
+        Frames(10);
+        float normal = SaleProgress();
+        PowerupBonuses.Instance.ActivateRoeBonus(PowerupsController.Instance.roePowerups.Single());
+        Assert.True(SaleProgress() > 1.3f * normal);
+    }
+
     [Fact]
     public void TheDebugPanelsCarsGetARolledQualityPriceAndKnowTheirModelsPlace()
     {

@@ -98,6 +98,25 @@ public class StaffTests : GameTest
     }
 
     [Fact]
+    public void WithTooFewCrystalsOnlyTheCrystalCandidateCannotBeHired()
+    {
+        PlayerPrefs.SetInt("Waluta", 5);
+        LoadGra();
+        Post(Rama, 0).Zatrudnij();
+        Assert.Equal(new[] { true, true, true, false }, dp.pracownicy.Select(p => p.zatrudnij.interactable));
+    }
+
+    [Fact]
+    public void TheNewWorkerWalksIn()
+    {
+        LoadGra();
+        PracownikAnimacja worker = Engine.FindAll<PracownikAnimacja>().Single();
+        Vector3 at = worker.transform.position;
+        Frames(150);
+        Assert.NotEqual(at, worker.transform.position);
+    }
+
+    [Fact]
     public void AnEmptyPostKeepsItsHireButtonOn()
     {
         LoadGra();
@@ -175,6 +194,17 @@ public class StaffTests : GameTest
         Assert.True(post.cechaZPoraDnia.activeSelf);
         Assert.False(post.cechaText.gameObject.activeSelf);
         Assert.Same(PanelLiczniki.instancja.slonceChmury, post.cecha2Image.sprite);
+    }
+
+    [Fact]
+    public void TheStatsWindowShowsAStatOf100AsFull()
+    {
+        LoadGra();
+        Hire(Rama, 0).jakosc = 100;
+        Press(Post(Rama, 0));
+        Statystyki.instancja.WlaczStatysyki();
+        Assert.Equal(100, Statystyki.instancja.jakosc.value);
+        Assert.True(Statystyki.instancja.prawyJakosc.activeSelf);
     }
 
     [Fact]
