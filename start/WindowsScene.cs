@@ -1,7 +1,7 @@
 // The start's part of the Gra scene that the editor would hold for its windows: each starts
 // closed, and the game opens it when its moment comes. Closed by their object: the no-connection
-// and nick windows, mail, calendar, ranking, tasks, the company's tabs (chat, tasks, minigame,
-// options) and its search warning, the takeover ballot and its results, the fan war and its
+// and nick windows, mail, calendar, ranking, tasks, the company's tabs (chat, tasks, options;
+// the minigame's is CompanyScene's) and its search warning, the takeover ballot and its results, the fan war and its
 // results, the map panel, the tutorial hint and the merchant's panel. Closed by their canvas
 // group (alpha 0, no taps): the cars, bonus shop, staff and achievements windows, and the
 // storehouse panel (its Awake hides it), which the menu's button opens. GraScene.Setup runs it
@@ -31,8 +31,7 @@ public static class WindowsScene
         spolka.opcje = PresentationScene.HiddenPart("Opcje spolki");
         spolka.zadania = PresentationScene.HiddenPart("Zadania spolki");
         Engine.FindAll<SpolkaZadania>().First().zadania = spolka.zadania;
-        spolka.minigra = PresentationScene.HiddenPart("Minigra");
-        Engine.FindAll<Minigra>().First().minigra = spolka.minigra;
+        spolka.minigra = Engine.FindAll<Minigra>().First().minigra;
         Engine.FindAll<ListaSpolek>().First().InformacjaZaKrotkieSzukaneSlowo = PresentationScene.HiddenPart("Za krotkie szukane slowo");
 
         PrzejmowanieSpolki przejmowanie = Engine.FindAll<PrzejmowanieSpolki>().First();
