@@ -560,19 +560,26 @@ public class ProductionTests : GameTest
         FramesUntil(() => Parking.Instance.parkingCars.TrueForAll(c => c.state == ParkingCarState.Parked));
     }
 
+    // The merchant comes; the player opens his offer and accepts it. Returns the coins before.
+    private static long AcceptTheMerchantsOffer()
+    {
+        Merchant merchant = Merchant.Instance;
+        merchant.nextVisitTime = PanelLiczniki.instancja.czasWGrze;
+        FramesUntil(() => merchant.button.activeSelf, 60);
+        MerchantPanel panel = Engine.FindAll<MerchantPanel>().First();
+        panel.Show();
+        long before = Coins();
+        panel.DealAccepted();
+        return before;
+    }
+
     [Fact]
     public void TheMerchantBuysFiveCarsAtThreeQuartersAndComesBackNextDay()
     {
         StartGame(100000, 100);
         AddParkedCars(6);
+        long before = AcceptTheMerchantsOffer();
         Merchant merchant = Merchant.Instance;
-        merchant.nextVisitTime = PanelLiczniki.instancja.czasWGrze;
-        FramesUntil(() => merchant.button.activeSelf, 60);
-
-        MerchantPanel panel = Engine.FindAll<MerchantPanel>().First();
-        panel.Show();
-        long before = Coins();
-        panel.DealAccepted();
         var sold = Parking.Instance.parkingCars.FindAll(c => c.state != ParkingCarState.Parked);
         Assert.Equal(5, sold.Count);
         Assert.Equal(before + sold.Sum(c => System.Convert.ToInt64(c.price * 0.75)), Coins());
@@ -592,14 +599,7 @@ public class ProductionTests : GameTest
         StartGame(100000, 100);
         AddParkedCars(6);
         Engine.FindAll<UpgradeParkingPanel>().First().Upgrade();
-        Merchant merchant = Merchant.Instance;
-        merchant.nextVisitTime = PanelLiczniki.instancja.czasWGrze;
-        FramesUntil(() => merchant.button.activeSelf, 60);
-
-        MerchantPanel panel = Engine.FindAll<MerchantPanel>().First();
-        panel.Show();
-        long before = Coins();
-        panel.DealAccepted();
+        long before = AcceptTheMerchantsOffer();
         var sold = PlayerPrefs.GetString("autaCzekajaceNaWyjazdZaplacone").Split(' ', System.StringSplitOptions.RemoveEmptyEntries)
             .Select(id => Parking.Instance.parkingCars.Single(c => c.id == int.Parse(id))).ToList();
         Assert.NotEmpty(sold);
