@@ -1,11 +1,11 @@
 // The start's part of the Gra scene that the editor would hold for its windows: each starts
 // closed, and the game opens it when its moment comes. Closed by their object: the no-connection
-// and nick windows, mail, calendar, ranking, tasks, the company's tabs (chat, tasks, options;
-// the minigame's is CompanyScene's) and its search warning, the takeover ballot and its results, the fan war and its
-// results, the map panel, the tutorial hint and the merchant's panel. Closed by their canvas
-// group (alpha 0, no taps): the cars, bonus shop, staff and achievements windows, and the
-// storehouse panel (its Awake hides it), which the menu's button opens. GraScene.Setup runs it
-// before the wiring; the Nick scene's setup is SetupNick.
+// and nick windows, mail, calendar, ranking, tasks, the company's tabs (chat, tasks, options; the
+// minigame's is CompanyScene's) and its search warning, the takeover ballot and its results, the
+// fan war and its results, the map panel, the tutorial hint and the merchant's panel. Closed by
+// their canvas group (alpha 0, no taps): the cars, bonus shop, staff and achievements windows,
+// and the storehouse panel (its Awake hides it), which the menu's button opens. GraScene.Setup
+// runs it before the wiring; the Nick scene's setup is SetupNick.
 using System.Linq;
 using UnityEngine;
 
