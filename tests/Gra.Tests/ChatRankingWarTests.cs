@@ -401,5 +401,10 @@ public class ChatRankingWarTests : GameTest
         Assert.True(wojna.wynikiPojedynkuFanow.activeSelf);
         Frames(60 * 30 + 30);
         Assert.False(wojna.wojnaMenuAnimator.enabled);
+
+        // Seen: a restart leaves the menu still.
+        LoadGra();
+        Frames(60);
+        Assert.False(Wojna.instancja.wojnaMenuAnimator.enabled);
     }
 }

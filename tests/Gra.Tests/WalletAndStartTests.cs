@@ -88,6 +88,7 @@ public class WalletAndStartTests : GameTest
         Reply("ZapiszKraj.php", "");
         Reply("ZapiszNickFabryka.php", ".");
         Load("Wczytywanie");
+        Assert.False(Gra.instancja.wybierzKrajOkno.activeSelf);
         Nick.instancja.inputField.text = "Gracz1";
         Nick.instancja.ZatwierdzNick();
         Frames(3);
