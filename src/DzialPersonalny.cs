@@ -880,6 +880,8 @@ public class DzialPersonalny : MonoBehaviour
 
         Destroy(NiewidocznyCanvasGroup);
         ZamknijDzialPersonalny();
+        // The window's slide took the parking's and the buyer's taps; its closing gives them back.
+        AnimacjaOkien.instancja.UruchomKlikalnoscSzejka();
     }
 
     private IEnumerator WlaczAnimacje()

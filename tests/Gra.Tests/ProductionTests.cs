@@ -256,6 +256,18 @@ public class ProductionTests : GameTest
         Assert.Equal(before + 2 * car.price, Coins());
     }
 
+    [Fact]
+    public void AfterTheStartTheSaleBarAndTheBuyerTakeTaps()
+    {
+        StartGame(1000);
+        AddParkedCars(1);
+        Frames(60);
+        long before = Coins();
+        TapTheSaleBar();
+        Assert.True(Coins() > before);
+        Assert.True(AnimacjaOkien.instancja.szejk.enabled);
+    }
+
     // The sale bar's progress over a second.
     private static float SaleProgress()
     {
