@@ -186,9 +186,18 @@ public partial class Ranking : MonoBehaviour
                     
                     pola.Add(newItem);
 
+                    // The summary bar copies the texts and flag of the player's own row.
                     if (mojaFirma)
                     {
                         PanelZMoimWynikiem();
+
+                        liczbaPorzadkowaGracz.text = numerZastepczy.text;
+                        nazwaLubNickGracz.text = nazwaGracza.text;
+
+                        flagaGracz.enabled = flaga.enabled;
+                        flagaGracz.sprite = flaga.sprite;
+                        liczebnoscSpolkaGracza.text = string.Empty;
+                        faniLubPieniadzeGracz.text = punkty.text;
                     }
 
                     // After 50 rows the player's own data is read from the lines that follow,

@@ -208,7 +208,7 @@ public static class GraScene
         // The daily reward, shop, tasks, power-ups and popups (BoostsScene.cs).
         BoostsScene.Setup();
 
-        // The fan war's flags (WarScene.cs).
+        // The fan war's and the ranking's flags (WarScene.cs).
         WarScene.Setup();
 
         // The windows, closed (WindowsScene.cs).

@@ -1,6 +1,6 @@
-// The start's part of the Gra scene that the editor would hold for the fan war: the flags, one
-// sprite named after each country's code (its windows start closed, WindowsScene.cs). GraScene.Setup
-// runs it before the wiring.
+// The start's part of the Gra scene that the editor would hold for the fan war and the ranking: the
+// flags, one sprite named after each country's code (its windows start closed, WindowsScene.cs).
+// GraScene.Setup runs it before the wiring.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -15,5 +15,6 @@ public static class WarScene
         {
             wojna.flagi.Add(Resources.Load<Sprite>(kod));
         }
+        Engine.FindAll<Ranking>().First().flagi = wojna.flagi;
     }
 }

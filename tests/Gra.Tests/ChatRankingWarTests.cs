@@ -267,12 +267,14 @@ public class ChatRankingWarTests : GameTest
         Assert.Equal(new[] { "Ala", "Gracz1" }, Rows(ranking.panel, 2));
         Assert.Equal(new[] { "1.", "2." }, Rows(ranking.panel, 1));
         Assert.True(ranking.panel.transform.GetChild(1).GetChild(0).gameObject.activeSelf);
+        AssertOwnBar(ranking, "2.", "Gracz1", "", Rows(ranking.panel, 5)[1]);
 
         Reply("PobierzRankingGraczy.php", "<br/>Gracz1<br/>DE<br/>70<br/>Ala<br/>PL<br/>40<br/>Gracz1<br/>DE<br/>70<br/>1");
         ranking.Fani();
         Frames(5);
         Assert.Contains(Requests(), r => r.Contains("&rankingColumn=fani"));
         Assert.Equal(new[] { "Gracz1", "Ala" }, Rows(ranking.panel, 2));
+        AssertOwnBar(ranking, "1.", "Gracz1", "", Rows(ranking.panel, 5)[0]);
 
         Reply("PobierzRankingSpolek.php", "<br/>Inna<br/>4<br/>900<br/>Firma<br/>3<br/>100<br/>");
         ranking.Spolki();
@@ -281,6 +283,21 @@ public class ChatRankingWarTests : GameTest
         Assert.Equal("2.", ranking.liczbaPorzadkowaGracz.text);
         Assert.Equal("Firma", ranking.nazwaLubNickGracz.text);
         Assert.True(ranking.wierszGracz.activeSelf);
+
+        Reply("PobierzRankingGraczy.php", "<br/>Ala<br/>PL<br/>500<br/>Gracz1<br/>DE<br/>300<br/>Gracz1<br/>DE<br/>300<br/>2");
+        ranking.Pieniadze();
+        Frames(5);
+        AssertOwnBar(ranking, "2.", "Gracz1", "", Rows(ranking.panel, 5)[1]);
+    }
+
+    // The own bar under the list shows the player's row: place, nick, no member count, score and flag.
+    private static void AssertOwnBar(Ranking ranking, string place, string nick, string members, string score)
+    {
+        Assert.True(ranking.wierszGracz.activeSelf);
+        Assert.Equal(new[] { place, nick, members, score },
+            new[] { ranking.liczbaPorzadkowaGracz.text, ranking.nazwaLubNickGracz.text, ranking.liczebnoscSpolkaGracza.text, ranking.faniLubPieniadzeGracz.text });
+        Assert.True(ranking.flagaGracz.enabled);
+        Assert.Equal("DE", ranking.flagaGracz.sprite.name);
     }
 
     [Fact]
