@@ -109,10 +109,10 @@ public class Samochod : MonoBehaviour
         }
         if (stan == StanSamochodu.Badany)
         {
-            // KoniecBadania is kept in game time. Dividing by the game-time acceleration gives the
-            // real remaining time that is shown.
+            // KoniecBadania is kept in game time, and so is the whole research the bar measures.
+            // Dividing by the game-time acceleration gives the real remaining time that is shown.
             TimeSpan pozostaloWBadaniu = KoniecBadania - PanelLiczniki.instancja.czasWGrze;
-            double ile = 1 - pozostaloWBadaniu.TotalHours / czasBadania;
+            double ile = 1 - pozostaloWBadaniu.TotalHours / (czasBadania * PanelLiczniki.instancja.normalnePrzyspieszenieCzasuGry);
             czasBadaniaSlider.value = System.Convert.ToSingle(ile);
 
             TimeSpan pozostalyCzasPracownika = new TimeSpan(pozostaloWBadaniu.Ticks / (int)PanelLiczniki.instancja.normalnePrzyspieszenieCzasuGry);

@@ -679,7 +679,7 @@ public class ProductionTests : GameTest
     }
 
     [Fact]
-    public void AResearchOfMoreThanADayShowsItsWholeHours()
+    public void AResearchOfMoreThanADayShowsItsWholeHoursAndItsBarFillsWithTheTime()
     {
         StartGame(2000000000);
         Frames(60);
@@ -687,6 +687,11 @@ public class ProductionTests : GameTest
         van.Wynajdz();
         Frames(2);
         Assert.Matches("^2[78]h", van.pozostalyCzasBadania.text);
+
+        // Half the research later the bar is half full.
+        PanelLiczniki.instancja.GameTimeJumpForward(System.TimeSpan.FromHours(van.czasBadania * PanelLiczniki.instancja.normalnePrzyspieszenieCzasuGry / 2));
+        Frames(2);
+        Assert.InRange(van.czasBadaniaSlider.value, 0.45f, 0.55f);
     }
 
     [Fact]
