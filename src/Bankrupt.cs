@@ -87,7 +87,7 @@ public class Bankrupt : MonoBehaviour
     {
         string nick = PlayerPrefs.GetString("Nick");
         // The nick and the company name are read before the reset and written back afterwards, so
-        // they survive restarting.
+        // they survive restarting; the game is marked begun, as the reset has set it up.
         string company = PlayerPrefs.GetString("Spolka");
 
         Gra.instancja.ResetujGre(false, true);
@@ -99,6 +99,7 @@ public class Bankrupt : MonoBehaviour
         }
 
         PlayerPrefs.SetString("Nick", nick);
+        PlayerPrefs.SetInt("Gre rozpoczeto", 1);
         PlayerPrefs.SetString("Spolka", company);
         // Poczta reports the player's own bankruptcy on the next start.
         PlayerPrefs.SetString("Zbankrutowal", "tak");

@@ -56,6 +56,9 @@ public class PrestigeAndOfflineTests : GameTest
         Assert.Equal("Firma", PlayerPrefs.GetString("Spolka"));
         Assert.False(PlayerPrefs.HasKey("dataZakonczeniaProfit8"));
         Assert.Equal("10000", Gra.instancja.Monety.ToString());
+        // The reloaded game goes on with those coins.
+        Frames(10);
+        Assert.Equal("10000", Gra.instancja.Monety.ToString());
     }
 
     // Gra.ResetujGre loaded a scene that no scene has, wrote the prestige level back under another
