@@ -608,6 +608,12 @@ public class Stand : MonoBehaviour
 
         bool dd = rawMaterialAvailable;
 
+        // A stand whose bodies the offline sell-off removed is ready to work again.
+        if (state == States.StandState.RemovingSubassemblies)
+        {
+            SetState(States.StandState.Ready);
+        }
+
         // Only Ready and NoMaterials switch between each other here. Busy or broken states keep
         // their state.
         if (IsReadyToWork())

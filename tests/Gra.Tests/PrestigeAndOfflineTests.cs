@@ -301,6 +301,24 @@ public class PrestigeAndOfflineTests : GameTest
         Assert.False(OfflineIncomeCalculator.Instance.offlineIncomePanel.activeSelf);
     }
 
+    // OfflineIncomeCalculator.resetStands put the stands at work in RemovingSubassemblies, which
+    // nothing left, so after more than 10 minutes away the line made nothing.
+    [Fact]
+    public void AfterTwoHoursAwayTheStandsThatWereAtWorkMakeCarsAgain()
+    {
+        PlayerPrefs.SetInt("Gre rozpoczeto", 1);
+        PlayerPrefs.SetString("Monety", "100000");
+        PlayerPrefs.SetInt("Waluta", 100);
+        LoadGra();
+        ProductionTests.BuildLine(5);
+        Frames(60);
+        Engine.SendApplicationPause(true);
+
+        LoadGraAfter(TimeSpan.FromHours(2));
+        Frames(300);
+        ProductionTests.PlayUntil(() => Parking.Instance.parkingCars.Count > 0);
+    }
+
     [Fact]
     public void TakeX2PaysTheOfflineIncomeTwiceAndTheStockSoldCountsForTheTask()
     {

@@ -37,7 +37,7 @@ public class ProductionTests : GameTest
 
     // Builds stands 1..count, each finished at once with crystals, each with one unit of its
     // material bought with its quick-buy button.
-    private static void BuildLine(int count)
+    internal static void BuildLine(int count)
     {
         for (int n = 1; n <= count; n++)
         {
@@ -84,7 +84,7 @@ public class ProductionTests : GameTest
         Assert.True(condition());
     }
 
-    private static void PlayUntil(System.Func<bool> condition, int maxRounds = 200)
+    internal static void PlayUntil(System.Func<bool> condition, int maxRounds = 200)
     {
         for (int i = 0; i < maxRounds && !condition(); i++)
         {
