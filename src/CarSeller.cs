@@ -207,10 +207,10 @@ public class CarSeller : MonoBehaviour
 
 		while (sellingTime >= 0f)
 		{
-			// The loop interval scales with speedMultiplier, and the same scaled value is
-			// subtracted below, so elapsed game time stays consistent.
+			// Each 0.1 s step takes off 0.1 s times speedMultiplier, so the sale keeps pace with
+			// the game speed.
 			float wait = 0.1f * speedMultiplier;
-			yield return new WaitForSeconds(wait);
+			yield return new WaitForSeconds(0.1f);
 
 			if (!isPaused)
 			{

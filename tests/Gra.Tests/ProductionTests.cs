@@ -275,6 +275,22 @@ public class ProductionTests : GameTest
         Assert.True(SaleProgress() > 1.3f * normal);
     }
 
+    // CarSeller waited 0.1 s times the speed multiplier for each step and took the same off, so a
+    // sale ran at one second a second through the catch-up.
+    [Fact]
+    public void TheSellerKeepsUpWithTheCatchUpAfterFiveMinutesAway()
+    {
+        StartGame(1000);
+        AddParkedCars(3);
+        Frames(60);
+        Engine.SendApplicationPause(true);
+        Load("Gra", 10);
+        Assert.Equal(3, Parking.Instance.parkingCars.Count);
+        GameDataStore.Instance.lastActualSaveTimestamp = System.DateTime.UtcNow.AddMinutes(-5);
+        Frames(150);
+        Assert.Null(ParkedCar());
+    }
+
     [Fact]
     public void TheDebugPanelsCarsGetARolledQualityPriceAndKnowTheirModelsPlace()
     {
