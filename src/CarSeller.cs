@@ -161,6 +161,9 @@ public class CarSeller : MonoBehaviour
 		{
 			// Times are normalised to 20 taps. A car needing 40 taps waits twice as long.
 			sellingTime *= car.samochod.tapniecia / 20f;
+			// A price cut on the model also sells it 20% faster.
+			if (car.samochod.obnizonaCene)
+				sellingTime *= 0.8f;
 		}
 		coroutine = waitToSell(car);
 		StartCoroutine(coroutine);

@@ -291,6 +291,19 @@ public class ProductionTests : GameTest
         Assert.Null(ParkedCar());
     }
 
+    // CarSeller.prepareWaiting never read the price cut, which promises a sale 20% faster.
+    [Fact]
+    public void APriceCutSellsTheModelsNextCarAFifthFaster()
+    {
+        StartGame(1000);
+        AddParkedCars(2);
+        Frames(10);
+        float normal = SaleProgress();
+        Model("Compact").samochodNaParkingu.ObnizCene();
+        FramesUntil(() => Parking.Instance.parkingCars.Count(c => c.state == ParkingCarState.Parked) == 1);
+        Assert.Equal(normal / 0.8f, SaleProgress(), 3);
+    }
+
     [Fact]
     public void TheDebugPanelsCarsGetARolledQualityPriceAndKnowTheirModelsPlace()
     {
