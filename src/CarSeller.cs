@@ -161,6 +161,9 @@ public class CarSeller : MonoBehaviour
 		{
 			// Times are normalised to 20 taps. A car needing 40 taps waits twice as long.
 			sellingTime *= car.samochod.tapniecia / 20f;
+			// A price cut on the model also sells it 20% faster.
+			if (car.samochod.obnizonaCene)
+				sellingTime *= 0.8f;
 		}
 		coroutine = waitToSell(car);
 		StartCoroutine(coroutine);
@@ -207,10 +210,10 @@ public class CarSeller : MonoBehaviour
 
 		while (sellingTime >= 0f)
 		{
-			// The loop interval scales with speedMultiplier, and the same scaled value is
-			// subtracted below, so elapsed game time stays consistent.
+			// Each 0.1 s step takes off 0.1 s times speedMultiplier, so the sale keeps pace with
+			// the game speed.
 			float wait = 0.1f * speedMultiplier;
-			yield return new WaitForSeconds(wait);
+			yield return new WaitForSeconds(0.1f);
 
 			if (!isPaused)
 			{

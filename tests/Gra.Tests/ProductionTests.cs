@@ -37,7 +37,7 @@ public class ProductionTests : GameTest
 
     // Builds stands 1..count, each finished at once with crystals, each with one unit of its
     // material bought with its quick-buy button.
-    private static void BuildLine(int count)
+    internal static void BuildLine(int count)
     {
         for (int n = 1; n <= count; n++)
         {
@@ -84,7 +84,7 @@ public class ProductionTests : GameTest
         Assert.True(condition());
     }
 
-    private static void PlayUntil(System.Func<bool> condition, int maxRounds = 200)
+    internal static void PlayUntil(System.Func<bool> condition, int maxRounds = 200)
     {
         for (int i = 0; i < maxRounds && !condition(); i++)
         {
@@ -285,6 +285,35 @@ public class ProductionTests : GameTest
         float normal = SaleProgress();
         Engine.SendMessage(PowerupsController.Instance.roePowerups.Single().gameObject, "OnMouseDown");
         Assert.True(SaleProgress() > 1.3f * normal);
+    }
+
+    // CarSeller waited 0.1 s times the speed multiplier for each step and took the same off, so a
+    // sale ran at one second a second through the catch-up.
+    [Fact]
+    public void TheSellerKeepsUpWithTheCatchUpAfterFiveMinutesAway()
+    {
+        StartGame(1000);
+        AddParkedCars(3);
+        Frames(60);
+        Engine.SendApplicationPause(true);
+        Load("Gra", 10);
+        Assert.Equal(3, Parking.Instance.parkingCars.Count);
+        GameDataStore.Instance.lastActualSaveTimestamp = System.DateTime.UtcNow.AddMinutes(-5);
+        Frames(150);
+        Assert.Null(ParkedCar());
+    }
+
+    // CarSeller.prepareWaiting never read the price cut, which promises a sale 20% faster.
+    [Fact]
+    public void APriceCutSellsTheModelsNextCarAFifthFaster()
+    {
+        StartGame(1000);
+        AddParkedCars(2);
+        Frames(10);
+        float normal = SaleProgress();
+        Model("Compact").samochodNaParkingu.ObnizCene();
+        FramesUntil(() => Parking.Instance.parkingCars.Count(c => c.state == ParkingCarState.Parked) == 1);
+        Assert.Equal(normal / 0.8f, SaleProgress(), 3);
     }
 
     [Fact]
