@@ -322,6 +322,21 @@ public class PrestigeAndOfflineTests : GameTest
         ProductionTests.PlayUntil(() => Parking.Instance.parkingCars.Count > 0);
     }
 
+    // CarSeller waited 0.1 s times the speed multiplier for each step and took the same off, so a
+    // sale ran at one second a second through the catch-up.
+    [Fact]
+    public void TheSellerKeepsUpWithTheCatchUpAfterFiveMinutesAway()
+    {
+        LoadGra();
+        ProductionTests.AddParkedCars(3);
+        Frames(60);
+        Engine.SendApplicationPause(true);
+        LoadGraAfter(TimeSpan.FromMinutes(5));
+        Assert.Equal(3, Parking.Instance.parkingCars.Count);
+        Frames(150);
+        Assert.Null(ProductionTests.ParkedCar());
+    }
+
     [Fact]
     public void TakeX2PaysTheOfflineIncomeTwiceAndTheStockSoldCountsForTheTask()
     {

@@ -218,7 +218,7 @@ public class ProductionTests : GameTest
         Assert.Equal(before + price, Coins());
     }
 
-    private static ParkingCar ParkedCar()
+    internal static ParkingCar ParkedCar()
     {
         return Parking.Instance.parkingCars.Find(c => c.state == ParkingCarState.Parked);
     }
@@ -285,22 +285,6 @@ public class ProductionTests : GameTest
         float normal = SaleProgress();
         Engine.SendMessage(PowerupsController.Instance.roePowerups.Single().gameObject, "OnMouseDown");
         Assert.True(SaleProgress() > 1.3f * normal);
-    }
-
-    // CarSeller waited 0.1 s times the speed multiplier for each step and took the same off, so a
-    // sale ran at one second a second through the catch-up.
-    [Fact]
-    public void TheSellerKeepsUpWithTheCatchUpAfterFiveMinutesAway()
-    {
-        StartGame(1000);
-        AddParkedCars(3);
-        Frames(60);
-        Engine.SendApplicationPause(true);
-        Load("Gra", 10);
-        Assert.Equal(3, Parking.Instance.parkingCars.Count);
-        GameDataStore.Instance.lastActualSaveTimestamp = System.DateTime.UtcNow.AddMinutes(-5);
-        Frames(150);
-        Assert.Null(ParkedCar());
     }
 
     // CarSeller.prepareWaiting never read the price cut, which promises a sale 20% faster.
@@ -595,7 +579,7 @@ public class ProductionTests : GameTest
     }
 
     // The debug panel's button adds cars to the parking; they drive to their spots.
-    private static void AddParkedCars(int count)
+    internal static void AddParkedCars(int count)
     {
         Parking.Instance.TestAddXCars(count);
         FramesUntil(() => Parking.Instance.parkingCars.TrueForAll(c => c.state == ParkingCarState.Parked));
