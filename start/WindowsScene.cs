@@ -1,12 +1,12 @@
 // The start's part of the Gra scene that the editor would hold for its windows: each starts
 // closed, and the game opens it when its moment comes. Closed by their object: the no-connection,
 // nick and country windows, mail, calendar, ranking, tasks, the company window's backdrop and its
-// tabs (chat, tasks, options; the minigame's is CompanyScene's) and its search warning, the takeover ballot and its results, the
-// fan war and its results, the map panel, the tutorial hint and the merchant's panel. Closed by
-// their canvas group (alpha 0, no taps): the cars, bonus shop, staff and achievements windows,
-// and the storehouse panel (its Awake hides it), which the menu's button opens. The fan war's menu
-// animation starts off. GraScene.Setup runs it before the wiring; the Nick scene's setup is
-// SetupNick.
+// tabs (chat, tasks, options; the minigame's is CompanyScene's) and its search warning, the
+// takeover ballot and its results, the fan war and its results, the map panel, the tutorial hint
+// and the merchant's panel. Closed by their canvas group (alpha 0, no taps): the cars, bonus shop,
+// staff and achievements windows, and the storehouse panel (its Awake hides it), which the menu's
+// button opens. The fan war's menu animation starts off. GraScene.Setup runs it before the
+// wiring; the Nick scene's setup is SetupNick.
 using System.Linq;
 using UnityEngine;
 
