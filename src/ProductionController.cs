@@ -82,15 +82,15 @@ public class ProductionController : MonoBehaviour
         }
 
         Stand stand = GetStandByNumber(standNumber);
-        // If the stand had no material, the part is marked Ready and goes through the normal
-        // update instead of starting production.
+        // If the stand had no material, the part is marked Waiting and goes through the normal
+        // update instead of starting production, which sends it on to the final stand.
         bool stand_has_material = stand.SubtractRawMaterial();
 
         if(stand_has_material) {
             if(stand.state != StandState.Upgrading) stand.SetState(StandState.Production, true);
         }
         else {
-            sp.SetState(SubassemblyState.Ready);
+            sp.SetState(SubassemblyState.Waiting);
             updateStand(standNumber);
         }
         Samouczek.instancja.WlaczSamouczek("Aktualnie nie posiadasz pracowników więc musisz radzić sobie sam - klikaj na surowiec, aby przekształcić go w półprodukt.", 3);

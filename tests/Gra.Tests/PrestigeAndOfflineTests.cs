@@ -305,7 +305,9 @@ public class PrestigeAndOfflineTests : GameTest
     }
 
     // OfflineIncomeCalculator.resetStands put the stands at work in RemovingSubassemblies, which
-    // nothing left, so after more than 10 minutes away the line made nothing.
+    // nothing left, so after more than 10 minutes away the line made nothing. Stand 1, upgraded
+    // while away with material bought, starts the storehouse's next body in the catch-up; the
+    // body comes after the sell-off to a stand without material, and it stayed there for good.
     [Fact]
     public void AfterTwoHoursAwayTheStandsThatWereAtWorkMakeCarsAgain()
     {
@@ -315,10 +317,21 @@ public class PrestigeAndOfflineTests : GameTest
         LoadGra();
         ProductionTests.BuildLine(5);
         Frames(60);
+        Stand first = ProductionController.Instance.GetStandByNumber(1);
+        for (int t = 0; t < first.productionTapsNeeded; t++)
+        {
+            first.OnMouseDownButton();
+        }
+        Frames(10);
+        UpgradeStandPanel panel = Engine.FindAll<UpgradeStandPanel>().First();
+        panel.ShowStandUpgradePanel(first);
+        panel.Upgrade();
+        first.appearance.quickButtons.OnClick(1);
         Engine.SendApplicationPause(true);
 
         LoadGraAfter(TimeSpan.FromHours(2));
         Frames(300);
+        OfflineIncomeCalculator.Instance.Take();
         ProductionTests.PlayUntil(() => Parking.Instance.parkingCars.Count > 0);
     }
 
