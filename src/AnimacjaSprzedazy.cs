@@ -38,6 +38,7 @@ public class AnimacjaSprzedazy : MonoBehaviour
 
         currencyText.transform.parent.gameObject.SetActive(true);
         currencyText.text = text;
+        currencyText.color = new Color(currencyText.color.r, currencyText.color.g, currencyText.color.b, 1f);
 
         for (int i = 0; i < 10; i++)
         {
