@@ -32,8 +32,10 @@ public partial class Bonusy : MonoBehaviour
         bonusDoZarobkow.interactable = !Reklamy.instancja.AktywacjaReklam || MogeObejrzecReklameZaBonusDoZarobkow();
         // Adds the remaining spans to now. With the bonus 2h ahead, profit4 30m ahead and the
         // others clamped, the result is now plus 2h30m. The bonus end time is not clamped, so once
-        // it is past, its span is negative and shortens the sum.
-        sumaProfitow = DateTime.UtcNow + (dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow) +
+        // it is past, its span counts as zero.
+        sumaProfitow = DateTime.UtcNow + (dataZakonczeniaBonusDoZarobkow > DateTime.UtcNow
+                           ? dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow
+                           : TimeSpan.Zero) +
                        (dataZakonczeniaProfit4 - DateTime.UtcNow) + (dataZakonczeniaProfit8 - DateTime.UtcNow) +
                        (dataZakonczeniaProfit12 - DateTime.UtcNow);
 
@@ -53,7 +55,7 @@ public partial class Bonusy : MonoBehaviour
             else
             {
                 licznikBonusuText.text = Tlumaczenia.instancja.TekstNaToolBar.tekstwToolBar[6] + liczenieDoKonca.Hours +
-                                         ", " + liczenieDoKonca.Minutes.ToString(" ");
+                                         ", " + liczenieDoKonca.Minutes.ToString(czasWyswietleniaNastepnychZadan);
             }
         }
         else
@@ -75,8 +77,8 @@ public partial class Bonusy : MonoBehaviour
         }
 
 
-        profit4.interactable = Gra.instancja.kryształy < profit4cena || MogeKupicProfit(dataZakonczeniaProfit4);
-        profit8.interactable = Gra.instancja.kryształy < profit8cena || MogeKupicProfit(dataZakonczeniaProfit8);
+        profit4.interactable = Gra.instancja.kryształy >= profit4cena && MogeKupicProfit(dataZakonczeniaProfit4);
+        profit8.interactable = Gra.instancja.kryształy >= profit8cena && MogeKupicProfit(dataZakonczeniaProfit8);
         profit12.interactable = Gra.instancja.osiagniecie21 >= profit12osi && MogeKupicProfit(dataZakonczeniaProfit12);
         // Uses a strict >, so an end time that the clamp above set to now shows empty text.
         if (dataZakonczeniaProfit4 > DateTime.UtcNow)
@@ -115,8 +117,8 @@ public partial class Bonusy : MonoBehaviour
             profit12Text.text = string.Empty;
         }
 
-        cena3GodzinyButtton.interactable = Gra.instancja.osiagniecie21 < bonus1cena;
-        cena6GodzinButtton.interactable = Gra.instancja.osiagniecie21 < bonus2cena;
+        cena3GodzinyButtton.interactable = Gra.instancja.osiagniecie21 >= bonus1cena;
+        cena6GodzinButtton.interactable = Gra.instancja.osiagniecie21 >= bonus2cena;
         cena12GodzinButtton.interactable = Gra.instancja.kryształy >= bonus3osi;
         cena24GodzinyButtton.interactable = Gra.instancja.osiagniecie21 >= bonus4cena;
 
