@@ -230,7 +230,7 @@ public partial class Bonusy : MonoBehaviour
 
         // The total stacks every boost's remaining time onto now, so 2h of ad bonus plus 8h of
         // Profit8 shows a 10:00h counter.
-        sumaProfitow = DateTime.UtcNow + (dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow) + (dataZakonczeniaProfit4 - DateTime.UtcNow) + (dataZakonczeniaProfit8 - DateTime.UtcNow) + (dataZakonczeniaProfit12 - DateTime.UtcNow);
+        sumaProfitow = DateTime.UtcNow + (dataZakonczeniaBonusDoZarobkow > DateTime.UtcNow ? dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow : TimeSpan.Zero) + (dataZakonczeniaProfit4 - DateTime.UtcNow) + (dataZakonczeniaProfit8 - DateTime.UtcNow) + (dataZakonczeniaProfit12 - DateTime.UtcNow);
 
         if (sumaProfitow >= DateTime.UtcNow)
         {
@@ -330,7 +330,7 @@ public partial class Bonusy : MonoBehaviour
                     zarobek12Godzin.transform.parent.gameObject.transform.GetChild(4).gameObject.SetActive(true);
                     zarobek24Godziny.transform.parent.gameObject.transform.GetChild(4).gameObject.SetActive(true);
                     break;
-                case SystemLanguage.Turkish:
+                case SystemLanguage.Arabic:
                     zarobek3Godziny.text = " استلام الفوري " + zarobek3GodzinyString + " " + Gra.instancja.banknotGrafika;
                     zarobek6Godzin.text = " استلام الفوري " + zarobek6GodzinString + " " + Gra.instancja.banknotGrafika;
                     zarobek12Godzin.text = " استلام الفوري " + zarobek12GodzinString + " " + Gra.instancja.banknotGrafika;
