@@ -78,6 +78,13 @@ public class BrakInternetu : MonoBehaviour
                     "&prestiz=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8) + "&krysztaly=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8));
                 yield return zapiszMasterSpolka;
 
+                if (!string.IsNullOrEmpty(zapiszMasterSpolka.error))
+                {
+                    PlayerPrefs.SetString("ZapiszGracza", string.Join(" ", piniadzeSpolki, i, piniadzeSpolki.Length - i) + " ");
+                    PlayerPrefs.Save();
+                    yield break;
+                }
+
                 yield return new WaitForSeconds(1);
             }
 
@@ -99,6 +106,13 @@ public class BrakInternetu : MonoBehaviour
                          "&fani=" + WWW.EscapeURL(fani[i], System.Text.Encoding.UTF8) +
                          "&data=" + WWW.EscapeURL(fani[i + 1], System.Text.Encoding.UTF8));
                 yield return zapiszIloscFanowGraczaFabryka;
+
+                if (!string.IsNullOrEmpty(zapiszIloscFanowGraczaFabryka.error))
+                {
+                    PlayerPrefs.SetString("ZapiszIloscFanowGraczyFabryka", string.Join(" ", fani, i, fani.Length - i) + " ");
+                    PlayerPrefs.Save();
+                    yield break;
+                }
 
                 yield return new WaitForSeconds(1);
             }

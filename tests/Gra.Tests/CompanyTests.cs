@@ -60,6 +60,15 @@ public class CompanyTests : GameTest
         Engine.Reset();
         Reply("Internet.php", "ok");
         Load("Gra", 100);
+        // The server does not take them yet: they stay queued.
+        Assert.True(Sent("ZapiszGracza.php?Nick=Gracz1"));
+        Assert.Equal("500 0 5 ", PlayerPrefs.GetString("ZapiszGracza"));
+
+        Engine.SendApplicationQuit();
+        Engine.Reset();
+        Reply("ZapiszGracza.php", "");
+        Reply("ZapiszIloscFanowGraczyFabryka.php", "");
+        Load("Gra", 100);
         Assert.True(Sent("ZapiszGracza.php?Nick=Gracz1&nazwaSpolki=&ranga=Zwykla&pieniadze=500&zdobytePieniadze=0&fani=5&"));
         Assert.True(Sent("ZapiszIloscFanowGraczyFabryka.php?nick=Gracz1&kraj=&pelnaNazwaKraju=&fani=5&data=" + fani[1]));
         Assert.Equal("", PlayerPrefs.GetString("ZapiszGracza"));
