@@ -15,11 +15,15 @@ namespace Fabric.Runtime.Internal
 			return string.Empty;
 		}
 		/// <summary>
-		/// Always picks the Android implementation, whatever the running platform.
+		/// Picks the Android implementation when running on Android, otherwise the default one.
 		/// </summary>
 		public static Impl Make()
 		{
-			return new AndroidImpl();
+			if (Application.platform == RuntimePlatform.Android)
+			{
+				return new AndroidImpl();
+			}
+			return new Impl();
 		}
 	}
 }
