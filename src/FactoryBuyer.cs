@@ -241,7 +241,7 @@ public class FactoryBuyer : MonoBehaviour
     /// </summary>
     public double PercentReward()
     {
-        return BigInteger.ToInt64(WymaganaIloscZlota(false)) * Ulamek();
+        return double.Parse(WymaganaIloscZlota(false).ToString()) * Ulamek();
     }
     /// <summary>
     /// k is the reciprocal of the fraction, about 666,667 at level 0. The integer division
