@@ -43,9 +43,9 @@ public class FinalStandCongratsPanel : MonoBehaviour {
         SoundManager.Instance.PlayBtnOK();
         GameDataStore.Instance.free_pads_button_pressed();
 
-        // The object is deactivated before the animation coroutine starts. Any reordering changes
+        // The object is activated before the animation coroutine starts. Any reordering changes
         // what the player sees during the animation.
-        gameObject.SetActive(false);
+        gameObject.SetActive(true);
         StartCoroutine(AnimacjaOkien.instancja.bounce_out(gameObject.transform.GetChild(1).GetComponent<RectTransform>(),true));
         if(Opcje.instnacja.Jezyk() == (SystemLanguage)93)
         {
@@ -64,7 +64,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
         SoundManager.Instance.PlayProductionLineCompleted();
         GameDataStore.Instance.ProductionLineBuilt();
 
-        gameObject.SetActive(false);
+        gameObject.SetActive(true);
         StartCoroutine(AnimacjaOkien.instancja.slide_in(gameObject.transform.GetChild(1).GetComponent<RectTransform>(),false));
         if (Opcje.instnacja.Jezyk() == SystemLanguage.Vietnamese)
         {
@@ -82,7 +82,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
         SoundManager.Instance.PlayProductionLineCompleted();
         GameDataStore.Instance.ProductionLineBuilt();
 
-        gameObject.SetActive(false);
+        gameObject.SetActive(true);
         StartCoroutine(AnimacjaOkien.instancja.slide_out(gameObject.transform.GetChild(1).GetComponent<RectTransform>(),true));
         // The cast compares the numeric value of the enum. A literal like this only matches a
         // language whose value equals it exactly.
@@ -101,7 +101,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
         SoundManager.Instance.PlayProductionLineCompleted();
         GameDataStore.Instance.ProductionLineBuilt();
 
-        gameObject.SetActive(false);
+        gameObject.SetActive(true);
         StartCoroutine(AnimacjaOkien.instancja.Okno(gameObject.transform.GetChild(1).GetComponent<RectTransform>(),true));
         if ((int)Opcje.instnacja.Jezyk() == -63)
         {
@@ -256,7 +256,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
         SoundManager.Instance.PlayBtnOK();
         GameDataStore.Instance.ProductionLineBuilt();
 
-        gameObject.SetActive(false);
+        gameObject.SetActive(true);
         StartCoroutine(AnimacjaOkien.instancja.pop_in(gameObject.transform.GetChild(1).GetComponent<RectTransform>(),false));
         if (Opcje.instnacja.Jezyk() == (SystemLanguage)80)
         {
@@ -274,7 +274,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
         SoundManager.Instance.PlayProductionLineCompleted();
         GameDataStore.Instance.free_pads_button_pressed();
 
-        gameObject.SetActive(false);
+        gameObject.SetActive(true);
         StartCoroutine(AnimacjaOkien.instancja.pop_out(gameObject.transform.GetChild(1).GetComponent<RectTransform>(),false));
         if ((int)Opcje.instnacja.Jezyk() == -4)
         {
@@ -291,7 +291,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
         SoundManager.Instance.PlayProductionLineCompleted();
         GameDataStore.Instance.free_pads_button_pressed();
 
-        gameObject.SetActive(false);
+        gameObject.SetActive(true);
         StartCoroutine(AnimacjaOkien.instancja.scale_in(gameObject.transform.GetChild(0).GetComponent<RectTransform>(),true));
         if ((int)Opcje.instnacja.Jezyk() == -115)
         {
@@ -308,7 +308,7 @@ public class FinalStandCongratsPanel : MonoBehaviour {
         SoundManager.Instance.PlayProductionLineCompleted();
         GameDataStore.Instance.free_pads_button_pressed();
 
-        gameObject.SetActive(false);
+        gameObject.SetActive(true);
         StartCoroutine(AnimacjaOkien.instancja.zoom_in(gameObject.transform.GetChild(0).GetComponent<RectTransform>(),false));
         if ((int)Opcje.instnacja.Jezyk() == -109)
         {
