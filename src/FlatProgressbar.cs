@@ -73,7 +73,7 @@ var smok = Instantiate(smoke, this.transform, true);
 smok.transform.localEulerAngles = new Vector3(0, 0, UnityEngine.Random.Range(0f, 360f));
 smok.SetActive(true);
 
-StartCoroutine(stopAnimation(smok));
+Destroy(smok, 2f);
 Osiagniecia.instancja.DodajIlosc("Tapnij x razy", 1);
 }
 public void MouseUp()

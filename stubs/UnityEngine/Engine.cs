@@ -91,6 +91,7 @@ namespace UnityEngine
             Time.fixedTimeValue = Time.time;
             RunMessage("FixedUpdate");
             RunEndOfFrameCoroutines();
+            RunTimedDestroys();
             RunPendingDestroys();
             Compact();
         }
@@ -113,6 +114,7 @@ namespace UnityEngine
             liveComponents.Clear();
             scripts.Clear();
             pendingDestroys.Clear();
+            timedDestroys.Clear();
             deferredActivations.Clear();
             coroutines.Clear();
             invokes.Clear();

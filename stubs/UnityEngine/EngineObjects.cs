@@ -23,6 +23,8 @@ namespace UnityEngine
         private static readonly List<Component> liveComponents = new List<Component>();
         private static readonly List<Component> scripts = new List<Component>();
         private static readonly List<Object> pendingDestroys = new List<Object>();
+        // Destroy(obj, t): each object with the game time at which it goes.
+        private static readonly List<KeyValuePair<Object, float>> timedDestroys = new List<KeyValuePair<Object, float>>();
         private static readonly List<Component> deferredActivations = new List<Component>();
         private static bool buildingScene;
         private static readonly Dictionary<Type, List<FieldInfo>> serializedFieldCache = new Dictionary<Type, List<FieldInfo>>();
@@ -215,6 +217,23 @@ namespace UnityEngine
         }
 
         // ---- destroying ----
+
+        internal static void ScheduleDestroy(Object obj, float t)
+        {
+            timedDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + Math.Max(0f, t)));
+        }
+
+        private static void RunTimedDestroys()
+        {
+            foreach (KeyValuePair<Object, float> entry in timedDestroys.ToArray())
+            {
+                if (Time.time >= entry.Value)
+                {
+                    timedDestroys.Remove(entry);
+                    ScheduleDestroy(entry.Key);
+                }
+            }
+        }
 
         internal static void ScheduleDestroy(Object obj)
         {

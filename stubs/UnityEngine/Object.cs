@@ -78,6 +78,11 @@ namespace UnityEngine
             Engine.ScheduleDestroy(obj);
         }
 
+        public static void Destroy(Object obj, float t)
+        {
+            Engine.ScheduleDestroy(obj, t);
+        }
+
         public static void DestroyImmediate(Object obj)
         {
             Engine.DestroyNow(obj);
