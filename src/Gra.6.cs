@@ -16,8 +16,8 @@ using UnityEngine.Audio;
 public partial class Gra : MonoBehaviour
 {
     /// <summary>
-    /// Coroutine; run with StartCoroutine. Each record from the server takes three fields, and only
-    /// the first field of each record is checked.
+    /// Coroutine; run with StartCoroutine. Each record from the server takes three fields; the first
+    /// holds the nick and the second the role.
     /// </summary>
     public IEnumerator SprawdzZadaniaSkoro()
     {
@@ -39,7 +39,7 @@ public partial class Gra : MonoBehaviour
                 // raise mail.
                 break;
             }
-            else if (daneLista[i + 0] == "ZastepcaPrezesa")
+            else if (daneLista[i + 1] == "ZastepcaPrezesa")
             {
                 string temp = daneLista[i] + "Loop" + Gra.instancja.spolka;
                 // The key is per trainee and company, so the mail is sent once, not on every
