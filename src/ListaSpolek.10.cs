@@ -66,7 +66,7 @@ public partial class ListaSpolek : MonoBehaviour {
 			}
 			A.Clear ();
 		}
-		wierszGameObject.SetActive (false);
+		wierszGameObject.SetActive (true);
 		panel.GetComponent<VerticalLayoutGroup> ().enabled = true;
 		string url2 = Gra.instancja.adres + " "; 
 		WWW www2 = new WWW (url2);
