@@ -231,11 +231,11 @@ public partial class ListaSpolek : MonoBehaviour
                 Button wybierzButton = wiersz.transform.GetChild(1).gameObject.GetComponent<Button>();
                 if (wrst.iloscOsob < wrst.limit && Gra.instancja.prestigeLevel >= prestigeReq)
                 {
-                    wybierzButton.interactable = false;
+                    wybierzButton.interactable = true;
                 }
                 else
                 {
-                    wybierzButton.interactable = true;
+                    wybierzButton.interactable = false;
                 }
 
                 wiersze.Add(wiersz);
@@ -315,7 +315,7 @@ public partial class ListaSpolek : MonoBehaviour
                 wiersze.Clear();
             }
 
-            wierszGameObject.SetActive(false);
+            wierszGameObject.SetActive(true);
             panel.GetComponent<VerticalLayoutGroup>().enabled = true;
 
             adres = Gra.instancja.adres + "Zmniejszenie ceny surowców permanentnie";
@@ -327,8 +327,8 @@ public partial class ListaSpolek : MonoBehaviour
             // match.
             string[] spolkiTestowe = testSpolki.Split(new string[] { "bankot" }, System.StringSplitOptions.None);
 
-            // The loop stops at 1, so the name at position 0 of ListaSpolek never gets a row.
-            for (i = ListaSpolek.Count - 1; i >= 1; i--)
+            // The loop runs down to 0, so every name in ListaSpolek gets a row.
+            for (i = ListaSpolek.Count - 1; i >= 0; i--)
             {
 
                 int index = 0;
@@ -447,11 +447,11 @@ public partial class ListaSpolek : MonoBehaviour
                 Button wybierzButton = wiersz.transform.GetChild(6).gameObject.GetComponent<Button>();
                 if (wrst.iloscOsob < wrst.limit && Gra.instancja.prestigeLevel >= prestigeReq)
                 {
-                    wybierzButton.interactable = false;
+                    wybierzButton.interactable = true;
                 }
                 else
                 {
-                    wybierzButton.interactable = true;
+                    wybierzButton.interactable = false;
                 }
 
                 wiersze.Add(wiersz);
@@ -546,8 +546,8 @@ public partial class ListaSpolek : MonoBehaviour
             for (i = ListaSpolek.Count - 1; i >= 0; i--)
             {
 
-                int index = 1;
-                // The search starts at position 1, so a name found only at position 0 is not
+                int index = 0;
+                // The search starts at position 0, so a name found only at position 0 is
                 // matched there.
                 for (; DoFiltrowania[index] != ListaSpolek[i]; index++)
                 {
