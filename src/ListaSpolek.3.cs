@@ -39,7 +39,7 @@ public partial class ListaSpolek : MonoBehaviour
 				// sequence ends.
 				if (!BABB)
 				{
-					ABBB = 0;
+					ABBB = 1;
 				}
 				return true;
 			case 1:
@@ -111,7 +111,7 @@ public partial class ListaSpolek : MonoBehaviour
 					AABB = AAAB;
 					if (!BABB)
 					{
-						ABBB = 5;
+						ABBB = 2;
 					}
 					return true;
 				}
@@ -321,7 +321,7 @@ public partial class ListaSpolek : MonoBehaviour
 				AABB = B;
 				if (!BABB)
 				{
-					ABBB = 0;
+					ABBB = 1;
 				}
 				return true;
 			case 1:
@@ -385,7 +385,7 @@ public partial class ListaSpolek : MonoBehaviour
 					AABB = AAAB;
 					if (!BABB)
 					{
-						ABBB = 7;
+						ABBB = 2;
 					}
 					return true;
 				}
