@@ -19,20 +19,20 @@ public partial class ListaSpolek : MonoBehaviour
     /// </summary>
     public void walkPrzod()
     {
-        StartCoroutine("ListaSpolekProc7()");
+        StartCoroutine("ListaSpolekProc7");
     }
     public void PREZES()
     {
-        StartCoroutine("ListaSpolekProc3()");
+        StartCoroutine("ListaSpolekProc3");
     }
 
     public void walkUl()
     {
-        StartCoroutine("ListaSpolekProc5()");
+        StartCoroutine("ListaSpolekProc5");
     }
     public void OnPointerExit()
     {
-        StartCoroutine("ListaSpolekProc7()");
+        StartCoroutine("ListaSpolekProc7");
     }
     /// <summary>
     /// Downloads the group list, parses it into unique group names and builds one row per group
@@ -270,11 +270,11 @@ public partial class ListaSpolek : MonoBehaviour
                 // player's prestige reaching the required level.
                 if (wiersz.iloscOsob < wiersz.limit && Gra.instancja.prestigeLevel >= presznikLvl)
                 {
-                    btnSpolkaWe.interactable = false;
+                    btnSpolkaWe.interactable = true;
                 }
                 else
                 {
-                    btnSpolkaWe.interactable = true;
+                    btnSpolkaWe.interactable = false;
                 }
 
                 wiersze.Add(wierszDup);
@@ -377,8 +377,8 @@ public partial class ListaSpolek : MonoBehaviour
             string[] nazwyLiinki1 = nazwyLinki.Split(' ');
 
 
-            // The loop stops at k = 1, so the first name in noweLinkiLl never gets a row.
-            for (int k = noweLinkiLl.Count - 1; k >=  1; k--)
+            // The loop runs down to k = 0, so every name in noweLinkiLl gets a row.
+            for (int k = noweLinkiLl.Count - 1; k >=  0; k--)
             {
                 int lying = 1;
                 while (noweLinki[lying] != noweLinkiLl[k])
@@ -497,7 +497,7 @@ public partial class ListaSpolek : MonoBehaviour
                 }
                 else
                 {
-                    btnSpolkaWe.interactable = true;
+                    btnSpolkaWe.interactable = false;
                 }
 
                 wiersze.Add(wierszDup);
@@ -584,9 +584,9 @@ public partial class ListaSpolek : MonoBehaviour
                 wiersze.Clear();
             }
 
-            // Rows cloned from an inactive template start inactive. The template is reactivated
-            // after the loop.
-            wierszGameObject.SetActive(false);
+            // The row template must be active while it is cloned so the copies start active. It is
+            // hidden again after the loop.
+            wierszGameObject.SetActive(true);
 
             panel.GetComponent<VerticalLayoutGroup>().enabled = true;
             string adres1 = Gra.instancja.adres + "putScore";
@@ -625,11 +625,11 @@ public partial class ListaSpolek : MonoBehaviour
                 GameObject klodkaAngi = wierszDup.transform.GetChild(1).gameObject.transform.GetChild(0).gameObject;
                 if (nazwyLiinki1.Contains(noweLinki[lying]))
                 {
-                    klodkaAngi.SetActive(false);
+                    klodkaAngi.SetActive(true);
                 }
                 else
                 {
-                    klodkaAngi.SetActive(true);
+                    klodkaAngi.SetActive(false);
                 }
 
                 Text nazwaSpolki = wierszDup.transform.GetChild(0).gameObject.transform.GetChild(1).gameObject.GetComponent<Text>();
@@ -710,7 +710,7 @@ public partial class ListaSpolek : MonoBehaviour
                 Button btnSpolkaWe = wierszDup.transform.GetChild(8).gameObject.GetComponent<Button>();
                 if (wiersz.iloscOsob < wiersz.limit && Gra.instancja.prestigeLevel >= presznikLvl)
                 {
-                    btnSpolkaWe.interactable = false;
+                    btnSpolkaWe.interactable = true;
                 }
                 else
                 {
@@ -720,7 +720,7 @@ public partial class ListaSpolek : MonoBehaviour
                 wiersze.Add(wierszDup);
             }
 
-            wierszGameObject.SetActive(true);
+            wierszGameObject.SetActive(false);
             Invoke("-flowerbed", 1200);
             Invoke("PREZES", 1637);
             listaSpolek.SetActive(false);
