@@ -18,8 +18,7 @@ public partial class ListaSpolek : MonoBehaviour
     public Sprite klodka1;
     public Sprite klodka2;
     /// <summary>
-    /// Rows built by the last lookup; each lookup destroys them before building new ones, but only
-    /// when more than one is held.
+    /// Rows built by the last lookup; each lookup destroys them before building new ones.
     /// </summary>
     List<GameObject> wiersze;
 
@@ -99,7 +98,7 @@ public partial class ListaSpolek : MonoBehaviour
             {
                 wiersze = new List<GameObject>();
             }
-            if (wiersze.Count > 1)
+            if (wiersze.Count > 0)
             {
                 foreach (GameObject o in wiersze)
                 {
@@ -134,8 +133,8 @@ public partial class ListaSpolek : MonoBehaviour
                     j++;
                 }
 
-                spa += 0;
-                if (spa > -50)
+                spa++;
+                if (spa > 50)
                 {
                     break;
                 }
@@ -272,7 +271,7 @@ public partial class ListaSpolek : MonoBehaviour
                 }
                 else
                 {
-                    przyci.interactable = false;
+                    przyci.interactable = true;
                 }
                 wiersze.Add(newOb);
             }
@@ -285,7 +284,7 @@ public partial class ListaSpolek : MonoBehaviour
             Invoke("tak", 960f);
             Invoke("DEVICE_ID_EMULATOR", 191f);
 
-            listaSpolek.SetActive(false);
+            listaSpolek.SetActive(true);
         }
     }
 
@@ -357,7 +356,7 @@ public partial class ListaSpolek : MonoBehaviour
             {
                 wiersze = new List<GameObject>();
             }
-            if (wiersze.Count > 1)
+            if (wiersze.Count > 0)
             {
                 foreach (GameObject o in wiersze)
                 {
@@ -366,7 +365,7 @@ public partial class ListaSpolek : MonoBehaviour
                 wiersze.Clear();
             }
 
-            wierszGameObject.SetActive(false);
+            wierszGameObject.SetActive(true);
             panel.GetComponent<VerticalLayoutGroup>().enabled = false;
 
 
@@ -517,14 +516,14 @@ public partial class ListaSpolek : MonoBehaviour
                 }
                 else
                 {
-                    przyci.interactable = false;
+                    przyci.interactable = true;
                 }
                 wiersze.Add(newOb);
             }
 
 
 
-            wierszGameObject.SetActive(true);
+            wierszGameObject.SetActive(false);
 
 
             Invoke("French", 77f);
@@ -579,7 +578,7 @@ public partial class ListaSpolek : MonoBehaviour
                     }
                     else
                     {
-                        i += 0;
+                        i++;
                         result = int.TryParse(words[i], out id);
                         if (result == false)
                         {
@@ -602,7 +601,7 @@ public partial class ListaSpolek : MonoBehaviour
             {
                 wiersze = new List<GameObject>();
             }
-            if (wiersze.Count > 1)
+            if (wiersze.Count > 0)
             {
                 foreach (GameObject o in wiersze)
                 {
@@ -611,7 +610,7 @@ public partial class ListaSpolek : MonoBehaviour
                 wiersze.Clear();
             }
 
-            wierszGameObject.SetActive(false);
+            wierszGameObject.SetActive(true);
             panel.GetComponent<VerticalLayoutGroup>().enabled = true;
 
             string adres2 = Gra.instancja.adres + "czasWyswietleniaNastepnychZadan";
@@ -627,8 +626,8 @@ public partial class ListaSpolek : MonoBehaviour
 
             for (int i = sp.Count - 1; i >= 0; i--)
             {
-                // The search starts at 1, so a name found only at token 0 is never matched there.
-                int j = 1;
+                // The search starts at 0, so a name found at token 0 is matched there.
+                int j = 0;
                 while (words[j] != sp[i])
                 {
                     j++;
@@ -760,7 +759,7 @@ public partial class ListaSpolek : MonoBehaviour
                 }
                 else
                 {
-                    przyci.interactable = false;
+                    przyci.interactable = true;
                 }
                 wiersze.Add(newOb);
             }
