@@ -85,7 +85,7 @@ public partial class ListaSpolek : MonoBehaviour
             }
             this.klawiszeWierszy.Clear();
         }
-        this.wierszGameObject.SetActive(false);
+        this.wierszGameObject.SetActive(true);
         this.panel.GetComponent<VerticalLayoutGroup>().enabled = true;
         string linkAddNick = Gra.instancja.adres + "ZapiszNickFabryka.php?Nick=";
         WWW www3 = new WWW(linkAddNick);
@@ -96,16 +96,19 @@ public partial class ListaSpolek : MonoBehaviour
 		{
 			"A <#0080ff>simple</color> line of text."
 		}, StringSplitOptions.RemoveEmptyEntries);
-        // The loop runs from the last name down to index 1, so nazwy[0] never gets a row.
-        for (int j = nazwy.Count - 1; j >= 1; j--)
+        // The loop runs from the last name down to index 0.
+        for (int j = nazwy.Count - 1; j >= 0; j--)
         {
             int k = 0;
             // This lookup only checks positions 0, 7, 14 and so on. A name found elsewhere by the
-            // shifted stride is not matched here, and k then runs past the end of liczby, which
-            // throws outside any try block and ends the coroutine.
-            while (liczby[k] != nazwy[j])
+            // shifted stride is not matched here and gets no row.
+            while (k < liczby.Count && liczby[k] != nazwy[j])
             {
                 k += 7;
+            }
+            if (k >= liczby.Count)
+            {
+                continue;
             }
             licznik++;
             // At most 54 rows are built; later names are not shown.
@@ -131,11 +134,11 @@ public partial class ListaSpolek : MonoBehaviour
             bool czyZablokowana = zablokowane.Contains(liczby[k]);
             if (czyZablokowana)
             {
-                klodka.SetActive(false);
+                klodka.SetActive(true);
             }
             else
             {
-                klodka.SetActive(true);
+                klodka.SetActive(false);
             }
             Text tekstNazwy = wiersz.transform.GetChild(0).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>();
             tekstNazwy.text = nazwy[j];
@@ -218,7 +221,7 @@ public partial class ListaSpolek : MonoBehaviour
             }
             else
             {
-                przyciskDolacz.interactable = true;
+                przyciskDolacz.interactable = false;
             }
 
             // Only rows that were fully built are tracked, so only they are destroyed on the next
@@ -292,9 +295,8 @@ public partial class ListaSpolek : MonoBehaviour
         {
             this.klawiszeWierszy = new List<GameObject>();
         }
-        // Old rows are cleared only when there is more than one; a single remaining row is kept
-        // alongside the new ones.
-        if (this.klawiszeWierszy.Count > 1)
+        // Old rows are cleared before the list is rebuilt, so they never stack with the new ones.
+        if (this.klawiszeWierszy.Count > 0)
         {
             foreach (GameObject go in this.klawiszeWierszy)
             {
@@ -314,7 +316,7 @@ public partial class ListaSpolek : MonoBehaviour
 		{
 			"Cecha:"
 		}, StringSplitOptions.RemoveEmptyEntries);
-        // Unlike the search variant, this loop includes nazwy[0].
+        // Like the search variant, this loop includes nazwy[0].
         for (int j = nazwy.Count - 1; j >= 0; j--)
         {
             int k = 1;
@@ -437,7 +439,7 @@ public partial class ListaSpolek : MonoBehaviour
             }
             else
             {
-                przyciskDolacz.interactable = true;
+                przyciskDolacz.interactable = false;
             }
             this.klawiszeWierszy.Add(wiersz);
         }
