@@ -145,7 +145,7 @@ public partial class ListaSpolek : MonoBehaviour
 					}
 					else
 					{
-						lockIcon.SetActive(true);
+						lockIcon.SetActive(false);
 					}
 					Text nameText = rowObject.transform.GetChild(1).gameObject.transform.GetChild(1).gameObject.GetComponent<Text>();
 					nameText.text = AAB[r];
