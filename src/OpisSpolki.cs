@@ -13,9 +13,11 @@ public class OpisSpolki : MonoBehaviour {
         string url = Gra.instancja.adres + "PobierzOpis.php?spolka=" + WWW.EscapeURL(Gra.instancja.spolka);
         WWW www = new WWW(url);
         yield return www;
+        if (!string.IsNullOrEmpty(www.error))
+            yield break;
 
-        // Strips the <Opis> wrapper tags from the server reply; an error reply is shown as-is,
-        // since the request outcome is not checked.
+        // Strips the <Opis> wrapper tags from the server reply; a failed request leaves the
+        // panel closed.
         opisInputField.text = www.text.Replace("<Opis>", string.Empty).Replace("</Opis>", string.Empty);
         opis.SetActive(true);
     }
@@ -35,6 +37,8 @@ public class OpisSpolki : MonoBehaviour {
         string url = Gra.instancja.adres + "ZapiszOpis.php?spolka=" + WWW.EscapeURL(Gra.instancja.spolka) + "&opis=" + WWW.EscapeURL(opisTekst);
         WWW www = new WWW(url);
         yield return www;
+        if (!string.IsNullOrEmpty(www.error))
+            yield break;
 
         // The field receives the raw server reply before the panel closes.
         opisInputField.text = www.text;

@@ -365,6 +365,12 @@ public class CompanyTests : GameTest
         opis.opisInputField.text = "Nowy opis";
         opis.ZapiszOpis();
         Frames(2);
+        // The server did not take it: the panel stays open with the text.
+        Assert.True(opis.opis.activeSelf);
+        Assert.Equal("Nowy opis", opis.opisInputField.text);
+        Reply("ZapiszOpis.php", "Nowy opis");
+        opis.ZapiszOpis();
+        Frames(2);
         Assert.True(Sent("ZapiszOpis.php?spolka=Firma&opis=Nowy+opis"));
         Assert.False(opis.opis.activeSelf);
 
