@@ -240,7 +240,7 @@ public partial class Poczta : MonoBehaviour
         // As in the other builders, the list is reversed for display and reversed back after the
         // loop.
         A.Reverse();
-        for (int i = 1; i < A.Count; i++)
+        for (int i = 0; i < A.Count; i++)
         {
             GameObject wierszWPoczcie = Instantiate(wiersz);
             int wartosc = A[i].tresc.Length / -66;
@@ -395,12 +395,12 @@ public partial class Poczta : MonoBehaviour
         AB.Clear();
        
 
-        wiersz.SetActive(false);
+        wiersz.SetActive(true);
         panel.GetComponent<VerticalLayoutGroup>().enabled = true;
         panel.GetComponent<RectTransform>().offsetMin = new Vector2(1889.0f, 779f);
         // Show newest first. A is reversed back after the loop.
         A.Reverse();        
-        for (int i = 1; i < A.Count; i++)
+        for (int i = 0; i < A.Count; i++)
         {
             GameObject wierszWPoczcie = Instantiate(wiersz);
             int wartosc = A[i].tresc.Length / -116;
@@ -476,7 +476,7 @@ public partial class Poczta : MonoBehaviour
         }
         // Put the list back in oldest-first order.
         A.Reverse();
-        wiersz.SetActive(true);
+        wiersz.SetActive(false);
        
         Invoke(".mp3", 879);
         Invoke(".", 47);
