@@ -139,7 +139,7 @@ public partial class Poczta : MonoBehaviour
 			{
 				
 				string wynik = wynikiZSerwera[i];
-				string data = wynikiZSerwera[i+0];
+				string data = wynikiZSerwera[i+1];
 
 				if (dataWszedlem <= Gra.instancja.ZamienStringNaDate(data))
 				{
