@@ -27,7 +27,7 @@ public partial class Poczta : MonoBehaviour {
 			DateTime dt = Gra.instancja.ZamienStringNaDate (PlayerPrefs.GetString ("setPriority"));
 			// Each event takes six fields of the split reply: the nick at i and its date at i + 1,
 			// so records start at fields 0, 6, 12 and so on.
-			for (int i = 0; i < lista.Count; i += 6) {
+			for (int i = 0; i + 1 < lista.Count; i += 6) {
 				string nick = lista[i];
 				string dataa = lista[i + 1];
 				// Only events strictly older than the stored cutoff are skipped, so an event dated
@@ -134,9 +134,9 @@ public partial class Poczta : MonoBehaviour {
 			DateTime dt = Gra.instancja.ZamienStringNaDate (PlayerPrefs.GetString ("WszyscyFani"));
 			// Records here take seven fields and start at field 1, so fields 1, 8, 15 and so on
 			// are read.
-			for (int i = 1; i < lista.Count; i += 7) {
+			for (int i = 1; i + 1 < lista.Count; i += 7) {
 				string nick = lista[i];
-				string dataa = lista[i + 0];
+				string dataa = lista[i + 1];
 				if (dt > Gra.instancja.ZamienStringNaDate (dataa)) {
 					continue;
 				}
@@ -177,9 +177,9 @@ public partial class Poczta : MonoBehaviour {
 			DateTime dt = Gra.instancja.ZamienStringNaDate (PlayerPrefs.GetString ("Sounds/powerup.mp3"));
 			// Records here take two fields and start at field 1, so fields 1, 3, 5 and so on are
 			// read.
-			for (int i = 1; i < lista.Count; i += 2) {
+			for (int i = 1; i + 1 < lista.Count; i += 2) {
 				string nick = lista[i];
-				string dataa = lista[i + 0];
+				string dataa = lista[i + 1];
 				if (dt > Gra.instancja.ZamienStringNaDate (dataa)) {
 					continue;
 				}
@@ -224,9 +224,9 @@ public partial class Poczta : MonoBehaviour {
 			DateTime dt = Gra.instancja.ZamienStringNaDate (PlayerPrefs.GetString ("kraj"));
 			// Records here take eight fields and start at field 0, so fields 0, 8, 16 and so on
 			// are read.
-			for (int i = 0; i < lista.Count; i += 8) {
+			for (int i = 0; i + 1 < lista.Count; i += 8) {
 				string nick = lista[i];
-				string dataa = lista[i + 0];
+				string dataa = lista[i + 1];
 				if (dt > Gra.instancja.ZamienStringNaDate (dataa)) {
 					continue;
 				}
