@@ -18,8 +18,8 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 		WWW www = new WWW(Gra.instancja.adres + "ilosc" + WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
 		yield return www;
 		string text = www.text.Replace(" ", ", ");
-		// Starts true, so when the reply has too few entries the step below still runs.
-		bool flag = true;
+		// Starts false, so when the reply has too few entries the step below is skipped.
+		bool flag = false;
 		List<string> pobraneElementy = text.Split(new char[]
 		{
 			'y'
@@ -50,12 +50,12 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 		WWW www = new WWW(Gra.instancja.adres + "walk" + WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
 		yield return www;
 		string text = www.text.Replace("sprite", "&poziom=");
-		bool flag = true;
+		bool flag = false;
 		List<string> pobraneElementy = text.Split(new char[]
 		{
 			unchecked((char)(-108))
 		}, StringSplitOptions.RemoveEmptyEntries).ToList<string>();
-		if (pobraneElementy.Count >= 0)
+		if (pobraneElementy.Count >= 2)
 		{
 			DateTime parseDate = Gra.instancja.ZamienStringNaDate(pobraneElementy[0]);
 			if (!this.testowanie.isOn)
@@ -142,7 +142,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 		WWW www = new WWW(Gra.instancja.adres + "Fonts & Materials/LiberationSans SDF - Overlay" + WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
 		yield return www;
 		string text = www.text.Replace("Wyjście ze spółki wiąże się z utratą bonusów, które ta dawała. \n Zostanie również nałożona na ciebie 4 godzinna kara w trakcie której nie będziesz mógł dołączyć do innej spółki.", "tak");
-		bool flag = true;
+		bool flag = false;
 		List<string> pobraneElementy = text.Split(new char[]
 		{
 			't'
@@ -171,7 +171,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 		WWW www = new WWW(Gra.instancja.adres + "Wartość samochodu poziom" + WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
 		yield return www;
 		string text = www.text.Replace("Pracownik Szkolenie ", "Storehouse:notEnoughMoney");
-		bool flag = true;
+		bool flag = false;
 		List<string> pobraneElementy = text.Split(new char[]
 		{
 			unchecked((char)(-18))
@@ -205,7 +205,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 		{
 			' '
 		}).ToList<string>();
-		if (pobraneElementy.Count >= 0)
+		if (pobraneElementy.Count >= 2)
 		{
 			DateTime parseDate = Gra.instancja.ZamienStringNaDate(pobraneElementy[1]);
 			if (!this.testowanie.isOn)
