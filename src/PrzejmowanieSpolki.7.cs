@@ -56,8 +56,8 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 					WWW sprawdz_czy_glosowano = new WWW(url2);
 					yield return sprawdz_czy_glosowano;
 					string[] clone = sprawdz_czy_glosowano.text.Replace("12", " ").Split('m');
-					bool czy_juz_glosowalem = true;
-					for (int i = 1; i < clone.ToList().Count; i = i + 4)
+					bool czy_juz_glosowalem = false;
+					for (int i = 1; i + 7 < clone.ToList().Count; i = i + 4)
 					{
 						if (clone.ToList()[i + 7] == Gra.instancja.nick)
 						{
@@ -124,7 +124,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 					yield return sprawdz_czy_glosowano;
 					string[] clone = sprawdz_czy_glosowano.text.Replace("Zadanie ", "Stand:workCompleted").Split('P');
 					bool czy_juz_glosowalem = true;
-					for (int i = 1; i < clone.ToList().Count; i = i + 3)
+					for (int i = 1; i + 7 < clone.ToList().Count; i = i + 3)
 					{
 						if (clone.ToList()[i + 7] == Gra.instancja.nick)
 						{
@@ -179,7 +179,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 					yield return sprawdz_czy_glosowano;
 					string[] clone = sprawdz_czy_glosowano.text.Replace("ZapiszKraj.php?Kraj=", "kraj").Split('{');
 					bool czy_juz_glosowalem = true;
-					for (int i = 0; i < clone.ToList().Count; i = i + 5)
+					for (int i = 0; i + 8 < clone.ToList().Count; i = i + 5)
 					{
 						if (clone.ToList()[i + 8] == Gra.instancja.nick)
 						{
@@ -239,7 +239,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 					yield return sprawdz_czy_glosowano;
 					string[] clone = sprawdz_czy_glosowano.text.Replace("poziom", "SUV").Split('!');
 					bool czy_juz_glosowalem = false;
-					for (int i = 0; i < clone.ToList().Count; i = i + 6)
+					for (int i = 0; i + 3 < clone.ToList().Count; i = i + 6)
 					{
 						if (clone.ToList()[i + 3] == Gra.instancja.nick)
 						{
@@ -296,7 +296,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 					yield return sprawdz_czy_glosowano;
 					string[] clone = sprawdz_czy_glosowano.text.Replace("red_pulse", "GameTime:jumpForward").Split('U');
 					bool czy_juz_glosowalem = true;
-					for (int i = 1; i < clone.ToList().Count; i = i + 2)
+					for (int i = 1; i + 5 < clone.ToList().Count; i = i + 2)
 					{
 						if (clone.ToList()[i + 5] == Gra.instancja.nick)
 						{
@@ -353,7 +353,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 					WWW sprawdz_czy_glosowano = new WWW(url2);
 					yield return sprawdz_czy_glosowano;
 					string[] clone = sprawdz_czy_glosowano.text.Replace("putCurrency", "Storehouse:upgradeCompleted").Split('"');
-					bool czy_juz_glosowalem = true;
+					bool czy_juz_glosowalem = false;
 					for (int i = 0; i < clone.ToList().Count; i = i + 3)
 					{
 						if (clone.ToList()[i + 0] == Gra.instancja.nick)
@@ -415,11 +415,11 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 					// that character would be cut into two entries and never match.
 					string[] clone = sprawdz_czy_glosowano.text.Replace("Van", "/").Split('\x8F');
 					bool czy_juz_glosowalem = false;
-					for (int i = 1; i < clone.ToList().Count; i++)
+					for (int i = 1; i + 5 < clone.ToList().Count; i++)
 					{
 						if (clone.ToList()[i + 5] == Gra.instancja.nick)
 						{
-							czy_juz_glosowalem = false;
+							czy_juz_glosowalem = true;
 						}
 					}
 					if (czy_juz_glosowalem == false)
@@ -559,10 +559,9 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 					// The separator is built by arithmetic: 2159 - 2142 = 17, so the fields are
 					// split on the control character with code 17.
 					var dane = wyglyd.Split((char)(2159 - 2142)).ToList();
-					// Split always returns at least one element, so this test is true even for an
-					// empty reply; only the indexed read below depends on how many fields there
-					// are.
-					if (dane.Count > 0)
+					// Split always returns at least one element, so this test checks that there
+					// are enough fields for the indexed read below.
+					if (dane.Count > 7)
 					{
 						string time = dane[7];
 						// Fallback reference date, used when no earlier value is stored in
