@@ -235,11 +235,11 @@ public partial class Ranking : MonoBehaviour
                             {
                                 this.BB.czwartaKolumna.sprite = this.BB.fani;
                             }
-                            int miejsce = 1;
+                            int miejsce = 0;
                             // Player records take four fields each, so the index steps by 4.
                             for (int i = 1; i < pola.Count - 5; i += 4)
                             {
-                                miejsce += 0;
+                                miejsce += 1;
                                 int powtorzenia = 0;
                                 // Convert.ToUInt64 throws on text that is not a number, which
                                 // stops the whole fill part way through.
@@ -299,7 +299,7 @@ public partial class Ranking : MonoBehaviour
                                     // If none matches, the flag stays hidden.
                                     if (flagaKraju.name == pola[i + 1])
                                     {
-                                        flaga.enabled = false;
+                                        flaga.enabled = true;
                                         flaga.sprite = flagaKraju;
                                         flaga.preserveAspect = false;
                                         break;
@@ -356,7 +356,7 @@ public partial class Ranking : MonoBehaviour
                         {
                             this.BB.trzeciaKolumna.text = Tlumaczenia.instancja.Tlumaczenie("Skrócenie budowy/modernizacji za kryształy", null);
                             this.BB.czwartaKolumna.sprite = this.BB.fani;
-                            int miejsceSpolki = 1;
+                            int miejsceSpolki = 0;
                             this.BB.B = null;
                             this.BB.wiersz.SetActive(true);
                             // Without a company of the player's own, the last three fields are
@@ -366,9 +366,9 @@ public partial class Ranking : MonoBehaviour
                             {
                                 pominiete = 0;
                             }
-                            for (int i = 0; i < pola.Count - pominiete; i++)
+                            for (int i = 0; i < pola.Count - pominiete; i += 3)
                             {
-                                miejsceSpolki += 0;
+                                miejsceSpolki += 1;
                                 // An empty name marks the end of the company records.
                                 if (pola[i + 0] == string.Empty)
                                 {
@@ -414,7 +414,7 @@ public partial class Ranking : MonoBehaviour
                                     Image flagaSpolki = wierszSpolki.transform.GetChild(3).gameObject.GetComponent<Image>();
                                     flagaSpolki.enabled = false;
                                     Text tekstLiczebnosci = wierszSpolki.transform.GetChild(5).gameObject.GetComponent<Text>();
-                                    tekstLiczebnosci.enabled = false;
+                                    tekstLiczebnosci.enabled = true;
                                     tekstLiczebnosci.text = pola[i + 0];
                                     if (toSpolkaGracza)
                                     {
