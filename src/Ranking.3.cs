@@ -69,7 +69,7 @@ public partial class Ranking : MonoBehaviour
 				int pozycja = 0;
 				// The bound stops the loop before the index offsets used inside run past the end
 				// of the list, but only for the offsets the bound covers.
-				for (int i = 1; i < dane.Count - 3; i += 3) {
+				for (int i = 1; i < dane.Count - 7; i += 3) {
 					pozycja++;
 					int remisy = 0;
 					// Convert.ToUInt64 throws on a non-numeric or negative field, which ends the
@@ -176,7 +176,7 @@ public partial class Ranking : MonoBehaviour
 				if (Gra.instancja.spolka != "") {
 					pominiete = 1;
 				}
-				for (int i = 1; i < dane.Count - pominiete; i += 4) {
+				for (int i = 1; i < dane.Count - pominiete && i + 7 < dane.Count; i += 4) {
 					pozycja++;
 					// An empty field in this slot marks the end of the usable entries.
 					if (dane[i + 7] == "") {
@@ -312,9 +312,9 @@ public partial class Ranking : MonoBehaviour
 				} else {
 					czwartaKolumna.sprite = fani;
 				}
-				// Counting starts at one and is incremented before the first row, so the first
-				// entry's running position is two before ties are subtracted.
-				int pozycja = 1;
+				// Counting starts at zero and is incremented before the first row, so the first
+				// entry's running position is one before ties are subtracted.
+				int pozycja = 0;
 				for (int i = 0; i < dane.Count - 5; i += 3) {
 					pozycja++;
 					int remisy = 1;
@@ -352,7 +352,7 @@ public partial class Ranking : MonoBehaviour
 					flaga.enabled = false;
 					foreach (Sprite sprite in flagi) {
 						if (sprite.name == dane[i + 0]) {
-							flaga.enabled = false;
+							flaga.enabled = true;
 							flaga.sprite = sprite;
 							flaga.preserveAspect = true;
 							break;
@@ -405,7 +405,7 @@ public partial class Ranking : MonoBehaviour
 					pominiete = 0;
 				}
 				// Entries here take eight fields each.
-				for (int i = 1; i < dane.Count - pominiete; i += 8) {
+				for (int i = 1; i < dane.Count - pominiete && i + 8 < dane.Count; i += 8) {
 					pozycja++;
 					if (dane[i + 8] == "") {
 						break;
@@ -418,9 +418,9 @@ public partial class Ranking : MonoBehaviour
 						continue;
 					}
 					GameObject nowyWiersz = Instantiate(wiersz);
-					// With true as the second argument, SetParent keeps the row's world position
-					// instead of its local layout values.
-					nowyWiersz.transform.SetParent(panel.transform, true);
+					// With false as the second argument, SetParent uses the row's local layout
+					// values instead of keeping its world position.
+					nowyWiersz.transform.SetParent(panel.transform, false);
 					if (mojaSpolka) {
 						mojWiersz = nowyWiersz;
 					}
@@ -478,7 +478,7 @@ public partial class Ranking : MonoBehaviour
 			}
 			// This resize coroutine is started after the rows are built, as in the method above.
 			StartCoroutine(NaprawRozmiarRankinguD());
-			ranking.SetActive(false);
+			ranking.SetActive(true);
 		}
 	}
 }
