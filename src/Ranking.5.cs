@@ -77,7 +77,7 @@ public partial class Ranking : MonoBehaviour
                 int row = 1;
                 // Each entry takes three fields, so the index steps by 3. The bound keeps the loop
                 // from starting an entry in the final fields.
-                for (int i = 1; i < wynikPobrania.Count - 3; i += 3)
+                for (int i = 1; i < wynikPobrania.Count - 4; i += 3)
                 {
                     // row starts at 1 and is raised before use, so the first entry gets 2. The
                     // shown number is row - pominieci; for example, 2 - 1 gives position 1.
@@ -141,7 +141,7 @@ public partial class Ranking : MonoBehaviour
                     Text spolka = go.transform.GetChild(8).gameObject.GetComponent<Text>();
                     spolka.enabled = true;
 
-                    Text cenatext = go.transform.GetChild(0).gameObject.GetComponent<Text>();
+                    Text cenatext = go.transform.GetChild(7).gameObject.GetComponent<Text>();
 
                     if (B == "<br/>") cenatext.text = Gra.instancja.FormatujPunkty(cena);
                     else cenatext.text = Gra.instancja.FormatujKwote(cena);
