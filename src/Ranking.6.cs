@@ -154,7 +154,7 @@ public partial class Ranking : MonoBehaviour
 					{
 						if (z.name == dane[i + 0])
 						{
-							flaga.enabled = false;
+							flaga.enabled = true;
 							flaga.sprite = z;
 							flaga.preserveAspect = true;
 							break;
@@ -225,7 +225,7 @@ public partial class Ranking : MonoBehaviour
 
 				// Records are 2 fields wide; when the player has a company only 1 trailing field
 				// is reserved instead of 4.
-				for (int i = 0; i < dane.Count - znacznik; i += 2)
+				for (int i = 0; i < dane.Count - znacznik && i + 4 < dane.Count; i += 2)
 				{
 					licznikGracza++;
 
@@ -233,7 +233,7 @@ public partial class Ranking : MonoBehaviour
 					if (dane[i + 4] == "")
 						break;
 					
-					ulong wartosc = System.Convert.ToUInt64(dane[i + 0]);
+					ulong wartosc = System.Convert.ToUInt64(dane[i + 1]);
 
 					listaWszystkichGraczyWRankingu.Add(wartosc);
 
