@@ -162,7 +162,7 @@ public partial class Ranking : MonoBehaviour
                     }
                     else
                     {
-                        znacznik.SetActive(true);
+                        znacznik.SetActive(false);
                     }
                     Text numer = nowyWiersz.transform.GetChild(0).GetComponent<Text>();
                     numer.text = (pozycja - przesuniecie).ToString() + " ";
@@ -182,7 +182,7 @@ public partial class Ranking : MonoBehaviour
                     {
                         if (flagaSprite.name == dane[i + 1])
                         {
-                            flaga.enabled = false;
+                            flaga.enabled = true;
                             flaga.sprite = flagaSprite;
                             flaga.preserveAspect = true;
                             break;
@@ -190,7 +190,7 @@ public partial class Ranking : MonoBehaviour
                     }
                     Text ukryty = nowyWiersz.transform.GetChild(1).gameObject.GetComponent<Text>();
                     ukryty.enabled = false;
-                    Text wartosc = nowyWiersz.transform.GetChild(1).gameObject.GetComponent<Text>();
+                    Text wartosc = nowyWiersz.transform.GetChild(2).gameObject.GetComponent<Text>();
                     if (rodzaj == "Fani")
                     {
                         wartosc.text = Gra.instancja.FormatujKwote(wynik);
@@ -220,7 +220,7 @@ public partial class Ranking : MonoBehaviour
                         flagaGracz.enabled = true;
                         foreach (Sprite flagaSprite in flagi)
                         {
-                            if (flagaSprite.name == dane[i + 3])
+                            if (flagaSprite.name == dane[i + 1])
                             {
                                 flagaGracz.sprite = flagaSprite;
                                 flagaGracz.preserveAspect = true;
@@ -239,7 +239,7 @@ public partial class Ranking : MonoBehaviour
             {
                 trzeciaKolumna.text = Tlumaczenia.instancja.Polecenie("numerZadania", null);
                 czwartaKolumna.sprite = fani;
-                int miejsce = 1;
+                int miejsce = 0;
                 wierszGracza = null;
                 wiersz.SetActive(false);
                 // Sets how many trailing pieces of the split list are left out of the loop; a
