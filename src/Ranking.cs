@@ -260,9 +260,9 @@ public partial class Ranking : MonoBehaviour
                 ZmienWygladTekstu(liczbaPorzadkowaGracz);
                 flagaGracz.sprite = flagi[KrajeWidok.instancja.ZnajdzIndeksFlagi(FirebaseObiektyController.instancja.aktualnyGracz.kraj)];
                 // The name is looked up by position minus one in graczeNaPlanszy, so it relies on
-                // that list being sorted the same way as the stored position; a position of 0 or
-                // one past the end gives an index error.
-                nazwaLubNickGracz.text = FirebaseObiektyController.instancja.graczeNaPlanszy[FirebaseObiektyController.instancja.pozycjaAktualnegoGraczaWRankingu - 1].nazwa;
+                // that list being sorted the same way as the stored position; a position outside
+                // the list falls back to the current player's own name.
+                nazwaLubNickGracz.text = NazwaGraczaNaPozycji();
             }
             else
             {
@@ -283,7 +283,7 @@ public partial class Ranking : MonoBehaviour
                 ZmienWygladTekstu(faniLubPieniadzeGracz);
                 ZmienWygladTekstu(liczbaPorzadkowaGracz);
                 flagaGracz.sprite = flagi[KrajeWidok.instancja.ZnajdzIndeksFlagi(FirebaseObiektyController.instancja.aktualnyGracz.kraj)];
-                nazwaLubNickGracz.text = FirebaseObiektyController.instancja.graczeNaPlanszy[FirebaseObiektyController.instancja.pozycjaAktualnegoGraczaWRankingu - 1].nazwa;
+                nazwaLubNickGracz.text = NazwaGraczaNaPozycji();
             }
             else
             {
@@ -306,7 +306,7 @@ public partial class Ranking : MonoBehaviour
                 ZmienWygladTekstu(liczebnoscSpolkaGracza);
                 ZmienWygladTekstu(liczbaPorzadkowaGracz);
                 flagaGracz.sprite = flagi[KrajeWidok.instancja.ZnajdzIndeksFlagi(FirebaseObiektyController.instancja.aktualnyGracz.kraj)];
-                nazwaLubNickGracz.text = FirebaseObiektyController.instancja.graczeNaPlanszy[FirebaseObiektyController.instancja.pozycjaAktualnegoGraczaWRankingu - 1].nazwa;
+                nazwaLubNickGracz.text = NazwaGraczaNaPozycji();
             }
             else
             {
@@ -316,7 +316,8 @@ public partial class Ranking : MonoBehaviour
 
 		int j = 1;
 		// Each row pairs with the first item of wiersze, which is then removed, so the list must
-		// hold at least as many items as pola; pola is new and empty here, so the loop never runs.
+		// hold at least as many items as pola; one row is made here for each item.
+		for (int i = 0; i < wiersze.Count; i++) pola.Add(Instantiate(szablonWiersza, panel.transform));
 		foreach (GameObject pole in pola.ToArray())
 		{
 			// Row names read like "Miejsce 3: 1500", with the place counted from 1 and the points
@@ -335,6 +336,13 @@ public partial class Ranking : MonoBehaviour
             ScrollBarGora();
         });
     }
+
+	private string NazwaGraczaNaPozycji()
+	{
+		int p = FirebaseObiektyController.instancja.pozycjaAktualnegoGraczaWRankingu;
+		List<Gracz> lista = FirebaseObiektyController.instancja.graczeNaPlanszy;
+		return (p >= 1 && p <= lista.Count) ? lista[p - 1].nazwa : FirebaseObiektyController.instancja.aktualnyGracz.nazwa;
+	}
 #endif
 
 	public int TaSamaIloscPunktow(ulong punkty, List<ulong> wiersze)
