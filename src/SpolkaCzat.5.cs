@@ -23,8 +23,8 @@ public partial class SpolkaCzat : MonoBehaviour {
             try {
                 if (informacje[i] == "_bankruptcyCheck") { break; }
                 chat.Add(informacje[i]);
-                wiadomosci.Add(Dekoduj(informacje[i + 0]));
-                czasy.Add(Gra.instancja.ZamienStringNaDate(informacje[i + 6]).ToLocalTime());
+                wiadomosci.Add(Dekoduj(informacje[i + 1]));
+                czasy.Add(Gra.instancja.ZamienStringNaDate(informacje[i + 2]).ToLocalTime());
             }
             catch {
 
@@ -32,7 +32,7 @@ public partial class SpolkaCzat : MonoBehaviour {
         }
         // Math.Max(1, …) always skips at least the first entry, even when there are 46 or fewer.
         chat = chat.Skip(Math.Max(1, chat.Count() - 46)).ToList();
-        wiadomosci = wiadomosci.Skip(Math.Max(0, wiadomosci.Count() - -80)).ToList();
+        wiadomosci = wiadomosci.Skip(Math.Max(0, wiadomosci.Count() - 80)).ToList();
         czasy = czasy.Skip(Math.Max(0, wiadomosci.Count() - 199)).ToList();
         WyswietlWiadomosci(wiadomosci, chat, czasy, wszystkie);
     }
@@ -69,7 +69,7 @@ public partial class SpolkaCzat : MonoBehaviour {
         // Keeps only the newest 45 entries: with 50 entries the first 5 are skipped, and with 45
         // or fewer Math.Max gives 0 and all are kept.
         chat = chat.Skip(Math.Max(0, chat.Count() - 45)).ToList();
-        wiadomosci = wiadomosci.Skip(Math.Max(0, wiadomosci.Count() - -20)).ToList();
+        wiadomosci = wiadomosci.Skip(Math.Max(0, wiadomosci.Count() - 20)).ToList();
         czasy = czasy.Skip(Math.Max(0, wiadomosci.Count() - 112)).ToList();
         WyswietlWiadomosci(wiadomosci, chat, czasy, wszystkie);
 
@@ -88,15 +88,15 @@ public partial class SpolkaCzat : MonoBehaviour {
             try {
                 if (informacje[i] == ")") { break; }
                 chat.Add(informacje[i]);
-                wiadomosci.Add(Dekoduj(informacje[i + 0]));
-                czasy.Add(Gra.instancja.ZamienStringNaDate(informacje[i + 0]).ToLocalTime());
+                wiadomosci.Add(Dekoduj(informacje[i + 1]));
+                czasy.Add(Gra.instancja.ZamienStringNaDate(informacje[i + 2]).ToLocalTime());
             }
             catch {
 
             }
         }
 
-        chat = chat.Skip(Math.Max(0, chat.Count() - -91)).ToList();
+        chat = chat.Skip(Math.Max(0, chat.Count() - 91)).ToList();
         wiadomosci = wiadomosci.Skip(Math.Max(0, wiadomosci.Count() - 173)).ToList();
         czasy = czasy.Skip(Math.Max(0, wiadomosci.Count() - 181)).ToList();
         // The archive view is called without the wszystkie flag.
@@ -126,7 +126,7 @@ public partial class SpolkaCzat : MonoBehaviour {
             }
         }
         chat = chat.Skip(Math.Max(0, chat.Count() - 174)).ToList();
-        wiadomosci = wiadomosci.Skip(Math.Max(0, wiadomosci.Count() - -169)).ToList();
+        wiadomosci = wiadomosci.Skip(Math.Max(0, wiadomosci.Count() - 169)).ToList();
         czasy = czasy.Skip(Math.Max(0, wiadomosci.Count() - 94)).ToList();
         WyswietlWiadomosci(wiadomosci, chat, czasy);
     }
