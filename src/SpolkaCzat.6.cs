@@ -796,28 +796,22 @@ public partial class SpolkaCzat : MonoBehaviour
                 // The second field of the block is passed through czat.DekodujWiadomosc before
                 // storing. Only the decoded text reaches the display.
                 wiadomoscTab.Add(czat.DekodujWiadomosc(spolkaTab[x + 1]));
-                // The date is read from index x + 7, which is the first field of the following
-                // block, and is converted to local time. For the last block x + 7 is past the end
-                // of the array, so the exception is caught and no date is added. With 3 full
-                // blocks (21 fields), this gives 3 nicknames, 3 messages and 2 dates.
-                data.Add(Gra.instancja.ParsujDate(spolkaTab[x + 7]).ToLocalTime());
+                // The date is read from index x + 2, the third field of the same block, and is
+                // converted to local time.
+                data.Add(Gra.instancja.ParsujDate(spolkaTab[x + 2]).ToLocalTime());
 
             }catch
             {
 
             }
         }
-        // The skip count is worked out from the message count, not the nickname count, and
-        // Math.Max makes it at least 1. With 60 messages it skips max(1, 7) = 7 and keeps the
-        // rest. With 10 messages it skips 1.
-        nicknameTab = nicknameTab.Skip(Math.Max(1, wiadomoscTab.Count() - 53)).ToList();
-        // This keeps at most the last message. With 60 messages it skips 59 and keeps 1. With 1
-        // message it skips 1 and leaves none. With 0 messages the list stays empty.
-        wiadomoscTab = wiadomoscTab.Skip(Math.Max(1, wiadomoscTab.Count() - 1)).ToList();
-        // wiadomoscTab has already been trimmed on the line above, so its count here is only 0 or
-        // 1. Subtracting -5 adds 5, so the skip count is 5 or 6. With 8 dates and one remaining
-        // message, it skips 6 and keeps 2.
-        data = data.Skip(Math.Max(0, wiadomoscTab.Count() - -5)).ToList();
+        // Each list keeps at most its last 53 entries. With 60 nicknames it skips 7 and keeps
+        // the rest. With 10 nicknames it skips none.
+        nicknameTab = nicknameTab.Skip(Math.Max(0, nicknameTab.Count() - 53)).ToList();
+        // The same trimming is applied to the messages.
+        wiadomoscTab = wiadomoscTab.Skip(Math.Max(0, wiadomoscTab.Count() - 53)).ToList();
+        // The same trimming is applied to the dates.
+        data = data.Skip(Math.Max(0, data.Count() - 53)).ToList();
 
 
         // The lists are passed in the order messages, nicknames, dates, together with idPokoju.
