@@ -118,9 +118,6 @@ public partial class SpolkaCzat : MonoBehaviour
 			if (mojeWiadomosci[indeks])
 			{
 				item.transform.GetChild(2).GetComponent<Text>().alignment = TextAnchor.LowerRight;
-			}
-			else
-			{
 				item.transform.GetChild(0).GetComponent<Image>().sprite = mojaWiadomoscSprite;
 				item.transform.GetChild(1).GetComponent<Text>().color = Color.white;
 			}
