@@ -66,7 +66,7 @@ public partial class SpolkaCzat : MonoBehaviour
                         this.ABB = 1;
                     }
 
-                    return false;
+                    return true;
                 case 1U:
                     // Once the send step finishes, the stored coroutine is started with false, and
                     // then the input field is cleared so the same text is not sent twice.
@@ -352,7 +352,7 @@ public partial class SpolkaCzat : MonoBehaviour
                     this.AAB = this.B;
                     if (!this.BAB)
                     {
-                        this.ABB = 0;
+                        this.ABB = 1;
                     }
 
                     return true;
@@ -403,10 +403,10 @@ public partial class SpolkaCzat : MonoBehaviour
                     this.AAB = this.B;
                     if (!this.BAB)
                     {
-                        this.ABB = 0;
+                        this.ABB = 1;
                     }
 
-                    return false;
+                    return true;
                 case 1U:
                     this.AB = 1;
                     try
@@ -503,7 +503,7 @@ public partial class SpolkaCzat : MonoBehaviour
                         this.ABB = 1;
                     }
 
-                    return false;
+                    return true;
                 case 1U:
                     this.AB = 1;
                     try
