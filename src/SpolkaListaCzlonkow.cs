@@ -124,6 +124,7 @@ public class SpolkaListaCzlonkow : MonoBehaviour {
             WWW stronka = new WWW(url);
             yield return stronka;
             yield return new WaitForSeconds(0.5f);
+            PlayerPrefs.DeleteKey("ZostalemPrezesem" + Gra.instancja.spolka);
             Gra.instancja.ranga = Ranga.Prezes;
             StartCoroutine(PobierzListeCzlonkowIOpis());
             yield break;

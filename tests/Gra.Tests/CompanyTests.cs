@@ -268,6 +268,14 @@ public class CompanyTests : GameTest
         Assert.Equal("Bartek", panel.GetChild(1).GetChild(2).GetComponent<Text>().text);
         Assert.Equal("Ala", panel.GetChild(2).GetChild(2).GetComponent<Text>().text);
         Assert.True(SpolkaListaCzlonkow.instancja.prezes);
+
+        // A new president the server does not list yet is saved once, and the list shows.
+        Reply("ListaCzlonkowSpolki.php", Firma.Replace("Gracz1<br/>Prezes", "Gracz1<br/>Zwykla"));
+        PlayerPrefs.SetString("ZostalemPrezesemFirma", "tak");
+        SpolkaListaCzlonkow.instancja.Spolka();
+        Frames(90);
+        Assert.Single(Requests(), r => r.Contains("ZapiszRangeGracza.php?spolka=Firma&Nick=Gracz1&ranga=Prezes"));
+        Assert.Equal("Bartek", panel.GetChild(0).GetChild(2).GetComponent<Text>().text);
     }
 
     [Fact]
