@@ -9,10 +9,10 @@ public partial class Stanowisko : MonoBehaviour
     /// </summary>
     private void sprawdzCecheStanowiska(int cecha, int cecha2)
     {
-        // Both elements are reset before branching, so the text object stays hidden for every
-        // trait value and only its string changes.
-        cechaText.gameObject.SetActive(false);
-        cechaZPoraDnia.SetActive(true);
+        // Both elements are reset before branching, so the text object is shown and the icon hidden
+        // unless the time-of-day branch swaps them.
+        cechaText.gameObject.SetActive(true);
+        cechaZPoraDnia.SetActive(false);
         
         // Exact string match; this one station hides its statistics and gets a fixed label instead
         // of a trait.
