@@ -489,6 +489,7 @@ public class Statystyki : MonoBehaviour
         }
         else
         {
+            szkolenie = false;
             informacjaOSzkoleniu.SetActive(true);
             trwajaceSzkolenie.SetActive(false);
         }

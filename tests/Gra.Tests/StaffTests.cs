@@ -270,6 +270,14 @@ public class StaffTests : GameTest
         Statystyki.instancja.WlaczStatysyki();
         Frames(1);
         Assert.InRange(Statystyki.instancja.szkolenieSlider.value, 0.45f, 0.55f);
+
+        // Then a, who is not training, is opened: no training ends for him.
+        Statystyki.instancja.ZamknijStatystyki();
+        Press(Post(Rama, 0));
+        Statystyki.instancja.WlaczStatysyki();
+        SetClock(PanelLiczniki.instancja.czasWGrze.AddHours(fourth));
+        Frames(3);
+        Assert.Equal(2, a.staz);
     }
 
     [Fact]
