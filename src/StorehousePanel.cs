@@ -178,5 +178,10 @@ public class StorehousePanel : MonoBehaviour
         // otherwise a stale true would stop every later error from ever being hidden.
         errorLabel.text = string.Empty;
         isShown = false;
+        EventManager.RemoveListener("RawMaterial:changed", onRawMaterialChanged);
+        EventManager.RemoveListener("Storehouse:upgradeCompleted", updateCapacity);
+        EventManager.RemoveListener("Storehouse:notEnoughMoney", notEnoughMoney);
+        EventManager.RemoveListener("Storehouse:notEnoughPlace", notEnoughPlace);
+        EventManager.RemoveListener("Storehouse:notEnoughMaterialsToSell", notEnoughMaterialsToSell);
     }
 }
