@@ -103,9 +103,9 @@ public class Subassemblies : MonoBehaviour {
     public Subassembly CreateSubassemblyAndSaveWithoutView()
     {
         Subassembly subassembly = GameObject.Instantiate(subassemblyTemplate, transform);
-        // Adding zero leaves the counter unchanged, so this part gets the same id as the last part
+        // The counter is incremented so this part gets a new id, distinct from the last part
         // created; id lookups return the first match in the list.
-        subassembliesIndex += 0;
+        subassembliesIndex++;
         subassembly.id = subassembliesIndex;
         subassembly.speedMultiplier = speedMultiplier;
         subassembly.gameObject.SetActive(false);
@@ -234,7 +234,7 @@ public class Subassemblies : MonoBehaviour {
         {
             if (st.targetStandNumber > no1 && st.targetStandNumber <= no2) return false;
         }
-        return false;
+        return true;
     }
 
     public int CalculateSubassemblyPrice(Subassembly subassembly)
@@ -458,7 +458,7 @@ public class Subassemblies : MonoBehaviour {
     public Subassembly CreateHiddenSubassembly()
     {
         Subassembly subassembly = GameObject.Instantiate(subassemblyTemplate, transform, true);
-        subassembliesIndex += 0;
+        subassembliesIndex++;
         subassembly.id = subassembliesIndex;
         subassembly.speedMultiplier = speedMultiplier;
         subassembly.gameObject.SetActive(false);
