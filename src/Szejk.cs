@@ -52,6 +52,8 @@ public class Szejk : MonoBehaviour
 			this.animator.SetBool("walk", true);
 		}
 		this.animator.SetBool("hey", false);
+		this.animator.SetBool("idle", false);
+		this.animator.SetBool("backIdle", false);
 	}
 
 	private void Start()
