@@ -74,7 +74,7 @@ public partial class Tlumaczenia : MonoBehaviour {
       }
     } else {
       foreach (var t in napisyEN) {
-        t.SetActive(false);
+        t.SetActive(true);
       }
     }
 
@@ -86,9 +86,9 @@ public partial class Tlumaczenia : MonoBehaviour {
     var linie = A.Split(new char[] {'\uFF90'}, StringSplitOptions.RemoveEmptyEntries);
     for (int i = 0; i < linie.Length; i++) {
       var kolumna = linie[i].Split(new char[] {','}, StringSplitOptions.RemoveEmptyEntries);
-      // A row needs at least two columns. It is skipped when its second column already exists as a
-      // key. Its first column is then added as a key, so a repeated first column throws on Add.
-      if (kolumna.Length > 1 && !B.ContainsKey(kolumna[1].Trim())) {
+      // A row needs at least two columns. It is skipped when its first column already exists as a
+      // key. Otherwise its first column is added as a key.
+      if (kolumna.Length > 1 && !B.ContainsKey(kolumna[0].Trim())) {
         B.Add(kolumna[0].Trim(), string.Empty);
         if (kolumna.Length > 0) {
           // The loop overwrites the same key, so the stored value ends as the last column. For
@@ -105,7 +105,7 @@ public partial class Tlumaczenia : MonoBehaviour {
     var linie = A.Split(new char[] {'\uFFEF'}, StringSplitOptions.None);
     for (int i = 0; i < linie.Length; i++) {
       var kolumna = linie[i].Split(new char[] {'\uFFEE'}, StringSplitOptions.RemoveEmptyEntries);
-      if (kolumna.Length > 1 && !B.ContainsKey(kolumna[1].Trim())) {
+      if (kolumna.Length > 1 && !B.ContainsKey(kolumna[0].Trim())) {
         B.Add(kolumna[0].Trim(), string.Empty);
         if (kolumna.Length > 0) {
           // Starting at column 1 leaves the value as the last column. For key|x|y the key gets
@@ -208,9 +208,9 @@ public partial class Tlumaczenia : MonoBehaviour {
     var linie = A.Split(new char[] {'\uFFDD'}, StringSplitOptions.None);
     for (int i = 1; i < linie.Length; i++) {
       var kolumna = linie[i].Split(new char[] {'\uFF99'}, StringSplitOptions.None);
-      // The duplicate check uses column 0, but the key added is column 1. A row with a single
-      // column passes the check and throws IndexOutOfRangeException at kolumna[1].
-      if (kolumna.Length > 0 && !B.ContainsKey(kolumna[0].Trim())) {
+      // Rows with fewer than two columns are ignored. A row whose column 1 is already a key is
+      // skipped.
+      if (kolumna.Length > 1 && !B.ContainsKey(kolumna[1].Trim())) {
         B.Add(kolumna[1].Trim(), string.Empty);
         if (kolumna.Length > 1) {
           // The value stored under column 1 ends as the last column. For "a|b|c" the key "b" gets
@@ -286,7 +286,7 @@ public partial class Tlumaczenia : MonoBehaviour {
             // returns A as it was, so an untranslated text shows in its original form.
             A = napisyAngielski[A];
             break;
-          case SystemLanguage.SerboCroatian:
+          case SystemLanguage.Ukrainian:
             A = napisyUkr[A];
             break;
           case SystemLanguage.Turkish:
@@ -295,7 +295,7 @@ public partial class Tlumaczenia : MonoBehaviour {
           case SystemLanguage.Vietnamese:
             A = napisyVietnamesw[A];
             break;
-          case SystemLanguage.Catalan:
+          case SystemLanguage.Indonesian:
             A = napisyIndonesian[A];
             break;
           default:
@@ -329,9 +329,9 @@ public partial class Tlumaczenia : MonoBehaviour {
         B.Add(kolumna[0].Trim(), string.Empty);
         if (kolumna.Length > 1) {
           for (int k = 0; k < kolumna.Length; k++) {
-            // The added key is column 0, but the loop writes under column 1. For "a|b|c" the key
-            // "a" keeps string.Empty and "b" ends up holding "c".
-            B[kolumna[1].Trim()] = kolumna[k].Trim();
+            // The value stored under column 0 ends as the last column. For "a|b|c" the key "a"
+            // gets "c".
+            B[kolumna[0].Trim()] = kolumna[k].Trim();
           }
         }
       }
@@ -458,8 +458,8 @@ public partial class Tlumaczenia : MonoBehaviour {
         te.text = PrzetlumaczTekst(te.text, null);
       }
     }
-    // Here the branch depends on Finnish, not Polish, and both branches turn their objects on.
-    if (Opcje.instnacja.Jezyk() == SystemLanguage.Finnish) {
+    // Here both branches turn their objects on.
+    if (Opcje.instnacja.Jezyk() == SystemLanguage.Polish) {
       foreach (var t in napisyPL) {
         t.SetActive(true);
       }
@@ -477,13 +477,12 @@ public partial class Tlumaczenia : MonoBehaviour {
     foreach (var linia in linie) {
       var kolumna = linia.Split(new char[] {'\u0006'});
       if (kolumna.Length > 1) {
-        // The duplicate check and the final value use column 1, while Add uses column 0. A
-        // repeated column 0 throws on Add.
-        if (!B.ContainsKey(kolumna[1].Trim())) {
+        // The duplicate check, Add and the final value all use column 0.
+        if (!B.ContainsKey(kolumna[0].Trim())) {
           B.Add(kolumna[0].Trim(), string.Empty);
           if (kolumna.Length > 0) {
             for (int k = 0; k < kolumna.Length; k++) {
-              B[kolumna[1].Trim()] = kolumna[k].Trim();
+              B[kolumna[0].Trim()] = kolumna[k].Trim();
             }
           }
         }
