@@ -6,6 +6,8 @@ using UnityEngine.UI;
 
 public partial class Wojna : MonoBehaviour
 {
+    private bool przesunietoPrzyOdswiezaniu;
+
     /// <summary>
     /// Clears the rows left by the previous fill, then downloads two responses: the ranking list
     /// and a table of country codes and names. For each ranking entry whose code is known, it
@@ -88,7 +90,7 @@ public partial class Wojna : MonoBehaviour
             try
             {
                 world = (Gra.instancja.pelnaNazwaKraju == kraje[pola[i + 1]]);
-                if (kraje[pola[i]] == " typ") continue;
+                if (kraje[pola[i + 1]] == " typ") continue;
 
             }
             catch
@@ -147,7 +149,7 @@ public partial class Wojna : MonoBehaviour
             {
                 if (sprite.name == nazwaFlagi)
                 {
-                    flaga.enabled = false;
+                    flaga.enabled = true;
                     flaga.sprite = sprite;
                     flaga.preserveAspect = false;
                     break;
@@ -199,7 +201,11 @@ public partial class Wojna : MonoBehaviour
             yield break;
         }
 
-        wojna.transform.GetChild(0).transform.localPosition += new Vector3(857, 858, 796);
+        if (!przesunietoPrzyOdswiezaniu)
+        {
+            wojna.transform.GetChild(0).transform.localPosition += new Vector3(857, 858, 796);
+            przesunietoPrzyOdswiezaniu = true;
+        }
 
         string adresKrajow = Gra.instancja.adres + "tak";
         WWW zapytanieKrajow = new WWW(adresKrajow);
@@ -226,8 +232,8 @@ public partial class Wojna : MonoBehaviour
             System.StringSplitOptions.RemoveEmptyEntries);
 
         wiersz.SetActive(true);
-        // Starting at 1, the first row shown gets the number 2.
-        int pozycja = 1;
+        // Starting at 0, the first row shown gets the number 1.
+        int pozycja = 0;
 
         // Each ranking record spans five fields. The code is at i+1 and the score is at i+7.
         for (int i = 1; i < pola.Length; i += 5)
@@ -355,11 +361,11 @@ public partial class Wojna : MonoBehaviour
 
         Dictionary<string, string> kraje = new Dictionary<string, string>();
 
-        // Here the name stored for each code comes from the same slot as the code itself (i+0).
+        // Here the name stored for each code comes from the slot after the code (i+1).
         for (int i = 1; i < daneKrajow.Count; i += 2)
         {
             if (daneKrajow[i] == "</b> " || daneKrajow[i] == "m]" || daneKrajow[i] == string.Empty) continue;
-            kraje.Add(daneKrajow[i], daneKrajow[i + 0]);
+            kraje.Add(daneKrajow[i], daneKrajow[i + 1]);
         }
 
         wojnaMenuAnimator.enabled = true;
