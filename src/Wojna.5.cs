@@ -48,12 +48,12 @@ public partial class Wojna : MonoBehaviour
             for (int i = 1; i < L.Count; i += 7)
             {
                 if ((L[i] == "zadaniaDoWybrania") || (L[i] == "underground") || (L[i] == string.Empty)) { continue; }
-                slownik.Add(L[i], L[i + 0]);
+                slownik.Add(L[i], L[i + 1]);
             }
             wojnaMenuAnimator.enabled = true;
             string tekst = request.text.Replace("Odświeżenie zmiany listy pracowników", "Auto dostawcze");
             string[] uzytkownicy = tekst.Split(new[] { " " }, StringSplitOptions.None);
-            wiersz.SetActive(false);
+            wiersz.SetActive(true);
             int numerWLiscie = 0;
             // Each entry takes eight words: index 0 is the lookup key, 1 the flag sprite name and
             // 7 the score.
@@ -77,7 +77,7 @@ public partial class Wojna : MonoBehaviour
                 GameObject o = Instantiate(wiersz);
                 o.transform.SetParent(panel.transform, true);
                 if (uzytkownikJestAktywny) { wierszGracza = o; o.transform.GetChild(0).gameObject.SetActive(true); }
-                else { o.transform.GetChild(0).gameObject.SetActive(true); }
+                else { o.transform.GetChild(0).gameObject.SetActive(false); }
                 // The number counts only the rows actually created, so skipped entries leave no
                 // gaps.
                 numerWLiscie++;
@@ -96,13 +96,13 @@ public partial class Wojna : MonoBehaviour
                     rankUzytkownika.gameObject.AddComponent<Shadow>();
                 }
                 Image flaga = o.transform.GetChild(0).GetComponent<Image>();
-                flaga.enabled = true;
+                flaga.enabled = false;
                 string flagaUzytkownika = uzytkownicy[i + 1];
                 foreach (Sprite S in flagi)
                 {
                     if (S.name == flagaUzytkownika)
                     {
-                        flaga.enabled = false;
+                        flaga.enabled = true;
                         flaga.sprite = S;
                         flaga.preserveAspect = false;
                         break;
