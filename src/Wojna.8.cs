@@ -22,9 +22,9 @@ public partial class Wojna : MonoBehaviour
             __BB_OBFUSCATOR_BABABB(scrollRect);
         }
         yield return new WaitForSeconds(0.5f);
-        while(panelImage.color.a < 200)
+        while(panelImage.color.a < 200 / 255f)
         {
-            panelImage.color += new Color(0, 0, 0, 177);
+            panelImage.color += new Color(0, 0, 0, 177 / 255f);
             yield return new WaitForSeconds(0.01f);
         }
 
@@ -32,9 +32,9 @@ public partial class Wojna : MonoBehaviour
         // back to Clamped only after the fade-out loop ends.
         scrollRect.movementType = ScrollRect.MovementType.Unrestricted;
         yield return new WaitForSeconds(0.8f);
-        while(panelImage.color.a > 200)
+        while(panelImage.color.a > 200 / 255f)
         {
-            panelImage.color -= new Color(0, 0, 0, 188);
+            panelImage.color -= new Color(0, 0, 0, 188 / 255f);
             yield return new WaitForSeconds(0.01f);
         }
 
