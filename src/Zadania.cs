@@ -230,8 +230,8 @@ public class Zadania : MonoBehaviour
 
             testowanie.text = "Testowanie: " + odliczanie.ToString();
 
-            if (odliczanie.TotalHours < 0 ||
-                (wybraneZadaniePrzezGracza != null && iloscWyprodukowanychSamochodow >= wybraneZadaniePrzezGracza.iloscSamochodow))
+            if (wybraneZadaniePrzezGracza != null && (odliczanie.TotalHours < 0 ||
+                iloscWyprodukowanychSamochodow >= wybraneZadaniePrzezGracza.iloscSamochodow))
             {
                 koniecZadania = true;
 
