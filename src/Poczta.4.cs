@@ -37,7 +37,7 @@ public partial class Poczta : MonoBehaviour
 			System.DateTime dataDolaczeniaDoSpolki = Gra.instancja.ZamienStringNaDate(PlayerPrefs.GetString("DataDolaczeniaDoSpolki"));
 			
 			// Each step consumes one pair, so i always points at a nick.
-			for (int i = 0; i < daneZSerwera.Count; i = i+2)
+			for (int i = 0; i + 1 < daneZSerwera.Count; i = i+2)
 			{
 				
 				string nick = daneZSerwera[i];

@@ -46,7 +46,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 
 					//sprawdzenie czy ten gracz juz głosował - jak nie to wyświetl głosowanie
 					bool czyNieGlosowal = true;
-					for (int i = 0; i < dane.Count; i += 3)
+					for (int i = 0; i + 2 < dane.Count; i += 3)
 					{
 						if (dane[i + 2] == Gra.instancja.nick)
 						{
