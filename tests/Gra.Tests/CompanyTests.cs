@@ -60,6 +60,15 @@ public class CompanyTests : GameTest
         Engine.Reset();
         Reply("Internet.php", "ok");
         Load("Gra", 100);
+        // The server does not take them yet: they stay queued.
+        Assert.True(Sent("ZapiszGracza.php?Nick=Gracz1"));
+        Assert.Equal("500 0 5 ", PlayerPrefs.GetString("ZapiszGracza"));
+
+        Engine.SendApplicationQuit();
+        Engine.Reset();
+        Reply("ZapiszGracza.php", "");
+        Reply("ZapiszIloscFanowGraczyFabryka.php", "");
+        Load("Gra", 100);
         Assert.True(Sent("ZapiszGracza.php?Nick=Gracz1&nazwaSpolki=&ranga=Zwykla&pieniadze=500&zdobytePieniadze=0&fani=5&"));
         Assert.True(Sent("ZapiszIloscFanowGraczyFabryka.php?nick=Gracz1&kraj=&pelnaNazwaKraju=&fani=5&data=" + fani[1]));
         Assert.Equal("", PlayerPrefs.GetString("ZapiszGracza"));
@@ -259,6 +268,14 @@ public class CompanyTests : GameTest
         Assert.Equal("Bartek", panel.GetChild(1).GetChild(2).GetComponent<Text>().text);
         Assert.Equal("Ala", panel.GetChild(2).GetChild(2).GetComponent<Text>().text);
         Assert.True(SpolkaListaCzlonkow.instancja.prezes);
+
+        // A new president the server does not list yet is saved once, and the list shows.
+        Reply("ListaCzlonkowSpolki.php", Firma.Replace("Gracz1<br/>Prezes", "Gracz1<br/>Zwykla"));
+        PlayerPrefs.SetString("ZostalemPrezesemFirma", "tak");
+        SpolkaListaCzlonkow.instancja.Spolka();
+        Frames(90);
+        Assert.Single(Requests(), r => r.Contains("ZapiszRangeGracza.php?spolka=Firma&Nick=Gracz1&ranga=Prezes"));
+        Assert.Equal("Bartek", panel.GetChild(0).GetChild(2).GetComponent<Text>().text);
     }
 
     [Fact]
@@ -354,6 +371,12 @@ public class CompanyTests : GameTest
         Assert.Equal("Witamy", opis.opisInputField.text);
         Assert.True(opis.opis.activeSelf);
         opis.opisInputField.text = "Nowy opis";
+        opis.ZapiszOpis();
+        Frames(2);
+        // The server did not take it: the panel stays open with the text.
+        Assert.True(opis.opis.activeSelf);
+        Assert.Equal("Nowy opis", opis.opisInputField.text);
+        Reply("ZapiszOpis.php", "Nowy opis");
         opis.ZapiszOpis();
         Frames(2);
         Assert.True(Sent("ZapiszOpis.php?spolka=Firma&opis=Nowy+opis"));
