@@ -37,7 +37,7 @@ public class Bonus : MonoBehaviour
         {
             // Enabled only while the price is shown and crystals cover the price of the current
             // level.
-            przycisk.interactable = cena.activeInHierarchy && !(Gra.instancja.B < ceny[PlayerPrefs.GetInt(nazwa, 0)]);
+            przycisk.interactable = cena.activeInHierarchy && !(Gra.instancja.Waluta < ceny[PlayerPrefs.GetInt(nazwa, 0)]);
         }
     }
 

@@ -208,8 +208,8 @@ public partial class Bonusy : MonoBehaviour
         // Each profit button depends both on the player's balance against its price field (A, B,
         // AB) and on a date check of its own end time.
         profit4.interactable = (Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= A && __BB_OBFUSCATOR_BAABBAB(dataZakonczeniaProfit4));
-        profit8.interactable = (Gra.instancja.B < B || __BB_OBFUSCATOR_ABBBAAB(dataZakonczeniaProfit8));
-        profit12.interactable = (Gra.instancja.B >= AB && __BB_OBFUSCATOR_ABBBAAB(dataZakonczeniaProfit12));
+        profit8.interactable = (Gra.instancja.Waluta < B || __BB_OBFUSCATOR_ABBBAAB(dataZakonczeniaProfit8));
+        profit12.interactable = (Gra.instancja.Waluta >= AB && __BB_OBFUSCATOR_ABBBAAB(dataZakonczeniaProfit12));
 
         // A strict comparison is used here, so an end time equal to now (the clamped value from
         // above) shows an empty label.
@@ -240,10 +240,10 @@ public partial class Bonusy : MonoBehaviour
 
         // The earnings-pack buttons compare the balance with the prices BB, AAB, BAB and ABB set
         // in Start.
-        cena3GodzinyButtton.interactable = (Gra.instancja.B < BB);
+        cena3GodzinyButtton.interactable = (Gra.instancja.Waluta < BB);
         cena6GodzinButtton.interactable = (Gra.instancja.__BB_OBFUSCATOR_ABABBAB() < AAB);
         cena12GodzinButtton.interactable = (Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= BAB);
-        cena24GodzinyButtton.interactable = (Gra.instancja.B >= ABB);
+        cena24GodzinyButtton.interactable = (Gra.instancja.Waluta >= ABB);
 
         // Indexing [1] requires at least two cars in the list; with fewer, this throws before any
         // label is set. Labels are only refreshed while that car holds resources.

@@ -78,7 +78,7 @@ public partial class Bonusy : MonoBehaviour
         profit4.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() < A ||
                                __BB_OBFUSCATOR_AAABB(dataZakonczeniaProfit4);
         profit8.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= B && __BB_OBFUSCATOR_BBAAABB(dataZakonczeniaProfit8);
-        profit12.interactable = Gra.instancja.B >= AB && MogeKupicProfit(dataZakonczeniaProfit12);
+        profit12.interactable = Gra.instancja.Waluta >= AB && MogeKupicProfit(dataZakonczeniaProfit12);
         
         // Strictly later than now. Expired ends were set to exactly now above, so this branch
         // clears their text.
@@ -117,10 +117,10 @@ public partial class Bonusy : MonoBehaviour
 
         // The four earnings-preview buttons are switched only by comparing the player's amount
         // with their thresholds.
-        cena3GodzinyButtton.interactable = Gra.instancja.B < BB;
-        cena6GodzinButtton.interactable = Gra.instancja.B >= AAB;
-        cena12GodzinButtton.interactable = Gra.instancja.B < BAB;
-        cena24GodzinyButtton.interactable = Gra.instancja.B < ABB;
+        cena3GodzinyButtton.interactable = Gra.instancja.Waluta < BB;
+        cena6GodzinButtton.interactable = Gra.instancja.Waluta >= AAB;
+        cena12GodzinButtton.interactable = Gra.instancja.Waluta < BAB;
+        cena24GodzinyButtton.interactable = Gra.instancja.Waluta < ABB;
 
         // The preview labels are rewritten only when the car at index 1 has at least one
         // raw-material entry. Otherwise they keep their last text. The list must hold two or more
@@ -313,7 +313,7 @@ public partial class Bonusy : MonoBehaviour
         }
         profit4.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() < A ||
                                CzasMinal(dataZakonczeniaProfit4);
-        profit8.interactable = Gra.instancja.B >= B && __BB_OBFUSCATOR_BAABBAB(dataZakonczeniaProfit8);
+        profit8.interactable = Gra.instancja.Waluta >= B && __BB_OBFUSCATOR_BAABBAB(dataZakonczeniaProfit8);
         // Buying stays possible while a boost runs, because MogeKupicProfit receives the current
         // end and a new purchase extends it.
         profit12.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() < AB || MogeKupicProfit(dataZakonczeniaProfit12);
@@ -352,8 +352,8 @@ public partial class Bonusy : MonoBehaviour
         }
 
         cena3GodzinyButtton.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() < BB;
-        cena6GodzinButtton.interactable = Gra.instancja.B >= AAB;
-        cena12GodzinButtton.interactable = Gra.instancja.B < BAB;
+        cena6GodzinButtton.interactable = Gra.instancja.Waluta >= AAB;
+        cena12GodzinButtton.interactable = Gra.instancja.Waluta < BAB;
         cena24GodzinyButtton.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() < ABB;
 
         // In this method the labels refresh only when the car at index 1 has two or more

@@ -267,9 +267,9 @@ public partial class Bonusy : MonoBehaviour
 
         // Each boost is gated by both the crystal balance and MogeKupicProfit for its own end
         // date.
-        profit4.interactable = Gra.instancja.B >= profit4Kosz && MogeKupicProfit(dataZakonczeniaProfit4);
-        profit8.interactable = Gra.instancja.B >= profit8Kosz && MogeKupicProfit(dataZakonczeniaProfit8);
-        profit12.interactable = Gra.instancja.B >= profit12Kosz && MogeKupicProfit(dataZakonczeniaProfit12);
+        profit4.interactable = Gra.instancja.Waluta >= profit4Kosz && MogeKupicProfit(dataZakonczeniaProfit4);
+        profit8.interactable = Gra.instancja.Waluta >= profit8Kosz && MogeKupicProfit(dataZakonczeniaProfit8);
+        profit12.interactable = Gra.instancja.Waluta >= profit12Kosz && MogeKupicProfit(dataZakonczeniaProfit12);
 
         // This uses a strict comparison because an expired date equals now after the clamp above,
         // which leaves the label empty.
@@ -307,10 +307,10 @@ public partial class Bonusy : MonoBehaviour
         }
 
         // These buttons depend only on the crystal balance and have no cooldown.
-        cena3GodzinyButtton.interactable = Gra.instancja.B >= lokaty3;
-        cena6GodzinButtton.interactable = Gra.instancja.B >= lokaty6;
-        cena12GodzinButtton.interactable = Gra.instancja.B >= lokaty12;
-        cena24GodzinyButtton.interactable = Gra.instancja.B >= lokaty24;
+        cena3GodzinyButtton.interactable = Gra.instancja.Waluta >= lokaty3;
+        cena6GodzinButtton.interactable = Gra.instancja.Waluta >= lokaty6;
+        cena12GodzinButtton.interactable = Gra.instancja.Waluta >= lokaty12;
+        cena24GodzinyButtton.interactable = Gra.instancja.Waluta >= lokaty24;
 
         // The earnings labels are only rewritten once the first car has at least one resource
         // entry.

@@ -75,7 +75,7 @@ public class BrakInternetu : MonoBehaviour
                 Gra.instancja.adres + "ZapiszGracza.php?Nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) + "&nazwaSpolki=" + WWW.EscapeURL(Gra.instancja.spolka, System.Text.Encoding.UTF8) + "&ranga=" + WWW.EscapeURL(ranga, System.Text.Encoding.UTF8) +
                      "&pieniadze=" + WWW.EscapeURL(piniadzeSpolki[i], System.Text.Encoding.UTF8) +
                      "&zdobytePieniadze=" + WWW.EscapeURL(piniadzeSpolki[i + 1], System.Text.Encoding.UTF8) + "&fani=" + WWW.EscapeURL(piniadzeSpolki[i + 2], System.Text.Encoding.UTF8) +
-                    "&prestiz=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8) + "&krysztaly=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8));
+                    "&prestiz=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8) + "&krysztaly=" + WWW.EscapeURL(Gra.instancja.Waluta.ToString(), System.Text.Encoding.UTF8));
                 yield return zapiszMasterSpolka;
 
                 if (!string.IsNullOrEmpty(zapiszMasterSpolka.error))

@@ -193,8 +193,8 @@ public class DzialPersonalny : MonoBehaviour
 
     private void Update()
     {
-        zmienPosrednikaWaluta.interactable = Gra.instancja.B >= cenaZmianyPosrednika;
-        przyciskZatrudnijWaluta.interactable = Gra.instancja.B >= cenaPracownikaZaWalute;
+        zmienPosrednikaWaluta.interactable = Gra.instancja.Waluta >= cenaZmianyPosrednika;
+        przyciskZatrudnijWaluta.interactable = Gra.instancja.Waluta >= cenaPracownikaZaWalute;
 
         // Countdown to the next 12:00 UTC: before noon it targets today, from noon on it targets
         // tomorrow.
@@ -822,7 +822,7 @@ public class DzialPersonalny : MonoBehaviour
             {
                 zatrudnijWaluta.SetActive(true);
                 zatrudnijTylkoTekst.SetActive(false);
-                if (cenaZatrudnieniaPracownika <= Gra.instancja.B)
+                if (cenaZatrudnieniaPracownika <= Gra.instancja.Waluta)
                     p.zatrudnij.interactable = true;
                 else
                     p.zatrudnij.interactable = false;

@@ -342,7 +342,7 @@ public partial class Gra : MonoBehaviour
     {
     }
 
-    public long B
+    public long Waluta
     {
         get { return _waluta; }
     }

@@ -41,7 +41,7 @@ public partial class Gra : MonoBehaviour
                 "&prestiz=",
                 WWW.EscapeURL(PlayerPrefs.GetInt("PrestigeLevel", 0).ToString(), System.Text.Encoding.UTF8),
                 "&krysztaly=",
-                WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8)
+                WWW.EscapeURL(Gra.instancja.Waluta.ToString(), System.Text.Encoding.UTF8)
             });
             WWW www = new WWW(url);
             yield return www;

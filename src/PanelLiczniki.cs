@@ -66,8 +66,8 @@ public class PanelLiczniki : MonoBehaviour {
 	public void WyswietlIloscWaluty(){
 		// Length difference between the old and new text, measured before the text is replaced; it
 		// shifts the crystal button so it stays beside the number.
-		int RoznicaDlugosci = waluta.text.Length - Gra.instancja.FormatujKwote (Gra.instancja.B).ToString ().Length;
-		waluta.text = Gra.instancja.FormatujKwote (Gra.instancja.B);
+		int RoznicaDlugosci = waluta.text.Length - Gra.instancja.FormatujKwote (Gra.instancja.Waluta).ToString ().Length;
+		waluta.text = Gra.instancja.FormatujKwote (Gra.instancja.Waluta);
 		if (waluta.text.Length <= 5) {
 			// Each character moves the button 13 units, e.g. going from 3 to 4 characters moves it
 			// 13 units left.

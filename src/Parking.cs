@@ -274,7 +274,7 @@ public class Parking : MonoBehaviour {
                 upgCrystalsCalc = Mathf.Clamp(upgCrystalsCalc, 1, 20);
 
                 // Sprawdzenie czy się staniemie na taką cenę
-                if (Gra.instancja.B >= upgCrystalsCalc) {
+                if (Gra.instancja.Waluta >= upgCrystalsCalc) {
                     // Włączamy przycisk skrócenia modernizacji
                     skrocCzasKrysztalyUpgrade.interactable = true;
                 }

@@ -16,7 +16,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
     }
     IEnumerator OdraczanieCor()
     {
-        string adres = Gra.instancja.adres + "ZapiszGracza.php?Nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) + "&nazwaSpolki=" + WWW.EscapeURL(Gra.instancja.spolka, System.Text.Encoding.UTF8) + "&ranga=" + WWW.EscapeURL("Prezes", System.Text.Encoding.UTF8) + "&pieniadze=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) + "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) + "&fani=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) + "&prestiz=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8) + "&krysztaly=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8);
+        string adres = Gra.instancja.adres + "ZapiszGracza.php?Nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) + "&nazwaSpolki=" + WWW.EscapeURL(Gra.instancja.spolka, System.Text.Encoding.UTF8) + "&ranga=" + WWW.EscapeURL("Prezes", System.Text.Encoding.UTF8) + "&pieniadze=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) + "&zdobytePieniadze=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8) + "&fani=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) + "&prestiz=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8) + "&krysztaly=" + WWW.EscapeURL(Gra.instancja.Waluta.ToString(), System.Text.Encoding.UTF8);
         WWW www = new WWW(adres);
         yield return www;
         Gra.instancja.PobierzRange(false);

@@ -66,7 +66,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 		string url = Gra.instancja.adres + "/ZapiszGraczaJakoPrezesa.php?nazwa=" + WWW.EscapeURL(Gra.instancja.spolka, System.Text.Encoding.UTF8) +
 			"&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
 			"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
-			"&B=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8) +
+			"&B=" + WWW.EscapeURL(Gra.instancja.Waluta.ToString(), System.Text.Encoding.UTF8) +
 			"&fani=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
 			"&prestigeLevel=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8) +
 			"&totalCoins=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8);;
@@ -89,7 +89,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 		string url = Gra.instancja.adres + "/RozstrzygnijGlosowanie.php?nazwa=" + WWW.EscapeURL(Gra.instancja.spolka, System.Text.Encoding.UTF8) +
 			"&data=" + WWW.EscapeURL(data, System.Text.Encoding.UTF8) +
 			"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
-			"&B=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8) +
+			"&B=" + WWW.EscapeURL(Gra.instancja.Waluta.ToString(), System.Text.Encoding.UTF8) +
 			"&fani=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
 			"&prestigeLevel=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8)  +
 			"&totalCoins=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8);;
@@ -107,7 +107,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 		string url = Gra.instancja.adres + "/CzyMinelaDobaOdPierwszegoGlosu.php?nazwa=" + WWW.EscapeURL(Gra.instancja.spolka, System.Text.Encoding.UTF8) +
 		"&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
 		"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
-		"&B=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8) +
+		"&B=" + WWW.EscapeURL(Gra.instancja.Waluta.ToString(), System.Text.Encoding.UTF8) +
 		"&fani=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
 		"&prestigeLevel=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8)  +
 		"&totalCoins=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8);
@@ -120,7 +120,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour {
 		string url = Gra.instancja.adres + "/PobierzGlosy.php?spolka=" + WWW.EscapeURL(Gra.instancja.spolka, System.Text.Encoding.UTF8) +
 		"&nick=" + WWW.EscapeURL(Gra.instancja.nick, System.Text.Encoding.UTF8) +
 		"&A=" + WWW.EscapeURL(Gra.instancja.Monety.ToString(), System.Text.Encoding.UTF8) +
-		"&B=" + WWW.EscapeURL(Gra.instancja.B.ToString(), System.Text.Encoding.UTF8) +
+		"&B=" + WWW.EscapeURL(Gra.instancja.Waluta.ToString(), System.Text.Encoding.UTF8) +
 		"&fani=" + WWW.EscapeURL(Gra.instancja.fani.ToString(), System.Text.Encoding.UTF8) +
 		"&prestigeLevel=" + WWW.EscapeURL(Gra.instancja.prestigeLevel.ToString(), System.Text.Encoding.UTF8)  +
 		"&totalCoins=" + WWW.EscapeURL(Gra.instancja.totalCoins.ToString(), System.Text.Encoding.UTF8);

@@ -91,7 +91,7 @@ public class SpolkaZadania : MonoBehaviour
                 }
 
                 // Skipping costs 5 crystals, matching the charge in PominOczekiwania.
-                if (Gra.instancja.B >= 5 && !zdobytoOdpowiedniaIloscPunktow)
+                if (Gra.instancja.Waluta >= 5 && !zdobytoOdpowiedniaIloscPunktow)
                     pominOczekiwanieButton.interactable = true;
                 else pominOczekiwanieButton.interactable = false;
             }

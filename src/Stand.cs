@@ -201,7 +201,7 @@ public class Stand : MonoBehaviour
             // SkrocCzasUpgradeKrysztaly charges.
             upgradeCrystalPrice = Mathf.Clamp(Convert.ToInt32(GetUpgradePriceInCrystals(level + 2) * pozostalaCzesc), 1, 20);
 
-            skrocCzasKrysztalyUpgrade.interactable = Gra.instancja.B >= upgradeCrystalPrice;
+            skrocCzasKrysztalyUpgrade.interactable = Gra.instancja.Waluta >= upgradeCrystalPrice;
             skrocCzasAdUpgrade.interactable = Reklamy.instancja.CzyMogeWyswietlicReklame();
             skrocCzasUpgradeKrysztaly.text = upgradeCrystalPrice.ToString();
 
@@ -230,7 +230,7 @@ public class Stand : MonoBehaviour
             // charged.
             int cenaKrysztaly = buildingTimePassed / buildingTime >= 0.5f ? 1 : 2;
 
-            skrocCzasKrysztalyBudowanie.interactable = Gra.instancja.B >= cenaKrysztaly;
+            skrocCzasKrysztalyBudowanie.interactable = Gra.instancja.Waluta >= cenaKrysztaly;
             skrocCzasAdBudowanie.interactable = Reklamy.instancja.CzyMogeWyswietlicReklame();
             skrocCzasKrysztaly.text = cenaKrysztaly.ToString();
 

@@ -206,7 +206,7 @@ public class Statystyki : MonoBehaviour
             pozostalyCzasSzkolenia.text = Tlumaczenia.instancja.Tlumaczenie("Trwa szkolenie:") + " [ " + czas.Hours + "h " + czas.Minutes.ToString("D2") + "m ]";
             int lIloscKryztalow = IloscKrysztalow(ileSzkolen + 1, 1 - szkolenieSlider.value);
             {
-                if (Gra.instancja.B >= lIloscKryztalow)
+                if (Gra.instancja.Waluta >= lIloscKryztalow)
                 {
                     skrocSzkolenieKrysztaly.interactable = true;
                 }

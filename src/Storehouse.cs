@@ -175,7 +175,7 @@ public class Storehouse : MonoBehaviour
 
             zniszczonoPrzeszkodKoszt = Mathf.Clamp(zniszczonoPrzeszkodKoszt, 1, 20);
 
-            if (Gra.instancja.B >= zniszczonoPrzeszkodKoszt)
+            if (Gra.instancja.Waluta >= zniszczonoPrzeszkodKoszt)
             {
                 skrocCzasKrysztalyUpgrade.interactable = true;
             }

@@ -216,7 +216,7 @@ public class Zadania : MonoBehaviour
 
             // The crystal refresh costs 5 crystals, the same amount charged in
             // SkrocCzasOczekiwaniaNaKolejneZadaniaKrysztaly.
-            skrocCzasOczekiwaniaNaZadaniaKrysztaly.interactable = Gra.instancja.B >= 5 ? true : false;
+            skrocCzasOczekiwaniaNaZadaniaKrysztaly.interactable = Gra.instancja.Waluta >= 5 ? true : false;
         }
 
 

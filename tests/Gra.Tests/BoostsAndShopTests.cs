@@ -29,7 +29,7 @@ public class BoostsAndShopTests : GameTest
         Bonusy.instancja.Profit4();
         Bonusy.instancja.Profit8();
         Bonusy.instancja.Profit12();
-        Assert.Equal(100 - 6 - 16 - 30, Gra.instancja.B);
+        Assert.Equal(100 - 6 - 16 - 30, Gra.instancja.Waluta);
         Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaProfit4), 3.99, 4.0);
         Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaProfit12), 11.99, 12.0);
 
@@ -53,16 +53,16 @@ public class BoostsAndShopTests : GameTest
     public void AnUnpaidPurchaseGivesNothingAndAPaidOneGivesItsCrystalsOnce()
     {
         LoadGra();
-        long crystals = Gra.instancja.B;
+        long crystals = Gra.instancja.Waluta;
 
         KupKrysztaly.instancja.Kup("425krysztal");
-        Assert.Equal(crystals, Gra.instancja.B);
+        Assert.Equal(crystals, Gra.instancja.Waluta);
         Assert.True(KupKrysztaly.instancja.nieUdaloSieZakupicKrysztalow.activeSelf);
 
         StoreStandIn.SucceedNextPurchase();
         KupKrysztaly.instancja.Kup("425krysztal");
         KupKrysztaly.instancja.Kup("425krysztal");
-        Assert.Equal(crystals + 425, Gra.instancja.B);
+        Assert.Equal(crystals + 425, Gra.instancja.Waluta);
     }
 
     [Fact]
@@ -94,11 +94,11 @@ public class BoostsAndShopTests : GameTest
         Assert.Equal(model, car.typ);
         long expected = (long)Math.Round(180f / car.czasBudowy, MidpointRounding.ToEven) * car.A;
         ScottGarland.BigInteger coins = Gra.instancja.Monety;
-        long crystals = Gra.instancja.B;
+        long crystals = Gra.instancja.Waluta;
 
         Bonusy.instancja.OdbierzZarobek(3);
         Assert.Equal((coins + expected).ToString(), Gra.instancja.Monety.ToString());
-        Assert.Equal(crystals - 30, Gra.instancja.B);
+        Assert.Equal(crystals - 30, Gra.instancja.Waluta);
     }
 
     [Fact]
@@ -121,11 +121,11 @@ public class BoostsAndShopTests : GameTest
     {
         LoadGra();
         Bonus bonus = Engine.FindAll<Bonus>().Single(b => b.nazwa == "Ulepszenie stanowisk permanentne");
-        long crystals = Gra.instancja.B;
+        long crystals = Gra.instancja.Waluta;
 
         bonus.PrzyciskDodajPoziom();
         bonus.PrzyciskDodajPoziom();
-        Assert.Equal(crystals - 30, Gra.instancja.B);
+        Assert.Equal(crystals - 30, Gra.instancja.Waluta);
         Assert.Equal(10, Bonusy.instancja.DodajUlepszenieStanowisk());
         Assert.Contains(bonus, Bonusy.instancja.wszystkieBonusy);
     }
@@ -152,7 +152,7 @@ public class BoostsAndShopTests : GameTest
         LoadGra();
         UsunWszystkieInformacjeGracza debug = Engine.FindAll<UsunWszystkieInformacjeGracza>().First();
         ScottGarland.BigInteger coins = Gra.instancja.Monety;
-        long crystals = Gra.instancja.B;
+        long crystals = Gra.instancja.Waluta;
         long fans = Gra.instancja.fani;
 
         debug.DodajZloto();
@@ -161,7 +161,7 @@ public class BoostsAndShopTests : GameTest
         debug.AddCrystals(5);
         debug.DodajFanow2();
         Assert.Equal((coins + 10500).ToString(), Gra.instancja.Monety.ToString());
-        Assert.Equal(crystals + 5, Gra.instancja.B);
+        Assert.Equal(crystals + 5, Gra.instancja.Waluta);
         Assert.Equal(fans + 197, Gra.instancja.fani);
 
         debug.SkasujPlayerPrefs();

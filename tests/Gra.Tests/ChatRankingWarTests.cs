@@ -53,7 +53,7 @@ public class ChatRankingWarTests : GameTest
         Reply("PobierzZdobytePunkty.php", "1<br/>2");
         PlayerPrefs.SetString("Ostatnia data minigra", D(DateTime.UtcNow));
         LoadGra();
-        long crystals = Gra.instancja.B;
+        long crystals = Gra.instancja.Waluta;
 
         Spolka.instancja.Zadania();
         WczorajszeZadania.instancja.OtworzWczorajszeZadania();
@@ -66,7 +66,7 @@ public class ChatRankingWarTests : GameTest
 
         SpolkaZadania.instancja.PominOczekiwania();
         Frames(2);
-        Assert.Equal(crystals - 5, Gra.instancja.B);
+        Assert.Equal(crystals - 5, Gra.instancja.Waluta);
         Assert.True(SpolkaZadania.instancja.wezUdzial.activeSelf);
     }
 

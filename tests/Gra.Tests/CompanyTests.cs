@@ -87,7 +87,7 @@ public class CompanyTests : GameTest
         LoadGra("Firma");
         Assert.Equal("1500", Gra.instancja.Monety.ToString());
         Assert.Equal(5, Gra.instancja.fani);
-        Assert.Equal("13", Gra.instancja.B.ToString());
+        Assert.Equal("13", Gra.instancja.Waluta.ToString());
         Assert.Equal(Ranga.Prezes, Gra.instancja.ranga);
         Assert.Equal("tak", PlayerPrefs.GetString("ZostalemPrezesemFirma"));
         Assert.True(Sent("ZapiszLogowaniePrezesa.php?spolka=Firma"));
@@ -205,7 +205,7 @@ public class CompanyTests : GameTest
         Assert.Equal("Nowa", PlayerPrefs.GetString("Spolka"));
         Assert.Equal(Ranga.Prezes, Gra.instancja.ranga);
         Assert.Equal("tak", PlayerPrefs.GetString("ZostalemPrezesemNowa"));
-        Assert.Equal("100", Gra.instancja.B.ToString());
+        Assert.Equal("100", Gra.instancja.Waluta.ToString());
     }
 
     // 5. Join

@@ -102,7 +102,7 @@ public class PrestigeAndOfflineTests : GameTest
         Assert.Equal("Gracz1", Gra.instancja.nick);
         Assert.Equal(2, Gra.instancja.prestigeLevel);
         Assert.Equal("tak", PlayerPrefs.GetString("pominSamouczek"));
-        Assert.Equal(7, Gra.instancja.B);
+        Assert.Equal(7, Gra.instancja.Waluta);
         Assert.Equal(profit12, PlayerPrefs.GetString("dataZakonczeniaProfit12"));
         Assert.Equal(claimed, PlayerPrefs.GetString("datyOdebranNagrody"));
         Assert.Equal("Gracz1 zbankrutował i zaczął grę od nowa.", PlayerPrefs.GetString("Poczta 1 wiadomosc"));
@@ -133,10 +133,10 @@ public class PrestigeAndOfflineTests : GameTest
         // For a player who claimed yesterday, today is the second day: 25 crystals.
         PlayerPrefs.SetString("datyOdebranNagrody", Dates(1));
         Frames(2);
-        long crystals = Gra.instancja.B;
+        long crystals = Gra.instancja.Waluta;
         daily.Odbierz();
         Frames(120);
-        Assert.Equal(crystals + 25, Gra.instancja.B);
+        Assert.Equal(crystals + 25, Gra.instancja.Waluta);
     }
 
     [Fact]
@@ -231,10 +231,10 @@ public class PrestigeAndOfflineTests : GameTest
         Frames(2);
         int first = tasks.zadania[0].numerZadania;
 
-        long crystals = Gra.instancja.B;
+        long crystals = Gra.instancja.Waluta;
         tasks.SkrocCzasOczekiwaniaNaKolejneZadaniaKrysztaly();
         Frames(2);
-        Assert.Equal(crystals - 5, Gra.instancja.B);
+        Assert.Equal(crystals - 5, Gra.instancja.Waluta);
         Assert.True(tasks.zadaniaDoWybrania.activeSelf);
         Assert.True(tasks.zadania[0].numerZadania > first);
 
@@ -420,10 +420,10 @@ public class PrestigeAndOfflineTests : GameTest
         EventManager.TriggerEvent("prepareNextPowerup:gnome");
         Frames(40);
         Assert.Contains(powerups.gnomePositions, p => p.position == gnome.transform.position);
-        long crystals = Gra.instancja.B;
+        long crystals = Gra.instancja.Waluta;
         Engine.SendMessage(gnome.gameObject, "OnMouseDown");
         Frames(60);
-        Assert.Equal(crystals + 3, Gra.instancja.B);
+        Assert.Equal(crystals + 3, Gra.instancja.Waluta);
 
         // The plane pays a minute of the produced car's coins: 20 for the first model, 34 for
         // the second.

@@ -486,10 +486,10 @@ public class ProductionTests : GameTest
         Assert.Equal(0.9f * Stand.GetUpgradeTimeSec(2) + 80 * Engine.FrameTime, stand.upgradeTimePassed, 1);
         Frames(100);
         Assert.False(stand.skrocCzasReklamaUpgradeGameObject.activeSelf);
-        int crystals = (int)Gra.instancja.B;
+        int crystals = (int)Gra.instancja.Waluta;
         stand.SkrocCzasUpgradeKrysztaly();
         Frames(2);
-        Assert.Equal(crystals - 1, (int)Gra.instancja.B);
+        Assert.Equal(crystals - 1, (int)Gra.instancja.Waluta);
         Assert.Equal(1, stand.level);
         Assert.Equal(45, stand.accuracy);
         Assert.NotEqual(StandState.Upgrading, stand.state);

@@ -73,14 +73,14 @@ public class StaffTests : GameTest
         PracownikDane first = dp.pracownicyDane.First(p => p.stanowisko == Rama && p.zmiana == 0);
         Assert.Equal(first.imieNazwisko, dp.pracownicy[0].imieNazwiskoText.text);
 
-        long crystals = Gra.instancja.B;
+        long crystals = Gra.instancja.Waluta;
         dp.ZmienPosrednika(false);
-        Assert.Equal(crystals - 5, Gra.instancja.B);
+        Assert.Equal(crystals - 5, Gra.instancja.Waluta);
         Assert.NotEqual(offers, PlayerPrefs.GetString("Pracownicy"));
 
         offers = PlayerPrefs.GetString("Pracownicy");
         dp.ZmienPosrednika(true);
-        Assert.Equal(crystals - 5, Gra.instancja.B);
+        Assert.Equal(crystals - 5, Gra.instancja.Waluta);
         Assert.NotEqual(offers, PlayerPrefs.GetString("Pracownicy"));
     }
 
@@ -88,10 +88,10 @@ public class StaffTests : GameTest
     public void HiringPaysCrystalsSetsTheFirstWageAndSavesTheWorkerUnderPostAndShift()
     {
         LoadGra();
-        long crystals = Gra.instancja.B;
+        long crystals = Gra.instancja.Waluta;
         PracownikDane hired = Hire(Rama, 0, 3, true);
 
-        Assert.Equal(crystals - 10, Gra.instancja.B);
+        Assert.Equal(crystals - 10, Gra.instancja.Waluta);
         Assert.Equal(hired.numerPracownik, PlayerPrefs.GetInt("Zatrudniony " + Rama + " 0"));
         Assert.Equal(hired.pensja * 5 / 7f, PlayerPrefs.GetFloat("Pierwsza Wyplata " + hired.numerPracownik), 3);
         Assert.Same(hired, standA.pracownik);
@@ -227,12 +227,12 @@ public class StaffTests : GameTest
         Assert.Equal(2, hired.staz);
 
         stats = hired.jakosc + hired.szybkosc + hired.wytrzymalosc;
-        long crystals = Gra.instancja.B;
+        long crystals = Gra.instancja.Waluta;
         Statystyki.instancja.Szkol();
         Frames(1);
         Statystyki.instancja.SkrocSzkolenieKrysztaly();
         Frames(3);
-        Assert.Equal(crystals - 2, Gra.instancja.B);
+        Assert.Equal(crystals - 2, Gra.instancja.Waluta);
         Assert.True(hired.jakosc + hired.szybkosc + hired.wytrzymalosc > stats);
         Assert.Equal(2, PlayerPrefs.GetInt("Pracownik Szkolenie " + hired.numerPracownik));
 

@@ -131,7 +131,7 @@ public class WalletAndStartTests : GameTest
         Gra g = Gra.instancja;
         PanelLiczniki hud = PanelLiczniki.instancja;
         var monety = g.Monety;
-        long krysztaly = g.B;
+        long krysztaly = g.Waluta;
         long fani = g.fani;
 
         g.DodajMonety(1000000);
@@ -145,8 +145,8 @@ public class WalletAndStartTests : GameTest
         g.DodajKrysztaly(5);
         g.ZaplacKrysztalami(3);
         g.WydajKrysztaly(2);
-        Assert.Equal(krysztaly + 10, g.B);
-        Assert.Equal(g.FormatujKwote(g.B), hud.waluta.text);
+        Assert.Equal(krysztaly + 10, g.Waluta);
+        Assert.Equal(g.FormatujKwote(g.Waluta), hud.waluta.text);
 
         hud.DodajFanow(7);
         Assert.Equal(fani + 7, g.fani);
@@ -177,14 +177,14 @@ public class WalletAndStartTests : GameTest
         var monety = Gra.instancja.Monety;
         var zarobione = Gra.instancja.totalCoins;
         var wydane = Gra.instancja.totalCoinsSpent;
-        long krysztaly = Gra.instancja.B;
+        long krysztaly = Gra.instancja.Waluta;
         long fani = Gra.instancja.fani;
 
         Restart();
         Assert.Equal(monety, Gra.instancja.Monety);
         Assert.Equal(zarobione, Gra.instancja.totalCoins);
         Assert.Equal(wydane, Gra.instancja.totalCoinsSpent);
-        Assert.Equal(krysztaly, Gra.instancja.B);
+        Assert.Equal(krysztaly, Gra.instancja.Waluta);
         Assert.Equal(fani, Gra.instancja.fani);
         Assert.Equal(Gra.instancja.FormatujKwote(fani), PanelLiczniki.instancja.faniText.text);
     }
