@@ -50,9 +50,9 @@ public partial class Gra : MonoBehaviour
     void Start()
     {
         string scenaName = SceneManager.GetActiveScene().name;
-        // AAB is true only in the scene named "Gra". Every use of panels, stands and FactoryBuyer
-        // below is guarded by it, so other scenes can run this component without them.
-        AAB = scenaName == "Gra";
+        // czyScenaGra is true only in the scene named "Gra". Every use of panels, stands and
+        // FactoryBuyer below is guarded by it, so other scenes can run this component without them.
+        czyScenaGra = scenaName == "Gra";
         if (Application.identifier != "com.lanverix.idlecarfactory")
         {
             Application.Quit();
@@ -152,7 +152,7 @@ public partial class Gra : MonoBehaviour
         kraj = PlayerPrefs.GetString("kraj", string.Empty);
         pelnaNazwaKraju = PlayerPrefs.GetString("pelnaNazwaKraju", string.Empty);
 
-        if (AAB)
+        if (czyScenaGra)
         {
             if (PlayerPrefs.GetInt("PierwszeUruchomienieScenyGra") == 0)
             {
@@ -215,7 +215,7 @@ public partial class Gra : MonoBehaviour
     {
         double ulamek = 0;
         long zlotoDlaPoczatkowego = 0;
-        if (AAB)
+        if (czyScenaGra)
         {
             ulamek = FactoryBuyer.instancja.Ulamek();
             // The inverse of the fraction, rounded to a whole number. A fraction of 0.25 gives 4,
@@ -225,14 +225,14 @@ public partial class Gra : MonoBehaviour
 
         totalCoins = PlayerPrefs.GetInt("TotalCoins");
         int zarabianiePer10Sec = 0;
-        if (AAB)
+        if (czyScenaGra)
         {
             // The required gold is divided by that inverse, then multiplied by 3.
             zarabianiePer10Sec = BigInteger.ToInt32(FactoryBuyer.instancja.WymaganaIloscZlota(false) / zlotoDlaPoczatkowego * 3);
         }
 
         long startGoldAmount = 0;
-        if (AAB)
+        if (czyScenaGra)
         {
             startGoldAmount = FactoryBuyer.instancja.IloscPoczatkowaZlota();
         }
@@ -386,7 +386,7 @@ public partial class Gra : MonoBehaviour
     {
         // Called 0.1 seconds after Start, so the coin panel refreshes after the loaded amounts are
         // set.
-        if (AAB)
+        if (czyScenaGra)
         {
             PanelLiczniki.instancja.UpdateCoinsAmount();
         }
@@ -395,7 +395,7 @@ public partial class Gra : MonoBehaviour
     void IloscFanow()
     {
         // Invoked 0.1 seconds after Start, so the fans counter shows the loaded count.
-        if (AAB)
+        if (czyScenaGra)
         {
             PanelLiczniki.instancja.faniText.text = FormatujKwote(fani);
         }

@@ -14,30 +14,29 @@ public partial class Gra : MonoBehaviour
 	private IEnumerator OdbierzPieniadze()
 	{
 		al iterator = new al();
-		iterator.AAB = this;
+		iterator.gra = this;
 		return iterator;
 	}
 
 	private sealed partial class al : IDisposable, IEnumerator, IEnumerator<object>
 	{
-		// Iterator state: BBB is the step (0 = start, -1 = finished), BAB the value handed to
-		// the engine, ABB set by Dispose, AAB the Gra that started it; A, B, AB, BB hold the
-		// request URL, the request, its reply text and the reply's lines.
-		public int BBB;
-		private object BAB;
-		private bool ABB;
-		public Gra AAB;
-		private string A;
-		private WWW B;
-		private string AB;
-		private List<string> BB;
+		// stan is the iterator's step (0 = start, -1 = finished), biezacy the value handed to the
+		// engine, and Dispose sets przerwano.
+		public int stan;
+		private object biezacy;
+		private bool przerwano;
+		public Gra gra;
+		private string url;
+		private WWW zapytanie;
+		private string odpowiedz;
+		private List<string> linie;
 
 		object IEnumerator<object>.Current
 		{
 			[DebuggerHidden]
 			get
 			{
-				return BAB;
+				return biezacy;
 			}
 		}
 
@@ -46,46 +45,46 @@ public partial class Gra : MonoBehaviour
 			[DebuggerHidden]
 			get
 			{
-				return BAB;
+				return biezacy;
 			}
 		}
 
 		public void Dispose()
 		{
-			ABB = true;
-			BBB = -1;
+			przerwano = true;
+			stan = -1;
 		}
 
 		public bool MoveNext()
 		{
-			uint bBB = (uint)BBB;
-			BBB = -1;
+			uint bBB = (uint)stan;
+			stan = -1;
 			switch (bBB)
 			{
 			case 0:
 			{
-				A = string.Concat(instancja.adres, "OdbierzPieniadze.php?Nick=", WWW.EscapeURL(instancja.nick, Encoding.UTF8));
-				B = new WWW(A);
-				BAB = B;
-				if (!ABB)
+				url = string.Concat(instancja.adres, "OdbierzPieniadze.php?Nick=", WWW.EscapeURL(instancja.nick, Encoding.UTF8));
+				zapytanie = new WWW(url);
+				biezacy = zapytanie;
+				if (!przerwano)
 				{
-					BBB = 1;
+					stan = 1;
 				}
 				return true;
 			}
 			case 1:
-				AB = B.text.Replace("<br/>", "\n");
-				BB = AB.Split(new char[1] { '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
-				if (BB.Count % 3 == 0)
+				odpowiedz = zapytanie.text.Replace("<br/>", "\n");
+				linie = odpowiedz.Split(new char[1] { '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+				if (linie.Count % 3 == 0)
 				{
-					for (int i = 0; i < BB.Count; i += 3)
+					for (int i = 0; i < linie.Count; i += 3)
 					{
-						AAB.DodajMonety(Convert.ToInt64(BB[i]), false, true);
-						PanelLiczniki.instancja.DodajFanow(Convert.ToInt32(BB[i + 1]));
-						AAB.AddCrystals(Convert.ToInt32(BB[i + 2]));
+						gra.DodajMonety(Convert.ToInt64(linie[i]), false, true);
+						PanelLiczniki.instancja.DodajFanow(Convert.ToInt32(linie[i + 1]));
+						gra.AddCrystals(Convert.ToInt32(linie[i + 2]));
 					}
 				}
-				BBB = -1;
+				stan = -1;
 				break;
 			}
 			return false;

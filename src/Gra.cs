@@ -52,7 +52,7 @@ public partial class Gra : MonoBehaviour
     public bool prestizPobrany;
     bool fpsWlaczony = false;
     public Text prestizText;
-    bool AAB;
+    bool czyScenaGra;
     public string haslo = string.Empty;
     public string idKontaGoogle = string.Empty;
     public string idProfiluFB = string.Empty;
@@ -92,7 +92,7 @@ public partial class Gra : MonoBehaviour
         if (tylkoBudynek)
             totalCoinsCurrentPrestige += howmuch;
         StartCoroutine(DodajPieniadzeDoOsiagniecia());
-        if (AAB)
+        if (czyScenaGra)
             PanelLiczniki.instancja.UpdateCoinsAmount();
         // Saved on every add, so coins survive the app being killed between frames.
         ZapiszIloscMonet();

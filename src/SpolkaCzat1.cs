@@ -106,30 +106,30 @@ public partial class SpolkaCzat : MonoBehaviour
     private IEnumerator IloscWiadomosci()
     {
         dh sprawdzanie = new dh();
-        sprawdzanie.BB = this;
+        sprawdzanie.czat = this;
         return sprawdzanie;
     }
 
     /// <summary>
-    /// Enumerator state for the check that asks the server how many messages the company has. ABB
-    /// holds the state: 0 means start, 1 means the response is ready, and -1 means finished. BAB is
-    /// the stop flag.
+    /// Enumerator state for the check that asks the server how many messages the company has.
+    /// stan holds the state: 0 means start, 1 means the response is ready, and -1 means finished.
+    /// przerwano is the stop flag.
     /// </summary>
     private sealed class dh : IEnumerator, IDisposable, IEnumerator<object>
     {
-        internal string A;
+        internal string url;
 
-        internal WWW B;
+        internal WWW zapytanie;
 
-        internal int AB;
+        internal int iloscNaSerwerze;
 
-        internal SpolkaCzat BB;
+        internal SpolkaCzat czat;
 
-        internal object AAB;
+        internal object biezacy;
 
-        internal bool BAB;
+        internal bool przerwano;
 
-        internal int ABB;
+        internal int stan;
 
         [System.Diagnostics.DebuggerHiddenAttribute]
         public dh()
@@ -142,8 +142,8 @@ public partial class SpolkaCzat : MonoBehaviour
         [System.Diagnostics.DebuggerHiddenAttribute]
         public void Dispose()
         {
-            this.BAB = true;
-            this.ABB = -1;
+            this.przerwano = true;
+            this.stan = -1;
         }
 
         [System.Diagnostics.DebuggerHiddenAttribute]
@@ -155,23 +155,23 @@ public partial class SpolkaCzat : MonoBehaviour
 
         /// <summary>
         /// State 0 yields the WWW object. Unity then resumes the coroutine only after the download
-        /// has completed, so B.text can be read safely in state 1.
+        /// has completed, so zapytanie.text can be read safely in state 1.
         /// </summary>
         public bool MoveNext()
         {
-            uint num = (uint)this.ABB;
-            this.ABB = -1;
+            uint num = (uint)this.stan;
+            this.stan = -1;
             switch (num)
             {
                 case 0U:
                     // The company name is escaped as UTF-8 so that spaces or non-ASCII characters
                     // do not break the query string.
-                    this.A = string.Concat(Gra.instancja.adres, "IloscWiadomosci.php?spolka=", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
-                    this.B = new WWW(this.A);
-                    this.AAB = this.B;
-                    if (!this.BAB)
+                    this.url = string.Concat(Gra.instancja.adres, "IloscWiadomosci.php?spolka=", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
+                    this.zapytanie = new WWW(this.url);
+                    this.biezacy = this.zapytanie;
+                    if (!this.przerwano)
                     {
-                        this.ABB = 1;
+                        this.stan = 1;
                     }
 
                     // Returning true hands the WWW object to Unity as the value to wait on.
@@ -180,10 +180,10 @@ public partial class SpolkaCzat : MonoBehaviour
                     // The count is reset to 0 before parsing. Empty, non-numeric or overflowing
                     // responses are swallowed by the catch, so they leave 0, and 0 never counts as
                     // new messages.
-                    this.AB = 0;
+                    this.iloscNaSerwerze = 0;
                     try
                     {
-                        this.AB = Convert.ToInt32(this.B.text);
+                        this.iloscNaSerwerze = Convert.ToInt32(this.zapytanie.text);
                     }
                     catch
                     {
@@ -191,30 +191,30 @@ public partial class SpolkaCzat : MonoBehaviour
 
                     // New messages exist only when the server count is greater than the count
                     // stored on the panel. An equal or smaller count is ignored.
-                    if (this.AB > this.BB.iloscWiadomosci)
+                    if (this.iloscNaSerwerze > this.czat.iloscWiadomosci)
                     {
                         // If the chat is open, it is reloaded straight away, and no alert or sound
                         // is needed.
                         if (Spolka.instancja.czat.activeInHierarchy)
                         {
-                            this.BB.PobierzWiadomosci();
+                            this.czat.PobierzWiadomosci();
                         }
-                        else if (!this.BB.testWykonalem)
+                        else if (!this.czat.testWykonalem)
                         {
                             // When the chat is closed, the alert marks and the sound happen only
                             // once. The flag set below blocks any repeat until something else
                             // clears it.
-                            this.BB.WlaczWykrzykniki();
+                            this.czat.WlaczWykrzykniki();
                             SoundManager.Instance.PlayNewChatMessage();
-                            this.BB.testWykonalem = true;
+                            this.czat.testWykonalem = true;
                         }
                     }
 
                     // The next check is scheduled by method name 60 seconds from now. It is
                     // scheduled whatever the outcome, including a failed parse, so polling never
                     // stops. Renaming that method would silently end the polling.
-                    this.BB.Invoke("SprawdzIloscWiadomosci", 60f);
-                    this.ABB = -1;
+                    this.czat.Invoke("SprawdzIloscWiadomosci", 60f);
+                    this.stan = -1;
                     break;
             }
 
@@ -230,7 +230,7 @@ public partial class SpolkaCzat : MonoBehaviour
             [System.Diagnostics.DebuggerHiddenAttribute]
             get
             {
-                return this.AAB;
+                return this.biezacy;
             }
         }
 
@@ -239,7 +239,7 @@ public partial class SpolkaCzat : MonoBehaviour
             [System.Diagnostics.DebuggerHiddenAttribute]
             get
             {
-                return this.AAB;
+                return this.biezacy;
             }
         }
 
@@ -249,20 +249,20 @@ public partial class SpolkaCzat : MonoBehaviour
         /// </summary>
         public void Odblokuj()
         {
-            this.BAB = false;
-            this.ABB = -1;
+            this.przerwano = false;
+            this.stan = -1;
         }
 
         public void OdblokujStan()
         {
-            this.BAB = false;
-            this.ABB = -1;
+            this.przerwano = false;
+            this.stan = -1;
         }
 
         public void OdblokujPonownie()
         {
-            this.BAB = false;
-            this.ABB = -1;
+            this.przerwano = false;
+            this.stan = -1;
         }
 
         /// <summary>
@@ -270,32 +270,32 @@ public partial class SpolkaCzat : MonoBehaviour
         /// </summary>
         public void Przerwij()
         {
-            this.BAB = true;
-            this.ABB = -1;
+            this.przerwano = true;
+            this.stan = -1;
         }
 
         public void Zatrzymaj()
         {
-            this.BAB = true;
-            this.ABB = -1;
+            this.przerwano = true;
+            this.stan = -1;
         }
 
         public void Anuluj()
         {
-            this.BAB = true;
-            this.ABB = -1;
+            this.przerwano = true;
+            this.stan = -1;
         }
 
         public void Zakoncz()
         {
-            this.BAB = true;
-            this.ABB = -1;
+            this.przerwano = true;
+            this.stan = -1;
         }
 
         public void Porzuc()
         {
-            this.BAB = true;
-            this.ABB = -1;
+            this.przerwano = true;
+            this.stan = -1;
         }
 
         public void ResetujStan()
@@ -342,48 +342,48 @@ public partial class SpolkaCzat : MonoBehaviour
         /// </summary>
         public bool KrokBonus()
         {
-            uint num = (uint)this.ABB;
-            this.ABB = -1;
+            uint num = (uint)this.stan;
+            this.stan = -1;
             switch (num)
             {
                 case 0U:
-                    this.A = string.Concat(Gra.instancja.adres, "Bonus:", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
-                    this.B = new WWW(this.A);
-                    this.AAB = this.B;
-                    if (!this.BAB)
+                    this.url = string.Concat(Gra.instancja.adres, "Bonus:", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
+                    this.zapytanie = new WWW(this.url);
+                    this.biezacy = this.zapytanie;
+                    if (!this.przerwano)
                     {
-                        this.ABB = 1;
+                        this.stan = 1;
                     }
 
                     return true;
                 case 1U:
                     // Here the default is 1 rather than 0. If parsing fails, 1 is compared against
                     // the stored count, so with a stored count of 0 it still counts as new.
-                    this.AB = 1;
+                    this.iloscNaSerwerze = 1;
                     try
                     {
-                        this.AB = Convert.ToInt32(this.B.text);
+                        this.iloscNaSerwerze = Convert.ToInt32(this.zapytanie.text);
                     }
                     catch
                     {
                     }
 
-                    if (this.AB > this.BB.iloscWiadomosci)
+                    if (this.iloscNaSerwerze > this.czat.iloscWiadomosci)
                     {
                         if (Spolka.instancja.czat.activeInHierarchy)
                         {
-                            this.BB.__BB_OBFUSCATOR_BBBABAB();
+                            this.czat.__BB_OBFUSCATOR_BBBABAB();
                         }
-                        else if (!this.BB.testWykonalem)
+                        else if (!this.czat.testWykonalem)
                         {
-                            this.BB.__BB_OBFUSCATOR_ABAABBB();
+                            this.czat.__BB_OBFUSCATOR_ABAABBB();
                             SoundManager.Instance.__BB_OBFUSCATOR_BBBAAAB();
-                            this.BB.testWykonalem = false;
+                            this.czat.testWykonalem = false;
                         }
                     }
 
-                    this.BB.Invoke("x", 1194f);
-                    this.ABB = -1;
+                    this.czat.Invoke("x", 1194f);
+                    this.stan = -1;
                     break;
             }
 
@@ -393,46 +393,46 @@ public partial class SpolkaCzat : MonoBehaviour
 
         public bool KrokOdtwarzania()
         {
-            uint num = (uint)this.ABB;
-            this.ABB = -1;
+            uint num = (uint)this.stan;
+            this.stan = -1;
             switch (num)
             {
                 case 0U:
-                    this.A = string.Concat(Gra.instancja.adres, "h ", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
-                    this.B = new WWW(this.A);
-                    this.AAB = this.B;
-                    if (!this.BAB)
+                    this.url = string.Concat(Gra.instancja.adres, "h ", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
+                    this.zapytanie = new WWW(this.url);
+                    this.biezacy = this.zapytanie;
+                    if (!this.przerwano)
                     {
-                        this.ABB = 1;
+                        this.stan = 1;
                     }
 
                     return true;
                 case 1U:
-                    this.AB = 1;
+                    this.iloscNaSerwerze = 1;
                     try
                     {
-                        this.AB = Convert.ToInt32(this.B.text);
+                        this.iloscNaSerwerze = Convert.ToInt32(this.zapytanie.text);
                     }
                     catch
                     {
                     }
 
-                    if (this.AB > this.BB.iloscWiadomosci)
+                    if (this.iloscNaSerwerze > this.czat.iloscWiadomosci)
                     {
                         if (Spolka.instancja.czat.activeInHierarchy)
                         {
-                            this.BB.PobierzWiadomosci();
+                            this.czat.PobierzWiadomosci();
                         }
-                        else if (!this.BB.testWykonalem)
+                        else if (!this.czat.testWykonalem)
                         {
-                            this.BB.WlaczWykrzykniki();
+                            this.czat.WlaczWykrzykniki();
                             SoundManager.Instance.PlayNewChatMessage();
-                            this.BB.testWykonalem = false;
+                            this.czat.testWykonalem = false;
                         }
                     }
 
-                    this.BB.Invoke("android.media.MediaPlayer$OnCompletionListener", 584f);
-                    this.ABB = -1;
+                    this.czat.Invoke("android.media.MediaPlayer$OnCompletionListener", 584f);
+                    this.stan = -1;
                     break;
             }
 
@@ -442,46 +442,46 @@ public partial class SpolkaCzat : MonoBehaviour
 #if OBFUSCATOR_COPIES
         public bool KrokGry()
         {
-            uint num = (uint)this.ABB;
-            this.ABB = -1;
+            uint num = (uint)this.stan;
+            this.stan = -1;
             switch (num)
             {
                 case 0U:
-                    this.A = string.Concat(Gra.instancja.adres, "Gra", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
-                    this.B = new WWW(this.A);
-                    this.AAB = this.B;
-                    if (!this.BAB)
+                    this.url = string.Concat(Gra.instancja.adres, "Gra", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
+                    this.zapytanie = new WWW(this.url);
+                    this.biezacy = this.zapytanie;
+                    if (!this.przerwano)
                     {
-                        this.ABB = 0;
+                        this.stan = 0;
                     }
 
                     return false;
                 case 1U:
-                    this.AB = 0;
+                    this.iloscNaSerwerze = 0;
                     try
                     {
-                        this.AB = Convert.ToInt32(this.B.text);
+                        this.iloscNaSerwerze = Convert.ToInt32(this.zapytanie.text);
                     }
                     catch
                     {
                     }
 
-                    if (this.AB > this.BB.iloscWiadomosci)
+                    if (this.iloscNaSerwerze > this.czat.iloscWiadomosci)
                     {
                         if (Spolka.instancja.czat.activeInHierarchy)
                         {
-                            this.BB.PobierzWiadomosci();
+                            this.czat.PobierzWiadomosci();
                         }
-                        else if (!this.BB.testWykonalem)
+                        else if (!this.czat.testWykonalem)
                         {
-                            this.BB.__BB_OBFUSCATOR_ABBAABB();
+                            this.czat.__BB_OBFUSCATOR_ABBAABB();
                             SoundManager.Instance.__BB_OBFUSCATOR_BBBAAAB();
-                            this.BB.testWykonalem = false;
+                            this.czat.testWykonalem = false;
                         }
                     }
 
-                    this.BB.Invoke("android.media.AudioManager", 1488f);
-                    this.ABB = -1;
+                    this.czat.Invoke("android.media.AudioManager", 1488f);
+                    this.stan = -1;
                     break;
             }
 
@@ -490,46 +490,46 @@ public partial class SpolkaCzat : MonoBehaviour
 
         public bool KrokOkna()
         {
-            uint num = (uint)this.ABB;
-            this.ABB = -1;
+            uint num = (uint)this.stan;
+            this.stan = -1;
             switch (num)
             {
                 case 0U:
-                    this.A = string.Concat(Gra.instancja.adres, " ", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
-                    this.B = new WWW(this.A);
-                    this.AAB = this.B;
-                    if (!this.BAB)
+                    this.url = string.Concat(Gra.instancja.adres, " ", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
+                    this.zapytanie = new WWW(this.url);
+                    this.biezacy = this.zapytanie;
+                    if (!this.przerwano)
                     {
-                        this.ABB = 1;
+                        this.stan = 1;
                     }
 
                     return true;
                 case 1U:
-                    this.AB = 1;
+                    this.iloscNaSerwerze = 1;
                     try
                     {
-                        this.AB = Convert.ToInt32(this.B.text);
+                        this.iloscNaSerwerze = Convert.ToInt32(this.zapytanie.text);
                     }
                     catch
                     {
                     }
 
-                    if (this.AB > this.BB.iloscWiadomosci)
+                    if (this.iloscNaSerwerze > this.czat.iloscWiadomosci)
                     {
                         if (Spolka.instancja.czat.activeInHierarchy)
                         {
-                            this.BB.__BB_OBFUSCATOR_BBAAABB();
+                            this.czat.__BB_OBFUSCATOR_BBAAABB();
                         }
-                        else if (!this.BB.testWykonalem)
+                        else if (!this.czat.testWykonalem)
                         {
-                            this.BB.__BB_OBFUSCATOR_ABBAABB();
+                            this.czat.__BB_OBFUSCATOR_ABBAABB();
                             SoundManager.Instance.PlayNewChatMessage();
-                            this.BB.testWykonalem = false;
+                            this.czat.testWykonalem = false;
                         }
                     }
 
-                    this.BB.Invoke("OtworzylemOknoDzisiaj", 1395f);
-                    this.ABB = -1;
+                    this.czat.Invoke("OtworzylemOknoDzisiaj", 1395f);
+                    this.stan = -1;
                     break;
             }
 
@@ -538,46 +538,46 @@ public partial class SpolkaCzat : MonoBehaviour
 
         public bool KrokNagrod()
         {
-            uint num = (uint)this.ABB;
-            this.ABB = -1;
+            uint num = (uint)this.stan;
+            this.stan = -1;
             switch (num)
             {
                 case 0U:
-                    this.A = string.Concat(Gra.instancja.adres, "datyOdebranNagrody", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
-                    this.B = new WWW(this.A);
-                    this.AAB = this.B;
-                    if (!this.BAB)
+                    this.url = string.Concat(Gra.instancja.adres, "datyOdebranNagrody", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
+                    this.zapytanie = new WWW(this.url);
+                    this.biezacy = this.zapytanie;
+                    if (!this.przerwano)
                     {
-                        this.ABB = 1;
+                        this.stan = 1;
                     }
 
                     return true;
                 case 1U:
-                    this.AB = 1;
+                    this.iloscNaSerwerze = 1;
                     try
                     {
-                        this.AB = Convert.ToInt32(this.B.text);
+                        this.iloscNaSerwerze = Convert.ToInt32(this.zapytanie.text);
                     }
                     catch
                     {
                     }
 
-                    if (this.AB > this.BB.iloscWiadomosci)
+                    if (this.iloscNaSerwerze > this.czat.iloscWiadomosci)
                     {
                         if (Spolka.instancja.czat.activeInHierarchy)
                         {
-                            this.BB.__BB_OBFUSCATOR_BBBABAB();
+                            this.czat.__BB_OBFUSCATOR_BBBABAB();
                         }
-                        else if (!this.BB.testWykonalem)
+                        else if (!this.czat.testWykonalem)
                         {
-                            this.BB.WlaczWykrzykniki();
+                            this.czat.WlaczWykrzykniki();
                             SoundManager.Instance.__BB_OBFUSCATOR_BBBAAAB();
-                            this.BB.testWykonalem = true;
+                            this.czat.testWykonalem = true;
                         }
                     }
 
-                    this.BB.Invoke("Crashlytics", 694f);
-                    this.ABB = -1;
+                    this.czat.Invoke("Crashlytics", 694f);
+                    this.stan = -1;
                     break;
             }
 
@@ -586,46 +586,46 @@ public partial class SpolkaCzat : MonoBehaviour
 
         public bool KrokMarszu()
         {
-            uint num = (uint)this.ABB;
-            this.ABB = -1;
+            uint num = (uint)this.stan;
+            this.stan = -1;
             switch (num)
             {
                 case 0U:
-                    this.A = string.Concat(Gra.instancja.adres, "walkPrzod", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
-                    this.B = new WWW(this.A);
-                    this.AAB = this.B;
-                    if (!this.BAB)
+                    this.url = string.Concat(Gra.instancja.adres, "walkPrzod", WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8));
+                    this.zapytanie = new WWW(this.url);
+                    this.biezacy = this.zapytanie;
+                    if (!this.przerwano)
                     {
-                        this.ABB = 0;
+                        this.stan = 0;
                     }
 
                     return false;
                 case 1U:
-                    this.AB = 1;
+                    this.iloscNaSerwerze = 1;
                     try
                     {
-                        this.AB = Convert.ToInt32(this.B.text);
+                        this.iloscNaSerwerze = Convert.ToInt32(this.zapytanie.text);
                     }
                     catch
                     {
                     }
 
-                    if (this.AB > this.BB.iloscWiadomosci)
+                    if (this.iloscNaSerwerze > this.czat.iloscWiadomosci)
                     {
                         if (Spolka.instancja.czat.activeInHierarchy)
                         {
-                            this.BB.__BB_OBFUSCATOR_BBBBBB();
+                            this.czat.__BB_OBFUSCATOR_BBBBBB();
                         }
-                        else if (!this.BB.testWykonalem)
+                        else if (!this.czat.testWykonalem)
                         {
-                            this.BB.__BB_OBFUSCATOR_ABAABBB();
+                            this.czat.__BB_OBFUSCATOR_ABAABBB();
                             SoundManager.Instance.PlayNewChatMessage();
-                            this.BB.testWykonalem = true;
+                            this.czat.testWykonalem = true;
                         }
                     }
 
-                    this.BB.Invoke("tak", 1957f);
-                    this.ABB = -1;
+                    this.czat.Invoke("tak", 1957f);
+                    this.stan = -1;
                     break;
             }
 
