@@ -417,7 +417,7 @@ public partial class Bonusy : MonoBehaviour
         {
             if (samochod.stan == Magazyn.Sprzedaz.Jest)
             {
-                ileZarabiaSamochod = samochod.A;
+                ileZarabiaSamochod = samochod.PodstawowaCenaMinimalna;
                 czasBudowySamochoduWektor = samochod.czasBudowy;
             }
         }

@@ -481,7 +481,7 @@ public partial class Bonusy : MonoBehaviour
         {
             if (samochod.stan == StanSamochodu.Odkryty)
             {
-                ileZarabiaSamochod = samochod.A;
+                ileZarabiaSamochod = samochod.PodstawowaCenaMinimalna;
                 czasBudowySamochoduWektor = samochod.czasBudowy;
             }
         }

@@ -378,20 +378,21 @@ public class CodzienneLogowanie : MonoBehaviour {
 
 
     /// <summary>
-    /// True when B falls within one period before A, that is, inside the current period.
+    /// True when zapisane falls within one period before koniec, that is, inside the current
+    /// period.
     /// </summary>
-    bool CzyMojeLogowanieDzisiajZostaloZapisane(DateTime A, DateTime B)
+    bool CzyMojeLogowanieDzisiajZostaloZapisane(DateTime koniec, DateTime zapisane)
     {
-        DateTime dzisiaj = A;
+        DateTime dzisiaj = koniec;
         if (PrzejmowanieSpolki.instancja.testowanie.isOn)
         {
-            dzisiaj = A.AddMinutes(-2);
+            dzisiaj = koniec.AddMinutes(-2);
         }
         else
         {
-            dzisiaj = A.AddDays(-1);
+            dzisiaj = koniec.AddDays(-1);
         }
-        if (B >= dzisiaj)
+        if (zapisane >= dzisiaj)
         {
             return true;
         }

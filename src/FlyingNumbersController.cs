@@ -12,30 +12,30 @@ public class FlyingNumbersController : MonoBehaviour
 		Instance = this;
 	}
 
-	public void CreateFlyingNumberGold(long A, Vector3 B)
+	public void CreateFlyingNumberGold(long ilosc, Vector3 pozycja)
 	{
-		FlyingNumber a = createInstance(B);
-		a.InitializeGold(A);
+		FlyingNumber a = createInstance(pozycja);
+		a.InitializeGold(ilosc);
 	}
 
-	public void CreateFlyingNumberFans(long A, Vector3 B)
+	public void CreateFlyingNumberFans(long ilosc, Vector3 pozycja)
 	{
-		FlyingNumber a = createInstance(B);
-		a.InitializeFans(A);
+		FlyingNumber a = createInstance(pozycja);
+		a.InitializeFans(ilosc);
 	}
 
-	public void CreateFlyingNumberCrystal(long A, Vector3 B)
+	public void CreateFlyingNumberCrystal(long ilosc, Vector3 pozycja)
 	{
-		FlyingNumber a = createInstance(B);
-		a.InitializeCrystal(A);
+		FlyingNumber a = createInstance(pozycja);
+		a.InitializeCrystal(ilosc);
 	}
 
-	private FlyingNumber createInstance(Vector3 A)
+	private FlyingNumber createInstance(Vector3 pozycja)
 	{
 		// Parented under this controller with worldPositionStays false, then given an absolute
 		// world position, so the spawn point passed in wins over the template's local offset.
 		FlyingNumber a = Instantiate(template, base.transform, false);
-		a.transform.position = A;
+		a.transform.position = pozycja;
 		return a;
 	}
 }

@@ -11,7 +11,7 @@ public class RepairButton : MonoBehaviour {
     public Stand stand;
     public int clicksToRepair;
     int clicks;
-    Button B {
+    Button ButtonComponent {
         get {
             if (b == null) {
                 b = GetComponent<Button> ();
@@ -59,7 +59,7 @@ public class RepairButton : MonoBehaviour {
     }
 
     private void ChangeButtonOpacityTo (float f) {
-        var c = B.colors;
+        var c = ButtonComponent.colors;
         Color aa, zz;
         aa = c.normalColor;
         zz = c.highlightedColor;
@@ -67,7 +67,7 @@ public class RepairButton : MonoBehaviour {
         zz.a = f;
         c.normalColor = aa;
         c.highlightedColor = zz;
-        B.colors = c;
+        ButtonComponent.colors = c;
     }
 
     public void Hide () {

@@ -67,7 +67,7 @@ public class Samochod : MonoBehaviour
 
     Image Zasoby;
     public List<Sprite> spriteMaterialy;
-    public long A
+    public long PodstawowaCenaMinimalna
     {
         get
         {
@@ -81,16 +81,16 @@ public class Samochod : MonoBehaviour
                 zarobekCalkowity += wartoscSurowca * ilosc;
             }
             // The sale value is twice the material cost before the vehicle-value growth is
-            // applied; B is twice A again.
+            // applied; PodstawowaCenaMaksymalna is twice this again.
             zarobekCalkowity *= 2;
             return FactoryBuyer.instancja.ObliczWzrostWartosciPojazdow(zarobekCalkowity);
         }
     }
-    public long B
+    public long PodstawowaCenaMaksymalna
     {
         get
         {
-            return A * 2;
+            return PodstawowaCenaMinimalna * 2;
         }
     }
 
@@ -243,7 +243,7 @@ public class Samochod : MonoBehaviour
     public void CountMinPrice()
     {
         // Each project level above 1 adds 5% of A. With A 1000 and level 3: 1000 + 2*50 = 1100.
-        cenaMinimalna = A + (System.Convert.ToInt64(dopracowanieProjektu) - 1) * (A / 20);
+        cenaMinimalna = PodstawowaCenaMinimalna + (System.Convert.ToInt64(dopracowanieProjektu) - 1) * (PodstawowaCenaMinimalna / 20);
         // At upgrade level 1 this leaves the price unchanged; each further level adds 5%. At level
         // 3, 1100 becomes 1155.
         cenaMinimalna = System.Convert.ToInt64(0.95 * cenaMinimalna + 0.05 * System.Convert.ToInt64(SpolkaUlepszenia.instancja.PobierzPoziomUlepszenia("Droższa sprzedaż samochodów")) * cenaMinimalna);
@@ -257,7 +257,7 @@ public class Samochod : MonoBehaviour
     }
     public void CountMaxPrice()
     {
-        cenaMaksymalna = B + (System.Convert.ToInt64(podniesienieWartościSamochodu) - 1) * (B / 20);
+        cenaMaksymalna = PodstawowaCenaMaksymalna + (System.Convert.ToInt64(podniesienieWartościSamochodu) - 1) * (PodstawowaCenaMaksymalna / 20);
         cenaMaksymalna = System.Convert.ToInt64(0.95 * cenaMaksymalna + 0.05 * System.Convert.ToInt64(SpolkaUlepszenia.instancja.PobierzPoziomUlepszenia("Droższa sprzedaż samochodów")) * cenaMaksymalna);
 
         if (obnizonaCene)

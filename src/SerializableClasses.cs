@@ -23,45 +23,45 @@ public class SerializableSubassembly
 
     public string typ;
 
-    public void UpdateSubassemblyData(Subassembly A)
+    public void UpdateSubassemblyData(Subassembly subassembly)
     {
-        A.id = id;
-        A.currentWaypoint = currentWaypoint;
-        A.targetStandNumber = targetStandNumber;
-        A.targetWaypoint = targetWaypoint;
-        A.upgradeLevel = upgradeLevel;
-        A.visibleSide = visibleSide;
-        A.idealPoints = idealPoints;
-        A.typ = typ;
-        A.timeSpentForProduction = timeSpentForProduction;
+        subassembly.id = id;
+        subassembly.currentWaypoint = currentWaypoint;
+        subassembly.targetStandNumber = targetStandNumber;
+        subassembly.targetWaypoint = targetWaypoint;
+        subassembly.upgradeLevel = upgradeLevel;
+        subassembly.visibleSide = visibleSide;
+        subassembly.idealPoints = idealPoints;
+        subassembly.typ = typ;
+        subassembly.timeSpentForProduction = timeSpentForProduction;
         // Appearance is refreshed after upgradeLevel, visibleSide and typ are set, since it would
         // otherwise reflect stale values.
-        A.UpdateAppearance();
-        A.transform.position = currentPosition;
-        A.usedMaterials = usedMaterials;
+        subassembly.UpdateAppearance();
+        subassembly.transform.position = currentPosition;
+        subassembly.usedMaterials = usedMaterials;
 
         // State is applied only after fields, appearance and position are restored, so it acts on
         // the loaded values; MoveToNextWaypoint then resumes the route from the restored waypoint.
-        A.SetState(state);
-        A.MoveToNextWaypoint();
+        subassembly.SetState(state);
+        subassembly.MoveToNextWaypoint();
     }
 
-    public SerializableSubassembly(Subassembly A)
+    public SerializableSubassembly(Subassembly subassembly)
     {
-        id = A.id;
-        state = A.state;
-        targetStandNumber = A.targetStandNumber;
-        currentWaypoint = A.currentWaypoint;
-        targetWaypoint = A.targetWaypoint;
-        currentPosition = A.transform.position;
-        upgradeLevel = A.upgradeLevel;
-        visibleSide = A.visibleSide;
+        id = subassembly.id;
+        state = subassembly.state;
+        targetStandNumber = subassembly.targetStandNumber;
+        currentWaypoint = subassembly.currentWaypoint;
+        targetWaypoint = subassembly.targetWaypoint;
+        currentPosition = subassembly.transform.position;
+        upgradeLevel = subassembly.upgradeLevel;
+        visibleSide = subassembly.visibleSide;
         // The dictionary reference is stored, not copied, so later changes on the part show up
         // here until serialization.
-        usedMaterials = A.usedMaterials;
-        idealPoints = A.idealPoints;
-        timeSpentForProduction = A.timeSpentForProduction;
-        typ = A.typ;
+        usedMaterials = subassembly.usedMaterials;
+        idealPoints = subassembly.idealPoints;
+        timeSpentForProduction = subassembly.timeSpentForProduction;
+        typ = subassembly.typ;
     }
 }
 

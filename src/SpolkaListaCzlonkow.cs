@@ -130,7 +130,7 @@ public class SpolkaListaCzlonkow : MonoBehaviour {
             yield break;
         }
 
-        List<KeyValuePair<string, int>> pozajmowaneStanowiska = porzadek.OrderBy(A => A.Value).ThenBy(A => A.Key).ToDictionary(t => t.Key, t => t.Value).ToList(); //sortowanie na podstawie rangi A nastepnie nicku
+        List<KeyValuePair<string, int>> pozajmowaneStanowiska = porzadek.OrderBy(gracz => gracz.Value).ThenBy(gracz => gracz.Key).ToDictionary(t => t.Key, t => t.Value).ToList(); //sortowanie na podstawie rangi A nastepnie nicku
 
         //wyświetlanie listy
         for (int i = 0; i < pozajmowaneStanowiska.Count; i++)

@@ -18,15 +18,15 @@ public class StorehouseAppearance : MonoBehaviour
 
     private int maxAppearanceLevel = 49;
 
-    private Sprite WczytajGrafike(int A)
+    private Sprite WczytajGrafike(int poziom)
     {
-        // Sprite files are numbered from 1, so level index 0 loads "1". If that fails, the name "A
-        // + 11" is tried instead.
-        Sprite rb = Resources.Load<Sprite>("Storehouse/Levels/" + (A + 1).ToString());
+        // Sprite files are numbered from 1, so level index 0 loads "1". If that fails, the name
+        // "poziom + 11" is tried instead.
+        Sprite rb = Resources.Load<Sprite>("Storehouse/Levels/" + (poziom + 1).ToString());
 
         if (rb == null)
         {
-            rb = Resources.Load<Sprite>("Storehouse/Levels/" + (A + 11).ToString());
+            rb = Resources.Load<Sprite>("Storehouse/Levels/" + (poziom + 11).ToString());
         }
 
         return rb;  
@@ -88,8 +88,8 @@ public class StorehouseAppearance : MonoBehaviour
     /// <summary>
     /// A state not listed here leaves every view unchanged.
     /// </summary>
-    public void VisualizeState(States.StorehouseState A) {
-        switch (A) {
+    public void VisualizeState(States.StorehouseState state) {
+        switch (state) {
             case States.StorehouseState.Ready:
                 showStorehouseInReadyState();
                 break;

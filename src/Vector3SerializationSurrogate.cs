@@ -3,23 +3,23 @@ using UnityEngine;
 
 public class Vector3SerializationSurrogate : ISerializationSurrogate {
 
-	public object SetObjectData(object A, SerializationInfo B, StreamingContext AB, ISurrogateSelector BB) {
-		// Vector3 is a struct, so A holds a boxed copy; the unboxed copy must be returned or the
+	public object SetObjectData(object obj, SerializationInfo info, StreamingContext context, ISurrogateSelector selector) {
+		// Vector3 is a struct, so obj holds a boxed copy; the unboxed copy must be returned or the
 		// read values are lost.
-		Vector3 a = (Vector3) A;
-		a.x = (float) B.GetValue("x", typeof(float));
-		a.y = (float) B.GetValue("y", typeof(float));
-		a.z = (float) B.GetValue("z", typeof(float));
-		A = a;
-		return A;
+		Vector3 a = (Vector3) obj;
+		a.x = (float) info.GetValue("x", typeof(float));
+		a.y = (float) info.GetValue("y", typeof(float));
+		a.z = (float) info.GetValue("z", typeof(float));
+		obj = a;
+		return obj;
 	}
 
-	public void GetObjectData(object A, SerializationInfo B, StreamingContext AB) {
-		Vector3 a = (Vector3) A;
+	public void GetObjectData(object obj, SerializationInfo info, StreamingContext context) {
+		Vector3 a = (Vector3) obj;
 		// Key names here must match those read in SetObjectData, or loading throws on a missing
 		// entry.
-		B.AddValue("x", a.x);
-		B.AddValue("y", a.y);
-		B.AddValue("z", a.z);
+		info.AddValue("x", a.x);
+		info.AddValue("y", a.y);
+		info.AddValue("z", a.z);
 	}
 }

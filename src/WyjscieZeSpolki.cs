@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Panel for leaving a company; it also locks the company button until the four-hour join wait
-/// stored in A has passed.
+/// stored in czasOczekiwania has passed.
 /// </summary>
 public class WyjscieZeSpolki : MonoBehaviour
 {
@@ -13,7 +13,7 @@ public class WyjscieZeSpolki : MonoBehaviour
 	public Text komunikat;
 	public GameObject Zamknij;
 	public GameObject Opusc;
-	private DateTime A;
+	private DateTime czasOczekiwania;
 	public Text czasOczekiwaniaText;
 	public GameObject czasOczekiwaniaGameObject;
 	public Button spolka;
@@ -25,9 +25,9 @@ public class WyjscieZeSpolki : MonoBehaviour
 	public void OpuscSpolke()
 	{
 		// The wait is set before saving so it survives a restart.
-		A = DateTime.UtcNow.AddHours(4.0);
+		czasOczekiwania = DateTime.UtcNow.AddHours(4.0);
 		PlayerPrefs.SetString("Spolka", string.Empty);
-		PlayerPrefs.SetString("czasOczekiwaniaNaDolaczenieDoSpolki", Gra.instancja.ZamienDateNaString(A));
+		PlayerPrefs.SetString("czasOczekiwaniaNaDolaczenieDoSpolki", Gra.instancja.ZamienDateNaString(czasOczekiwania));
 		PlayerPrefsManager.Save();
 		RangaGracza.instancja.ZapiszRange(Gra.instancja.nick, "Wyszedl");
 		Gra.instancja.spolka = string.Empty;
@@ -62,9 +62,9 @@ public class WyjscieZeSpolki : MonoBehaviour
 
 	private void Update()
 	{
-		// While A is in the future the button stays disabled; default A (no saved wait) is far in
-		// the past, so it unlocks.
-		if ((A - DateTime.UtcNow).TotalHours > 0.0)
+		// While czasOczekiwania is in the future the button stays disabled; its default (no saved
+		// wait) is far in the past, so it unlocks.
+		if ((czasOczekiwania - DateTime.UtcNow).TotalHours > 0.0)
 		{
 			// The interactable check makes the show/disable happen once per wait instead of every
 			// frame.
@@ -73,7 +73,7 @@ public class WyjscieZeSpolki : MonoBehaviour
 				czasOczekiwaniaGameObject.SetActive(true);
 				spolka.interactable = false;
 			}
-			TimeSpan timeSpan = A - DateTime.UtcNow;
+			TimeSpan timeSpan = czasOczekiwania - DateTime.UtcNow;
 			// Minutes are not zero-padded and days are dropped, so 3h05m shows as "3:5h".
 			czasOczekiwaniaText.text = string.Concat(new object[]
 			{
@@ -96,7 +96,7 @@ public class WyjscieZeSpolki : MonoBehaviour
 		if (PlayerPrefs.HasKey("czasOczekiwaniaNaDolaczenieDoSpolki"))
 		{
 			// Restores the saved wait so leaving and restarting does not lift the lock.
-			A = Gra.instancja.ZamienStringNaDate(PlayerPrefs.GetString("czasOczekiwaniaNaDolaczenieDoSpolki"));
+			czasOczekiwania = Gra.instancja.ZamienStringNaDate(PlayerPrefs.GetString("czasOczekiwaniaNaDolaczenieDoSpolki"));
 		}
 	}
 	#endregion

@@ -16,12 +16,12 @@ public class Wynik
     public DateTime data;
 
     /// <summary>
-    /// Stores arguments as given; null A is accepted.
+    /// Stores arguments as given; a null nick is accepted.
     /// </summary>
-    public Wynik(string A, int B, DateTime AB)
+    public Wynik(string nick, int wynik, DateTime data)
     {
-        nick = A;
-        wynik = B;
-        data = AB;
+        this.nick = nick;
+        this.wynik = wynik;
+        this.data = data;
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class ZmienSkalePanelu : MonoBehaviour {
 
 	public bool zmienMiejsce;
-	float A;
+	float skala;
 	public bool tylkoPrzesun;
 	public bool samouczek;
 	public Vector3 wektor;
@@ -14,9 +14,9 @@ public class ZmienSkalePanelu : MonoBehaviour {
 		if(Mathf.Abs(((float)Screen.width/(float)Screen.height)-1.33f)<0.01f){
 			RectTransform rectTransform=GetComponent<RectTransform>();
 			if (!tylkoPrzesun) {
-				A=0.875f;
+				skala=0.875f;
 				// Z stays 1 so only the on-screen width and height shrink, to 87.5%.
-				rectTransform.localScale=new Vector3(A,A,1);
+				rectTransform.localScale=new Vector3(skala,skala,1);
 				if(zmienMiejsce){
 					rectTransform.localPosition+=new Vector3(-10,0);
 				}

@@ -92,7 +92,7 @@ public class BoostsAndShopTests : GameTest
     {
         Samochod car = Samochody.instancja.wszystkieSamochody.Last(s => s.stan == StanSamochodu.Odkryty);
         Assert.Equal(model, car.typ);
-        long expected = (long)Math.Round(180f / car.czasBudowy, MidpointRounding.ToEven) * car.A;
+        long expected = (long)Math.Round(180f / car.czasBudowy, MidpointRounding.ToEven) * car.PodstawowaCenaMinimalna;
         ScottGarland.BigInteger coins = Gra.instancja.Monety;
         long crystals = Gra.instancja.Waluta;
 
