@@ -137,7 +137,7 @@ public partial class Ranking : MonoBehaviour
         }
     }
 
-#if FIREBASE_RANKING // pasted from another program: FirebaseObiektyController, Gracz, KrajeWidok, FunkcjePomocniczeProsteTeksty and TweenFacade exist nowhere; the ranking loads in PokazRankingPosortowany (Ranking.7.cs)
+#if FIREBASE_RANKING // pasted from another program: FirebaseObiektyController, Gracz, KrajeWidok, FunkcjePomocniczeProsteTeksty and TweenFacade exist nowhere; the ranking loads in PokazRankingPosortowany (Ranking.SortedRankingDisplay.cs)
 	IEnumerator PobierzRanking(string stat)
     {
         // Waits while another load holds the flag, so two openings never rebuild the rows at the

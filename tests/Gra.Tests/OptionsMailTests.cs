@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// Options and language, translations, mail, achievements, tutorial, menu and panels (issue 5).
+// Options and language, translations, mail, achievements, tutorial, menu and panels.
 public class OptionsMailTests : GameTest
 {
     public OptionsMailTests()
@@ -78,7 +78,7 @@ public class OptionsMailTests : GameTest
         Assert.Equal("Prestigio actual: 0", Gra.instancja.prestizText.text);
     }
 
-    // Tlumaczenia.3.cs:43-54 looked texts up in dictionaries nothing filled, and Tlumaczenia.2.cs:28
+    // Tlumaczenia.Tlumaczenie looked texts up in dictionaries nothing filled, and Tlumaczenia.Start
     // parsed source strings never assigned, so Start threw before any label was translated.
     [Theory]
     [InlineData("Polish", "Aktualny prestiż: 0")]

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Start, nickname and country, wallet and HUD, save and load (issue 4).
+// Start, nickname and country, wallet and HUD, save and load.
 public class WalletAndStartTests : GameTest
 {
     // Runs frames and returns what the game printed as errors meanwhile.
