@@ -24,8 +24,8 @@ public class ZmianyUstawienKamery : MonoBehaviour
 	private void Update()
 	{
 		// Panning is off at the full zoom-out size of 5.15, where the clamp leaves no room to
-		// move. The exact float compare matches because Oddal assigns the same 5.15f literal.
-		if (Input.touchCount > 0 && scrollEnabled && gameCamera.orthographicSize != 5.15f)
+		// move. The exact float compare matches because Oddal assigns the same kOddalMax.
+		if (Input.touchCount > 0 && scrollEnabled && gameCamera.orthographicSize != kOddalMax)
 		{
 			Touch touch = Input.touches[0];
 			if (touch.phase == TouchPhase.Moved)
@@ -90,12 +90,12 @@ public class ZmianyUstawienKamery : MonoBehaviour
 		if (gameCamera.orthographicSize <= 4.75f)
 		{
 			float val = gameCamera.orthographicSize + 0.5f;
-			val = Mathf.Min(val, 5.15f);
+			val = Mathf.Min(val, kOddalMax);
 			gameCamera.orthographicSize = val;
 		}
 		else
 		{
-			gameCamera.orthographicSize = 5.15f;
+			gameCamera.orthographicSize = kOddalMax;
 		}
 		// Zooming out shrinks the allowed offset, so the position is clamped again.
 		SprawdzCzyKameraNieWychylilaSieZbytDaleko();
@@ -110,21 +110,21 @@ public class ZmianyUstawienKamery : MonoBehaviour
 	{
 		// Allowed offset grows as the view zooms in. At size 3.15, x stays within ±(2 × 1.778) =
 		// ±3.556 and y within -2.4 to 1.6. Z is always reset to -10.
-		if (gameCamera.transform.position.x < 0f && gameCamera.transform.position.x < -1f * ((5.15f - gameCamera.orthographicSize) * 1.778f))
+		if (gameCamera.transform.position.x < 0f && gameCamera.transform.position.x < -1f * ((kOddalMax - gameCamera.orthographicSize) * 1.778f))
 		{
-			gameCamera.transform.position = new Vector3(-1f * ((5.15f - gameCamera.orthographicSize) * 1.778f), gameCamera.transform.position.y, -10f);
+			gameCamera.transform.position = new Vector3(-1f * ((kOddalMax - gameCamera.orthographicSize) * 1.778f), gameCamera.transform.position.y, -10f);
 		}
-		if (gameCamera.transform.position.x > 0f && gameCamera.transform.position.x > (5.15f - gameCamera.orthographicSize) * 1.778f)
+		if (gameCamera.transform.position.x > 0f && gameCamera.transform.position.x > (kOddalMax - gameCamera.orthographicSize) * 1.778f)
 		{
-			gameCamera.transform.position = new Vector3((5.15f - gameCamera.orthographicSize) * 1.778f, gameCamera.transform.position.y, -10f);
+			gameCamera.transform.position = new Vector3((kOddalMax - gameCamera.orthographicSize) * 1.778f, gameCamera.transform.position.y, -10f);
 		}
-		if (gameCamera.transform.position.y < 0f && gameCamera.transform.position.y < -1f * (5.15f - gameCamera.orthographicSize) - 0.4f)
+		if (gameCamera.transform.position.y < 0f && gameCamera.transform.position.y < -1f * (kOddalMax - gameCamera.orthographicSize) - 0.4f)
 		{
-			gameCamera.transform.position = new Vector3(gameCamera.transform.position.x, -1f * (5.15f - gameCamera.orthographicSize) - 0.4f, -10f);
+			gameCamera.transform.position = new Vector3(gameCamera.transform.position.x, -1f * (kOddalMax - gameCamera.orthographicSize) - 0.4f, -10f);
 		}
-		if (gameCamera.transform.position.y > 0f && gameCamera.transform.position.y > 5.15f - gameCamera.orthographicSize - 0.4f)
+		if (gameCamera.transform.position.y > 0f && gameCamera.transform.position.y > kOddalMax - gameCamera.orthographicSize - 0.4f)
 		{
-			gameCamera.transform.position = new Vector3(gameCamera.transform.position.x, 5.15f - gameCamera.orthographicSize - 0.4f, -10f);
+			gameCamera.transform.position = new Vector3(gameCamera.transform.position.x, kOddalMax - gameCamera.orthographicSize - 0.4f, -10f);
 		}
 	}
 }
