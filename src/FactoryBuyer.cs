@@ -250,7 +250,7 @@ public class FactoryBuyer : MonoBehaviour
     public BigInteger CrystalsReward()
     {
         long k = Convert.ToInt64(1d / Ulamek());
-        return WymaganaIloscZlota(false) / (BigInteger)k * (BigInteger)3;
+        return WymaganaIloscZlota(false) / k * 3;
     }
     /// <summary>
     /// Same division as crystals, times 40: 4,000,000 coins at level 0 give 200 fans.
@@ -258,7 +258,7 @@ public class FactoryBuyer : MonoBehaviour
     public BigInteger FansReward()
     {
         long k = Convert.ToInt64(1d / Ulamek());
-        return WymaganaIloscZlota(false) / (BigInteger)k * (BigInteger)40;
+        return WymaganaIloscZlota(false) / k * 40;
     }
     /// <summary>
     /// With count true this returns the coin threshold for the next offer: 3,500,000 grown by a

@@ -196,24 +196,24 @@ public class Opcje : MonoBehaviour
 
     public void WyswietlJezyk()
     {
-        ((Behaviour)jezykPolski).enabled = false;
-        ((Behaviour)jezykAngielski).enabled = false;
-        ((Behaviour)jezykHiszpanski).enabled = false;
-        ((Behaviour)jezykFrancuski).enabled = false;
-        ((Behaviour)jezykRosyjski).enabled = false;
-        ((Behaviour)jezykNiemiecki).enabled = false;
-        ((Behaviour)jezykTurecki).enabled = false;
+        jezykPolski.enabled = false;
+        jezykAngielski.enabled = false;
+        jezykHiszpanski.enabled = false;
+        jezykFrancuski.enabled = false;
+        jezykRosyjski.enabled = false;
+        jezykNiemiecki.enabled = false;
+        jezykTurecki.enabled = false;
 
         // All seven markers are cleared first; a language outside these seven leaves none of them
         // marked.
         SystemLanguage jezyk = Jezyk();
-        if (jezyk == SystemLanguage.Polish) ((Behaviour)jezykPolski).enabled = true;
-        else if (jezyk == SystemLanguage.English) ((Behaviour)jezykAngielski).enabled = true;
-        else if (jezyk == SystemLanguage.Spanish) ((Behaviour)jezykHiszpanski).enabled = true;
-        else if (jezyk == SystemLanguage.French) ((Behaviour)jezykFrancuski).enabled = true;
-        else if (jezyk == SystemLanguage.Russian) ((Behaviour)jezykRosyjski).enabled = true;
-        else if (jezyk == SystemLanguage.German) ((Behaviour)jezykNiemiecki).enabled = true;
-        else if (jezyk == SystemLanguage.Turkish) ((Behaviour)jezykTurecki).enabled = true;
+        if (jezyk == SystemLanguage.Polish) jezykPolski.enabled = true;
+        else if (jezyk == SystemLanguage.English) jezykAngielski.enabled = true;
+        else if (jezyk == SystemLanguage.Spanish) jezykHiszpanski.enabled = true;
+        else if (jezyk == SystemLanguage.French) jezykFrancuski.enabled = true;
+        else if (jezyk == SystemLanguage.Russian) jezykRosyjski.enabled = true;
+        else if (jezyk == SystemLanguage.German) jezykNiemiecki.enabled = true;
+        else if (jezyk == SystemLanguage.Turkish) jezykTurecki.enabled = true;
     }
 
     public SystemLanguage Jezyk()

@@ -154,7 +154,7 @@ public class Osiagniecie : MonoBehaviour
 
 	public void Odbierz()
 	{
-		Osiagniecia.instancja.DodajIlosc("Zdobądź x osiągnięć", (BigInteger)1);
+		Osiagniecia.instancja.DodajIlosc("Zdobądź x osiągnięć", 1);
 		StartCoroutine(CodzienneLogowanie.instancja.Animacja("waluta", AnimacjaPlatnosci.instancja.AnchoredPosition(), nagrody[poziom - 1], false, 70f, true, false));
 		// Level is saved before redrawing so Wyswietl reads the new level from PlayerPrefs; past
 		// the last threshold the tile hides instead of redrawing, which would index out of range.

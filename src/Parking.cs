@@ -349,9 +349,9 @@ public class Parking : MonoBehaviour {
         EventManager.TriggerEvent("Parking:carsNumberChanged", GetParkingCarsNumber());
         car.price = CalculateCarPrice(subassembly);
         if (subassembly.idealPoints == 5) {
-            Osiagniecia.instancja.DodajIlosc("Wyprodukuj idealny samochód", (BigInteger) 1);
+            Osiagniecia.instancja.DodajIlosc("Wyprodukuj idealny samochód", 1);
         }
-        Osiagniecia.instancja.DodajIlosc("Zbuduj x samochodów", (BigInteger) 1);
+        Osiagniecia.instancja.DodajIlosc("Zbuduj x samochodów", 1);
         // Selling time is 0.5 to 1.5 times the production time. Random.Next's upper bound of 16 is
         // exclusive.
         car.sellingTime = subassembly.timeSpentForProduction * (new System.Random().Next(5, 16) / 10f);
@@ -450,7 +450,7 @@ public class Parking : MonoBehaviour {
         level++;
 
         addParkingSpotsAfterUpgrade();
-        Osiagniecia.instancja.DodajIlosc("Posiadaj parking na x poziomie", (BigInteger) 1);
+        Osiagniecia.instancja.DodajIlosc("Posiadaj parking na x poziomie", 1);
 
         appearance.UpdateParkingIsFullLabel();
         SetState(ParkingState.Ready);

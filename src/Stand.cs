@@ -518,7 +518,7 @@ public class Stand : MonoBehaviour
         {
             // The achievement counter goes up only when the stored target equals the new level +
             // 1.
-            Osiagniecia.instancja.DodajIlosc("Posiadaj stanowisko na x poziomie", (BigInteger)1);
+            Osiagniecia.instancja.DodajIlosc("Posiadaj stanowisko na x poziomie", 1);
         }
 
         Subassembly subassembly = Subassemblies.Instance.GetByStandNumber(standNumber);
@@ -954,7 +954,7 @@ public class Stand : MonoBehaviour
             return;
         }
 
-        Osiagniecia.instancja.DodajIlosc("Tapnij x razy", (BigInteger)1);
+        Osiagniecia.instancja.DodajIlosc("Tapnij x razy", 1);
 
         _wykonaniePracy(false);
 

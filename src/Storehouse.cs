@@ -77,7 +77,7 @@ public class Storehouse : MonoBehaviour
 
     private void ProfitKoniecCompleted()
     {
-        Osiagniecia.instancja.DodajIlosc("Posiadaj magazyn na x poziomie", (BigInteger)1);
+        Osiagniecia.instancja.DodajIlosc("Posiadaj magazyn na x poziomie", 1);
         // Read the bonus before incrementing level, because the bonus depends on the current
         // level.
         int capacityThatWillBeAddedAfterNextUpgrade = GetCapacityThatWillBeAddedAfterNextUpgrade();
