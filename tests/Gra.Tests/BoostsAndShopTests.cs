@@ -35,6 +35,12 @@ public class BoostsAndShopTests : GameTest
 
         Bonusy.instancja.Profit8();
         Assert.InRange(HoursLeft(Bonusy.instancja.dataZakonczeniaProfit8), 15.99, 16.0);
+
+        // An earnings bonus that ran out long ago takes nothing off the counter of all boosts.
+        Bonusy.instancja.dataZakonczeniaBonusDoZarobkow = DateTime.UtcNow.AddHours(-40);
+        Frames(1);
+        Assert.True(Bonusy.instancja.licznikBonusu.activeSelf);
+        Assert.EndsWith(": 31:59h", Bonusy.instancja.licznikBonusuText.text);
     }
 
     [Fact]
