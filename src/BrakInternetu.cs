@@ -80,8 +80,7 @@ public class BrakInternetu : MonoBehaviour
 
                 if (!string.IsNullOrEmpty(zapiszMasterSpolka.error))
                 {
-                    PlayerPrefs.SetString("ZapiszGracza", string.Join(" ", piniadzeSpolki, i, piniadzeSpolki.Length - i) + " ");
-                    PlayerPrefs.Save();
+                    ZostawWKolejce("ZapiszGracza", piniadzeSpolki, i);
                     yield break;
                 }
 
@@ -109,8 +108,7 @@ public class BrakInternetu : MonoBehaviour
 
                 if (!string.IsNullOrEmpty(zapiszIloscFanowGraczaFabryka.error))
                 {
-                    PlayerPrefs.SetString("ZapiszIloscFanowGraczyFabryka", string.Join(" ", fani, i, fani.Length - i) + " ");
-                    PlayerPrefs.Save();
+                    ZostawWKolejce("ZapiszIloscFanowGraczyFabryka", fani, i);
                     yield break;
                 }
 
@@ -120,6 +118,14 @@ public class BrakInternetu : MonoBehaviour
             PlayerPrefs.SetString("ZapiszIloscFanowGraczyFabryka", string.Empty);
             PlayerPrefs.Save();
         }
+    }
+
+    // A send failed: the entries from i on stay queued for the next start, each followed by a
+    // space as they were appended.
+    private static void ZostawWKolejce(string klucz, string[] wpisy, int i)
+    {
+        PlayerPrefs.SetString(klucz, string.Join(" ", wpisy, i, wpisy.Length - i) + " ");
+        PlayerPrefs.Save();
     }
 
     public void NieMaInternetu()
