@@ -52,11 +52,6 @@ private void OnMouseUp()
 {
 MouseUp();
 }
-private IEnumerator stopAnimation(GameObject smok)
-{
-yield return new WaitForSeconds(2f);
-Destroy(  smok );
-}
 public void MouseDown()
 {
 if (gameObject.activeSelf == false || AnimacjaOkien.instancja.moznaKliknacNaParking == false) return;
