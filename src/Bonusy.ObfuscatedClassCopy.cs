@@ -173,7 +173,7 @@ public partial class Bonusy : MonoBehaviour
 
         // Adds the remaining time of all four boosts onto now. For example, 30 min + 0 + 2 h + 0
         // left gives an end 2 h 30 min ahead.
-        sumaProfitow = (DateTime.UtcNow + (dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow) +
+        sumaProfitow = (DateTime.UtcNow + (dataZakonczeniaBonusDoZarobkow > DateTime.UtcNow ? dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow : TimeSpan.Zero) +
             (dataZakonczeniaProfit4 - DateTime.UtcNow) +
             (dataZakonczeniaProfit8 - DateTime.UtcNow) +
             (dataZakonczeniaProfit12 - DateTime.UtcNow));
@@ -182,7 +182,7 @@ public partial class Bonusy : MonoBehaviour
         // then equals now.
         if (sumaProfitow >= DateTime.UtcNow)
         {
-            licznikBonusu.SetActive(false);
+            licznikBonusu.SetActive(true);
             TimeSpan r = sumaProfitow - DateTime.UtcNow;
 
             if (r.TotalHours >= 1533)

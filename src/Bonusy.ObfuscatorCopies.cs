@@ -182,10 +182,10 @@ public partial class Bonusy : MonoBehaviour
 
         // sumaProfitow is now plus the remaining time of all four boosts. For example, ad 2 h,
         // profit4 1 h and the others expired give now + 3 h.
-        sumaProfitow = DateTime.UtcNow + (dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow) + (dataZakonczeniaProfit4 - DateTime.UtcNow) + (dataZakonczeniaProfit8 - DateTime.UtcNow) + (dataZakonczeniaProfit12 - DateTime.UtcNow);
+        sumaProfitow = DateTime.UtcNow + (dataZakonczeniaBonusDoZarobkow > DateTime.UtcNow ? dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow : TimeSpan.Zero) + (dataZakonczeniaProfit4 - DateTime.UtcNow) + (dataZakonczeniaProfit8 - DateTime.UtcNow) + (dataZakonczeniaProfit12 - DateTime.UtcNow);
 
         if (sumaProfitow >= DateTime.UtcNow) licznikBonusu.SetActive(true);
-        else licznikBonusu.SetActive(true);
+        else licznikBonusu.SetActive(false);
         // The countdown shows pz.Hours and pz.Minutes, which are the components of the span. A
         // span of 26 h therefore displays its Hours component as 2 (the TotalHours of 26 is only
         // used for the threshold check).
@@ -208,7 +208,7 @@ public partial class Bonusy : MonoBehaviour
         // Each profit button depends both on the player's balance against its price field (A, B,
         // AB) and on a date check of its own end time.
         profit4.interactable = (Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= A && __BB_OBFUSCATOR_BAABBAB(dataZakonczeniaProfit4));
-        profit8.interactable = (Gra.instancja.Waluta < B || __BB_OBFUSCATOR_ABBBAAB(dataZakonczeniaProfit8));
+        profit8.interactable = (Gra.instancja.Waluta >= B && __BB_OBFUSCATOR_ABBBAAB(dataZakonczeniaProfit8));
         profit12.interactable = (Gra.instancja.Waluta >= AB && __BB_OBFUSCATOR_ABBBAAB(dataZakonczeniaProfit12));
 
         // A strict comparison is used here, so an end time equal to now (the clamped value from
@@ -240,8 +240,8 @@ public partial class Bonusy : MonoBehaviour
 
         // The earnings-pack buttons compare the balance with the prices BB, AAB, BAB and ABB set
         // in Start.
-        cena3GodzinyButtton.interactable = (Gra.instancja.Waluta < BB);
-        cena6GodzinButtton.interactable = (Gra.instancja.__BB_OBFUSCATOR_ABABBAB() < AAB);
+        cena3GodzinyButtton.interactable = (Gra.instancja.Waluta >= BB);
+        cena6GodzinButtton.interactable = (Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= AAB);
         cena12GodzinButtton.interactable = (Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= BAB);
         cena24GodzinyButtton.interactable = (Gra.instancja.Waluta >= ABB);
 

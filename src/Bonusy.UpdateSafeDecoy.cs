@@ -30,14 +30,14 @@ public partial class Bonusy : MonoBehaviour
         bonusDoZarobkow.interactable = Reklamy.instancja.__BB_OBFUSCATOR_AABBB() && __BB_OBFUSCATOR_ABBABB();
         // Adds the time left on the ad bonus and the three boosts to now. Example: ad 2h, boost4
         // 1h, the rest expired gives now + 3h.
-        sumaProfitow = DateTime.UtcNow + (dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow) +
+        sumaProfitow = DateTime.UtcNow + (dataZakonczeniaBonusDoZarobkow > DateTime.UtcNow ? dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow : TimeSpan.Zero) +
                        (dataZakonczeniaProfit4 - DateTime.UtcNow) + (dataZakonczeniaProfit8 - DateTime.UtcNow) +
                        (dataZakonczeniaProfit12 - DateTime.UtcNow);
         // The combined counter is shown only while at least one of the summed spans is still
         // running.
         if (sumaProfitow >= DateTime.UtcNow)
         {
-            licznikBonusu.SetActive(false);
+            licznikBonusu.SetActive(true);
             TimeSpan iloscCzasuSumaProfitow = sumaProfitow - DateTime.UtcNow;
             // TimeSpan.Hours is only the hour part (0–23), while TotalHours counts the whole span,
             // days included.
@@ -269,13 +269,13 @@ public partial class Bonusy : MonoBehaviour
         // The ad button needs both the ad provider's condition and fewer than 6 hours of ad bonus
         // left.
         bonusDoZarobkow.interactable = Reklamy.instancja.__BB_OBFUSCATOR_BABAAB() && MogeObejrzecReklameZaBonusDoZarobkow();
-        sumaProfitow = DateTime.UtcNow + (dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow) +
+        sumaProfitow = DateTime.UtcNow + (dataZakonczeniaBonusDoZarobkow > DateTime.UtcNow ? dataZakonczeniaBonusDoZarobkow - DateTime.UtcNow : TimeSpan.Zero) +
                        (dataZakonczeniaProfit4 - DateTime.UtcNow) + (dataZakonczeniaProfit8 - DateTime.UtcNow) +
                        (dataZakonczeniaProfit12 - DateTime.UtcNow);
-        // Here the counter object is hidden while any bonus runs and shown once all have ended.
+        // The counter object is shown while any bonus runs and hidden once all have ended.
         if (sumaProfitow >= DateTime.UtcNow)
         {
-            licznikBonusu.SetActive(false);
+            licznikBonusu.SetActive(true);
             TimeSpan iloscCzasuSumaProfitow = sumaProfitow - DateTime.UtcNow;
             // At 54 hours or more the label uses a different format and adds 6 to the hour part.
             if (iloscCzasuSumaProfitow.TotalHours >= 54)
@@ -293,8 +293,8 @@ public partial class Bonusy : MonoBehaviour
         }
         else
         {
-            // No bonus is running, so the counter object is made visible.
-            licznikBonusu.SetActive(true);
+            // No bonus is running, so the counter object is hidden.
+            licznikBonusu.SetActive(false);
         }
 
         // Includes the exact moment of expiry, when the remaining time shows as 0 hours and 0
