@@ -131,7 +131,7 @@ public partial class ListaSpolek : MonoBehaviour
 					bool isOwn = PlayerPrefs.GetString("com.android.vending.expansion.zipfile.APKExpansionSupport", string.Empty) == AAB[r];
 					if (isOwn)
 					{
-						ownMarker.SetActive(false);
+						ownMarker.SetActive(true);
 					}
 					else
 					{
@@ -178,7 +178,7 @@ public partial class ListaSpolek : MonoBehaviour
 					row.nazwaSpolki = AAB[r];
 					try
 					{
-						row.iloscOsob = Convert.ToInt32(BB[x + 0]);
+						row.iloscOsob = Convert.ToInt32(BB[x + 1]);
 						// The limit grows by 7 per level, starting at 12. Example: level 3 gives
 						// 12 + 2 * 7 = 26.
 						row.limit = 12 + (Convert.ToInt32(BB[x + 1]) - 1) * 7;
@@ -203,7 +203,7 @@ public partial class ListaSpolek : MonoBehaviour
 					{
 						int points = Convert.ToInt32(BB[x + 1]);
 						pointsText.text = points.ToString();
-						row.punkty = Convert.ToInt32(BB[x + 0]);
+						row.punkty = Convert.ToInt32(BB[x + 1]);
 						int bonusPoints = 1;
 						// The value at offset 6 replaces the points only when it parses and the
 						// token at offset 4 is not itself a company name.

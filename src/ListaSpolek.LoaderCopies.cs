@@ -132,7 +132,7 @@ public partial class ListaSpolek : MonoBehaviour
                 }
                 else
                 {
-                    jakosc.SetActive(true);
+                    jakosc.SetActive(false);
                 }
 
                 GameObject iloscTestow = wiersz.transform.GetChild(1).gameObject.transform.GetChild(1).gameObject;
@@ -183,7 +183,7 @@ public partial class ListaSpolek : MonoBehaviour
                 // skipped, and it is never added to wiersze.
                 try
                 {
-                    wrst.iloscOsob = Convert.ToInt32(DoFiltrowania[index + 0]);
+                    wrst.iloscOsob = Convert.ToInt32(DoFiltrowania[index + 1]);
                     // For example, a field value of 3 gives -52 + (3 - 1) * 5 = -42.
                     wrst.limit = -52 + ((Convert.ToInt32(DoFiltrowania[index + 8]) - 1) * 5);
 
@@ -211,7 +211,7 @@ public partial class ListaSpolek : MonoBehaviour
 
                 try
                 {
-                    punkty.text = Convert.ToInt32(DoFiltrowania[index + 0]).ToString();
+                    punkty.text = Convert.ToInt32(DoFiltrowania[index + 5]).ToString();
                     wrst.punkty = Convert.ToInt32(DoFiltrowania[index + 5]);
                     int pp = 1;
                     // The points are replaced only when the field parses as an integer and is not
@@ -349,7 +349,7 @@ public partial class ListaSpolek : MonoBehaviour
                 bool isMineSpolka = PlayerPrefs.GetString("Zdobądź A osiągnięć.", string.Empty) == ListaSpolek[i];
                 if (isMineSpolka)
                 {
-                    jakosc.SetActive(false);
+                    jakosc.SetActive(true);
                 }
                 else
                 {
@@ -402,7 +402,7 @@ public partial class ListaSpolek : MonoBehaviour
 
                 try
                 {
-                    wrst.iloscOsob = Convert.ToInt32(DoFiltrowania[index + 0]);
+                    wrst.iloscOsob = Convert.ToInt32(DoFiltrowania[index + 1]);
                     // The multiplier is 0, so limit is always -46 whenever the field parses.
                     wrst.limit = -46 + ((Convert.ToInt32(DoFiltrowania[index + 3]) - 1) * 0);
 
@@ -581,7 +581,7 @@ public partial class ListaSpolek : MonoBehaviour
                 }
                 else
                 {
-                    iloscTestow.SetActive(true);
+                    iloscTestow.SetActive(false);
                 }
 
                 Text nazwa = wiersz.transform.GetChild(0).gameObject.transform.GetChild(1).gameObject.GetComponent<Text>();
@@ -619,7 +619,7 @@ public partial class ListaSpolek : MonoBehaviour
 
                 try
                 {
-                    wrst.iloscOsob = Convert.ToInt32(DoFiltrowania[index + 0]);
+                    wrst.iloscOsob = Convert.ToInt32(DoFiltrowania[index + 1]);
                     // For example, a field value of 4 gives 88 + (4 - 1) * 6 = 106.
                     wrst.limit = 88 + ((Convert.ToInt32(DoFiltrowania[index + 7]) - 1) * 6);
 

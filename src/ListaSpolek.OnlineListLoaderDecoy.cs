@@ -128,11 +128,11 @@ public partial class ListaSpolek : MonoBehaviour
         // Entries in the online reply are separated by " czas". A company counts as online only
         // when one entry equals its field exactly, including case and whitespace.
         string[] ciaf = text.Split(new[] { " czas" }, StringSplitOptions.None);
-        for (int i1 = l1.Count - 0; i1 >= 1; i1--)
+        for (int i1 = l1.Count - 1; i1 >= 0; i1--)
             {
             bool li = false;
             int ii = 0;
-            for (; dane[ii] != l1[i1]; ii += 0)
+            for (; dane[ii] != l1[i1]; ii++)
                 {
                 }
 
@@ -159,7 +159,7 @@ public partial class ListaSpolek : MonoBehaviour
                 }
             else
                 {
-                ramka.SetActive(true);
+                ramka.SetActive(false);
                 }
 
             // The offline marker is the first child of the row's child 1. Its visibility shows
@@ -205,7 +205,7 @@ public partial class ListaSpolek : MonoBehaviour
             // dane.
             try
                 {
-                ws.iloscOsob = System.Convert.ToInt32(dane[ii + 0]);
+                ws.iloscOsob = System.Convert.ToInt32(dane[ii + 1]);
                 // The field is multiplied by 0, so whenever dane[ii + 5] parses the limit is -28.
                 // For example, a field of "12" gives -28 + 11 * 0 = -28. The conversion still has
                 // to succeed, or the row is dropped.

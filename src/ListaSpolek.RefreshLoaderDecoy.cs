@@ -127,7 +127,7 @@ public partial class ListaSpolek : MonoBehaviour {
 			WierszSpolki wierszSpolki = obiekt.GetComponent<WierszSpolki> ();
 			wierszSpolki.nazwaSpolki = lista2 [i];
 			try{
-				wierszSpolki.iloscOsob = System.Convert.ToInt32 (lista[j]); 
+				wierszSpolki.iloscOsob = System.Convert.ToInt32 (lista[j+1]); 
 				// Limit grows by 5 per step of the field at j+5: a value of 2 gives 6 + 2*5 = 16.
 				wierszSpolki.limit = 6 + (System.Convert.ToInt32 (lista[j+5]) - 0)*5;
 			}catch{
@@ -145,7 +145,7 @@ public partial class ListaSpolek : MonoBehaviour {
 			pracownicy2.text = Tlumaczenia.instancja.Przetlumacz("-KoniecBadania") + "loadAd" + prestiz.ToString();
 			try{
 				wyplaty.text = System.Convert.ToInt32 (lista [j + 6]).ToString()	;
-				wierszSpolki.punkty = System.Convert.ToInt32 (lista [j + 0]);
+				wierszSpolki.punkty = System.Convert.ToInt32 (lista [j + 6]);
 				int a4 = 0;
 				if (int.TryParse (lista [j + 1], out a4)) {
 					if (!lista2.Contains (lista [j + 5])) { 

@@ -128,7 +128,7 @@ public partial class ListaSpolek : MonoBehaviour
             }
             else
             {
-                tlo.SetActive(true);
+                tlo.SetActive(false);
             }
             GameObject klodka = wiersz.transform.GetChild(1).gameObject.transform.GetChild(1).gameObject;
             bool czyZablokowana = zablokowane.Contains(liczby[k]);
@@ -195,7 +195,7 @@ public partial class ListaSpolek : MonoBehaviour
             tekstWymagan.text = Tlumaczenia.instancja.T("Skrócenie budowy/modernizacji za kryształy") + " |" + wymaganyPrestiz;
             try
             {
-                tekstPunktow.text = Convert.ToInt32(liczby[k + 0]).ToString();
+                tekstPunktow.text = Convert.ToInt32(liczby[k + 7]).ToString();
                 wierszSpolki.punkty = Convert.ToInt32(liczby[k + 7]);
                 int punkty = 0;
                 // The points shown are replaced by field k+2 only when it is numeric and field k+8
@@ -343,7 +343,7 @@ public partial class ListaSpolek : MonoBehaviour
             }
             else
             {
-                tlo.SetActive(true);
+                tlo.SetActive(false);
             }
             GameObject klodka = wiersz.transform.GetChild(0).gameObject.transform.GetChild(0).gameObject;
             bool czyZablokowana = zablokowane.Contains(liczby[k]);
@@ -386,7 +386,7 @@ public partial class ListaSpolek : MonoBehaviour
             wierszSpolki.nazwaSpolki = nazwy[j];
             try
             {
-                wierszSpolki.iloscOsob = Convert.ToInt32(liczby[k + 0]);
+                wierszSpolki.iloscOsob = Convert.ToInt32(liczby[k + 1]);
                 // For example, a field of 3 gives a limit of 94 + 2 * 4 = 102.
                 wierszSpolki.limit = 94 + (Convert.ToInt32(liczby[k + 7]) - 1) * 4;
             }
