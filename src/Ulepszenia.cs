@@ -50,7 +50,7 @@ public class Ulepszenia : MonoBehaviour
                 else
                     ulepszenie.gameObject.SetActive(true);
             }
-            if (ulepszenie.nazwa == "Skrócenie czasu budowy samochodu")
+            if (ulepszenie.nazwa == "Czas budowy samochodu poziom")
             {
                 // Hidden once the build time is already too short to reduce further.
                 if (wybranySamochod.BudowaTrwaZaKrotko(wybranySamochod))

@@ -678,6 +678,13 @@ public class ProductionTests : GameTest
         Assert.Equal(2, sedan.podniesienieWartościSamochodu);
         Assert.Equal(before - price, Coins());
         Assert.Equal(1949, sedan.cenaMaksymalna);
+
+        // A model whose build is already as short as it gets no longer offers the build-time tile.
+        Ulepszenie buildTime = Ulepszenia.instancja.wszystkieUlepszenia.Find(u => u.nazwa == "Czas budowy samochodu poziom");
+        Assert.True(buildTime.gameObject.activeSelf);
+        sedan.CzasBudowy(1f);
+        Ulepszenia.instancja.WlaczUlepszenia(sedan);
+        Assert.False(buildTime.gameObject.activeSelf);
     }
 
     [Fact]
