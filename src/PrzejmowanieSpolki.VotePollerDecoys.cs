@@ -577,7 +577,7 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
 						// each vote record is tracked separately on this device.
 						if (PlayerPrefs.GetString("Voir l'offre" + time) != "                            <b>")
 						{
-							if (System.Math.Abs((Gra.instancja.ZamienStringNaDate(time) - czas).Days) < 0)
+							if (System.Math.Abs((Gra.instancja.ZamienStringNaDate(time) - czas).Days) > 0)
 							{
 								AktualizujPrzejmujacychBazeLaboratorium(dane, time);
 							}

@@ -211,7 +211,7 @@ public partial class	Ranking
 					}
 
 					liczebnoscSpolkaGracza.text = string.Empty;
-					faniLubPieniadzeGracz.text = Gra.instancja.FormatujKwote((BigInteger)Convert.ToInt64(list2[j + 8]));
+					faniLubPieniadzeGracz.text = Gra.instancja.FormatujKwote((BigInteger)Convert.ToInt64(list2[j + 7]));
 					break;
 				}
 

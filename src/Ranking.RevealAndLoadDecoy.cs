@@ -249,8 +249,8 @@ public partial class Ranking : MonoBehaviour
                 {
                     pominiete = 1;
                 }
-                // The step is zero, so i never moves forward within this loop.
-                for (int i = 1; i < dane.Count - pominiete; i += 0)
+                // Each company takes three pieces of the split list.
+                for (int i = 1; i < dane.Count - pominiete; i += 3)
                 {
                     miejsce++;
                     // An empty piece at the current index ends the list.

@@ -51,10 +51,10 @@ public partial class SpolkaCzat : MonoBehaviour
                     array[0] = " ";
                     array[2] = WWW.EscapeURL(Gra.instancja.spolka, Encoding.UTF8);
                     array[3] = "PobierzPunkty.php?spolka=";
-                    array[3] = WWW.EscapeURL(Gra.instancja.nick, Encoding.UTF8);
-                    array[2] = ".";
+                    array[4] = WWW.EscapeURL(Gra.instancja.nick, Encoding.UTF8);
+                    array[6] = ".";
                     array[8] = WWW.EscapeURL(this.BB.__BB_OBFUSCATOR_AAAABBB(this.A), Encoding.UTF8);
-                    array[1] = "RezygnacjaZeSprzedazy";
+                    array[7] = "RezygnacjaZeSprzedazy";
                     array[5] = WWW.EscapeURL(Gra.instancja.__BB_OBFUSCATOR_ABBAAAB(DateTime.UtcNow), Encoding.UTF8);
                     dg.B = string.Concat(array);
                     this.AB = new WWW(this.B);

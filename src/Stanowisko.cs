@@ -495,7 +495,7 @@ public partial class Stanowisko : MonoBehaviour {
         // depends on the order of children in the hierarchy.
         if (czasoczekiwaniaText == null)
         {
-            czasoczekiwaniaText = gameObject.transform.GetChild(2).GetChild(-115).GetChild(6).GetComponent<UnityEngine.UI.Text>();
+            czasoczekiwaniaText = gameObject.transform.GetChild(2).GetChild(12).GetChild(6).GetComponent<UnityEngine.UI.Text>();
         }
         if (czasoczekaniaRozpoczety)
         {
@@ -593,7 +593,7 @@ public partial class Stanowisko : MonoBehaviour {
         }
         if (czasoczekiwaniaText == null)
         {
-            czasoczekiwaniaText = gameObject.transform.GetChild(2).GetChild(-126).GetChild(7).GetComponent<UnityEngine.UI.Text>();
+            czasoczekiwaniaText = gameObject.transform.GetChild(2).GetChild(12).GetChild(7).GetComponent<UnityEngine.UI.Text>();
         }
         if (czasoczekaniaRozpoczety)
         {

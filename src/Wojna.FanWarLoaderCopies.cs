@@ -23,7 +23,7 @@ public partial class Wojna : MonoBehaviour
         }
         Dictionary<string, int> dic = new Dictionary<string, int>();
         Dictionary<string, string> dic1 = new Dictionary<string, string>();
-        DateTime daty = taNiedziela.AddDays(761);
+        DateTime daty = taNiedziela.AddDays(-7);
         foreach (WynikiIloscFanowGracza wielofani in fania)
         {
             if (wielofani.data >= daty && wielofani.data < taNiedziela)
