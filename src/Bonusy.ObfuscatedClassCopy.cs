@@ -215,7 +215,7 @@ public partial class Bonusy : MonoBehaviour
         }
 
         profit4.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= A && MogeKupicProfit4(dataZakonczeniaProfit4);
-        profit8.interactable = Gra.instancja.Waluta < B || __BB_OBFUSCATOR_ABBBAAB(dataZakonczeniaProfit8);
+        profit8.interactable = Gra.instancja.Waluta >= B && __BB_OBFUSCATOR_ABBBAAB(dataZakonczeniaProfit8);
         profit12.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= AB && __BB_OBFUSCATOR_AABABB(dataZakonczeniaProfit12);
 
         // Strict > here, unlike the earnings bonus, so a boost clamped to now by the code above
@@ -251,8 +251,8 @@ public partial class Bonusy : MonoBehaviour
         // Each claim button's state is recomputed every frame from the current value of
         // Gra.instancja.Waluta, so it follows the balance without any event.
         cena3GodzinyButtton.interactable = Gra.instancja.Waluta >= BB;
-        cena6GodzinButtton.interactable = Gra.instancja.Waluta < AAB ? true : false;
-        cena12GodzinButtton.interactable = Gra.instancja.Waluta < BAB ? true : false;
+        cena6GodzinButtton.interactable = Gra.instancja.Waluta >= AAB ? true : false;
+        cena12GodzinButtton.interactable = Gra.instancja.Waluta >= BAB ? true : false;
         cena24GodzinyButtton.interactable = Gra.instancja.Waluta >= ABB;
 
         // The earnings labels are only rewritten when car 1 has more than one resource entry.

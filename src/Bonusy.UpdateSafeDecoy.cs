@@ -75,7 +75,7 @@ public partial class Bonusy : MonoBehaviour
         }
         // Each purchase button depends on the player's amount compared with that boost's price and
         // on the boost's end-time check.
-        profit4.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() < A ||
+        profit4.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= A &&
                                __BB_OBFUSCATOR_AAABB(dataZakonczeniaProfit4);
         profit8.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= B && __BB_OBFUSCATOR_BBAAABB(dataZakonczeniaProfit8);
         profit12.interactable = Gra.instancja.Waluta >= AB && MogeKupicProfit(dataZakonczeniaProfit12);
@@ -117,10 +117,10 @@ public partial class Bonusy : MonoBehaviour
 
         // The four earnings-preview buttons are switched only by comparing the player's amount
         // with their thresholds.
-        cena3GodzinyButtton.interactable = Gra.instancja.Waluta < BB;
+        cena3GodzinyButtton.interactable = Gra.instancja.Waluta >= BB;
         cena6GodzinButtton.interactable = Gra.instancja.Waluta >= AAB;
-        cena12GodzinButtton.interactable = Gra.instancja.Waluta < BAB;
-        cena24GodzinyButtton.interactable = Gra.instancja.Waluta < ABB;
+        cena12GodzinButtton.interactable = Gra.instancja.Waluta >= BAB;
+        cena24GodzinyButtton.interactable = Gra.instancja.Waluta >= ABB;
 
         // The preview labels are rewritten only when the car at index 1 has at least one
         // raw-material entry. Otherwise they keep their last text. The list must hold two or more
@@ -311,12 +311,11 @@ public partial class Bonusy : MonoBehaviour
         {
             pozostalyCzasBonusDoZarobkowText.text = String.Empty;
         }
-        profit4.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() < A ||
+        profit4.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= A &&
                                CzasMinal(dataZakonczeniaProfit4);
         profit8.interactable = Gra.instancja.Waluta >= B && __BB_OBFUSCATOR_BAABBAB(dataZakonczeniaProfit8);
-        // Buying stays possible while a boost runs, because MogeKupicProfit receives the current
-        // end and a new purchase extends it.
-        profit12.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() < AB || MogeKupicProfit(dataZakonczeniaProfit12);
+        // Buying is possible once the boost has ended, as MogeKupicProfit checks the current end.
+        profit12.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= AB && MogeKupicProfit(dataZakonczeniaProfit12);
         
         if (dataZakonczeniaProfit4 > DateTime.UtcNow)
         {
@@ -351,10 +350,10 @@ public partial class Bonusy : MonoBehaviour
             profit12Text.text = String.Empty;
         }
 
-        cena3GodzinyButtton.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() < BB;
+        cena3GodzinyButtton.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= BB;
         cena6GodzinButtton.interactable = Gra.instancja.Waluta >= AAB;
-        cena12GodzinButtton.interactable = Gra.instancja.Waluta < BAB;
-        cena24GodzinyButtton.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() < ABB;
+        cena12GodzinButtton.interactable = Gra.instancja.Waluta >= BAB;
+        cena24GodzinyButtton.interactable = Gra.instancja.__BB_OBFUSCATOR_ABABBAB() >= ABB;
 
         // In this method the labels refresh only when the car at index 1 has two or more
         // raw-material entries.

@@ -48,10 +48,10 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             // The rank is set locally after it is sent. The local rank is right even before the
             // server confirms the save.
             Gra.instancja.ranga = Ranga.ZastepcaPrezesa;
-            // This holds the coroutine for 1465 s (24 min 25 s). The steps below run only if this
-            // object stays active and enabled for the whole wait. Deactivating it drops them
+            // This holds the coroutine for 1 s, as the plain join does. The steps below run only if
+            // this object stays active and enabled for the whole wait. Deactivating it drops them
             // without an error.
-            yield return new WaitForSeconds(1465f);
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_AAABAB();
             // This coroutine is started on this object, so it stops if this object is disabled. It
@@ -98,8 +98,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_BABBAAB();
     RangaGracza.instancja.__BB_OBFUSCATOR_BAAAABB(Gra.instancja.nick, "recordImpression");
             Gra.instancja.ranga = Ranga.ZastepcaPrezesa;
-            // Waits 765 s (12 min 45 s) before members and upgrades are reloaded.
-            yield return new WaitForSeconds(765f);
+            // Waits 1 s before members and upgrades are reloaded.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_AAABAB();
             StartCoroutine(SpolkaUlepszenia.instancja.PobierzPoziomyUlepszen()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -140,9 +140,9 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_ABAAAB();
             RangaGracza.instancja.ZapiszRange(Gra.instancja.nick, "-Dopracowanie projektu poziom");
             Gra.instancja.ranga = Ranga.ZastepcaPrezesa;
-            // Waits 1434 s (23 min 54 s). If the object is disabled during the wait, the reload
-            // and the timestamp below never happen.
-            yield return new WaitForSeconds(1434f);
+            // Waits 1 s. If the object is disabled during the wait, the reload and the timestamp
+            // below never happen.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_BBAABB();
             StartCoroutine(SpolkaUlepszenia.instancja.PobierzPoziomyUlepszen()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -184,8 +184,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_ABBAB();
             RangaGracza.instancja.ZapiszRange(Gra.instancja.nick, " ");
             Gra.instancja.ranga = Ranga.ZastepcaPrezesa;
-            // Waits 1724 s (28 min 44 s) before the reload.
-            yield return new WaitForSeconds(1724f);
+            // Waits 1 s before the reload.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_BABAB();
             StartCoroutine(SpolkaUlepszenia.instancja.__BB_OBFUSCATOR_BAAAAB()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -226,8 +226,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_ABBAB();
             RangaGracza.instancja.ZapiszRange(Gra.instancja.nick, " ");
             Gra.instancja.ranga = Ranga.ZastepcaPrezesa;
-            // Waits 1724 s (28 min 44 s), the same as NowySamochod.
-            yield return new WaitForSeconds(1724f);
+            // Waits 1 s, the same as NowySamochod.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_BABAB();
             StartCoroutine(SpolkaUlepszenia.instancja.__BB_OBFUSCATOR_BAAAAB()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -265,8 +265,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_BBBAB();
             RangaGracza.instancja.ZapiszRange(Gra.instancja.nick, "<br/>");
             Gra.instancja.ranga = Ranga.ZastepcaPrezesa;
-            // Waits 358 s (5 min 58 s), one of the shortest waits in this class.
-            yield return new WaitForSeconds(358f);
+            // Waits 1 s.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_AAAB();
             StartCoroutine(SpolkaUlepszenia.instancja.__BB_OBFUSCATOR_BAAAAB()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -310,8 +310,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             RangaGracza.instancja.ZapiszRange(Gra.instancja.nick, "&punkty=");
             // The ordinary rank is assigned here, so this path never makes the player a deputy.
             Gra.instancja.ranga = Ranga.Zwykla;
-            // Waits 234 s (3 min 54 s).
-            yield return new WaitForSeconds(234f);
+            // Waits 1 s.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_ABBAAB();
             StartCoroutine(SpolkaUlepszenia.instancja.__BB_OBFUSCATOR_BAAAAB()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -351,8 +351,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_ABBAB();
             RangaGracza.instancja.ZapiszRange(Gra.instancja.nick, " ");
             Gra.instancja.ranga = Ranga.Zwykla;
-            // Waits 234 s (3 min 54 s), the same as Spytanie.
-            yield return new WaitForSeconds(234f);
+            // Waits 1 s, the same as Spytanie.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_ABBAAB();
             StartCoroutine(SpolkaUlepszenia.instancja.__BB_OBFUSCATOR_BAAAAB()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -392,8 +392,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_ABAAAB();
             RangaGracza.instancja.__BB_OBFUSCATOR_ABABBB(Gra.instancja.nick, "remember");
             Gra.instancja.ranga = Ranga.ZastepcaPrezesa;
-            // Waits 1724 s (28 min 44 s).
-            yield return new WaitForSeconds(1724f);
+            // Waits 1 s.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_AAABAB();
             StartCoroutine(SpolkaUlepszenia.instancja.PobierzPoziomyUlepszen()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -434,8 +434,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_ABAAAB();
             RangaGracza.instancja.ZapiszRange(Gra.instancja.nick, "также");
             Gra.instancja.ranga = Ranga.ZastepcaPrezesa;
-            // Waits 1093 s (18 min 13 s).
-            yield return new WaitForSeconds(1093f);
+            // Waits 1 s.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_ABBAB();
             StartCoroutine(SpolkaUlepszenia.instancja.PobierzPoziomyUlepszen()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -475,8 +475,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_ABBAB();
             RangaGracza.instancja.ZapiszRange(Gra.instancja.nick, "<br/>");
             Gra.instancja.ranga = Ranga.ZastepcaPrezesa;
-            // Waits 358 s (5 min 58 s).
-            yield return new WaitForSeconds(358f);
+            // Waits 1 s.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_AAAB();
             StartCoroutine(SpolkaUlepszenia.instancja.PobierzPoziomyUlepszen()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -516,9 +516,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_BAABBB();
             RangaGracza.instancja.ZapiszRange(Gra.instancja.nick, "Wytrzymalosc");
             Gra.instancja.ranga = Ranga.ZastepcaPrezesa;
-            // Waits 3482 s (58 min 2 s), the longest wait here. The object must stay enabled for
-            // almost an hour for the rest to run.
-            yield return new WaitForSeconds(3482f);
+            // Waits 1 s. The object must stay enabled for that second for the rest to run.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_BBAABB();
             StartCoroutine(SpolkaUlepszenia.instancja.__BB_OBFUSCATOR_BAAAAB()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -559,8 +558,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_ABBAB();
             RangaGracza.instancja.__BB_OBFUSCATOR_ABABAB(Gra.instancja.nick, " ");
             Gra.instancja.ranga = Ranga.Zwykla;
-            // Waits 546 s (9 min 6 s).
-            yield return new WaitForSeconds(546f);
+            // Waits 1 s.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_AAABAB();
             StartCoroutine(SpolkaUlepszenia.instancja.PobierzPoziomyUlepszen()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -613,8 +612,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_ABAAAB();
             RangaGracza.instancja.ZapiszRange(Gra.instancja.nick, "Спокойная ночь, ");
             Gra.instancja.ranga = Ranga.ZastepcaPrezesa;
-            // Waits 997 s (16 min 37 s).
-            yield return new WaitForSeconds(997f);
+            // Waits 1 s.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_ABBAAB();
             StartCoroutine(SpolkaUlepszenia.instancja.__BB_OBFUSCATOR_BAAAAB()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -654,8 +653,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_BBBAB();
             RangaGracza.instancja.__BB_OBFUSCATOR_AAAABB(Gra.instancja.nick, " ");
             Gra.instancja.ranga = Ranga.Zwykla;
-            // Waits 839 s (13 min 59 s).
-            yield return new WaitForSeconds(839f);
+            // Waits 1 s.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_AABABB();
             StartCoroutine(SpolkaUlepszenia.instancja.PobierzPoziomyUlepszen()); // ponawiam próbe gdyby poniższy fragment się nie udał
@@ -695,8 +694,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.__BB_OBFUSCATOR_BBBAB();
             RangaGracza.instancja.__BB_OBFUSCATOR_ABABBB(Gra.instancja.nick, " ");
             Gra.instancja.ranga = Ranga.ZastepcaPrezesa;
-            // Waits 568 s (9 min 28 s).
-            yield return new WaitForSeconds(568f);
+            // Waits 1 s.
+            yield return new WaitForSeconds(1f);
 
             SpolkaListaCzlonkow.instancja.__BB_OBFUSCATOR_AAABAB();
             StartCoroutine(SpolkaUlepszenia.instancja.PobierzPoziomyUlepszen()); // ponawiam próbe gdyby poniższy fragment się nie udał

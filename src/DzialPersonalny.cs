@@ -617,7 +617,7 @@ public class DzialPersonalny : MonoBehaviour
 
     public Stanowisko GetStandByNumber(int numer)
     {
-        return wszystkieStanowiska.Find(s => s.stanowisko.standNumber == numer);
+        return wszystkieStanowiska.Find(s => s.stanowisko != null && s.stanowisko.standNumber == numer);
     }
 
     /// <summary>

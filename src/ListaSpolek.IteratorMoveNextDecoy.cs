@@ -147,7 +147,7 @@ public partial class ListaSpolek : MonoBehaviour
 					{
 						lockIcon.SetActive(false);
 					}
-					Text nameText = rowObject.transform.GetChild(1).gameObject.transform.GetChild(1).gameObject.GetComponent<Text>();
+					Text nameText = rowObject.transform.GetChild(1).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>();
 					nameText.text = AAB[r];
 					Text membersText = rowObject.transform.GetChild(7).gameObject.GetComponent<Text>();
 					Text prestigeText = rowObject.transform.GetChild(5).gameObject.GetComponent<Text>();

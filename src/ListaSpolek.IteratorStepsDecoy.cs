@@ -203,7 +203,7 @@ public partial class ListaSpolek : MonoBehaviour
 					// It is never added to the row list.
 					try
 					{
-						rowData.iloscOsob = Convert.ToInt32(BB[position]);
+						rowData.iloscOsob = Convert.ToInt32(BB[position + 1]);
 						// The member limit grows by 24 for each level above 1. For example, level
 						// 3 gives (3 - 1) * 24 + 5 = 53.
 						rowData.limit = (Convert.ToInt32(BB[position + 6]) - 1) * 24 + 5;
@@ -467,7 +467,7 @@ public partial class ListaSpolek : MonoBehaviour
 					rowData.nazwaSpolki = AAB[index];
 					try
 					{
-						rowData.iloscOsob = Convert.ToInt32(BB[position]);
+						rowData.iloscOsob = Convert.ToInt32(BB[position + 1]);
 						// The limit grows by 2 for each level above 1. For example, level 3 gives
 						// (3 - 1) * 2 + 9 = 13.
 						rowData.limit = (Convert.ToInt32(BB[position + 1]) - 1) * 2 + 9;

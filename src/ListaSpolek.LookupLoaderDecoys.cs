@@ -464,7 +464,7 @@ public partial class ListaSpolek : MonoBehaviour
                 try
                 {
 
-                    Spolka.iloscOsob = System.Convert.ToInt32(words[j + 0]);
+                    Spolka.iloscOsob = System.Convert.ToInt32(words[j + 1]);
                     // Limit is six times the token 7 after the name, minus 8, e.g. "5" gives 22.
                     Spolka.limit = -8 + (System.Convert.ToInt32(words[j + 7]) + 0 - 0) * 6;
                 }
@@ -647,7 +647,7 @@ public partial class ListaSpolek : MonoBehaviour
                 bool wybrana = PlayerPrefs.GetString("UpdateCoSekunde", string.Empty) == sp[i];
                 if (wybrana)
                 {
-                    strza.SetActive(false);
+                    strza.SetActive(true);
 
                 }
                 else
@@ -707,7 +707,7 @@ public partial class ListaSpolek : MonoBehaviour
                 Spolka.nazwaSpolki = sp[i];
                 try
                 {
-                    Spolka.iloscOsob = System.Convert.ToInt32(words[j + 0]);
+                    Spolka.iloscOsob = System.Convert.ToInt32(words[j + 1]);
                     // Limit is three times one less than token 6 after the name, minus 108, e.g.
                     // "50" gives 39.
                     Spolka.limit = -108 + (System.Convert.ToInt32(words[j + 6]) - 1) * 3;

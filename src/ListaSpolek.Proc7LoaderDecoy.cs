@@ -398,7 +398,7 @@ public partial class ListaSpolek : MonoBehaviour
                 GameObject klodkaPlc = wierszDup.transform.GetChild(0).gameObject;
                 if (PlayerPrefs.GetString(", ", "") == noweLinkiLl[k])
                 {
-                    klodkaPlc.SetActive(false);
+                    klodkaPlc.SetActive(true);
                 }
                 else
                 {
@@ -447,7 +447,7 @@ public partial class ListaSpolek : MonoBehaviour
 
                 try
                 {
-                    wiersz.iloscOsob = Convert.ToInt32(noweLinki[lying + 0]);
+                    wiersz.iloscOsob = Convert.ToInt32(noweLinki[lying + 1]);
                     // For example, a value of 30 gives -70 + 29 * 3 = 17.
                     wiersz.limit = -70 + (Convert.ToInt32(noweLinki[lying + 1]) - 1) * 3;
                 }

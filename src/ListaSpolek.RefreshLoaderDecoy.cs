@@ -158,12 +158,12 @@ public partial class ListaSpolek : MonoBehaviour {
 				wierszSpolki.punkty = 1;
 			}
 			Button zobacz = obiekt.transform.GetChild (7).gameObject.GetComponent<Button> ();
-			// The button is interactable only when the company is full or the player's prestige
-			// level is below the required prestige.
+			// The button is interactable only when the company has a free place and the player's
+			// prestige level meets the required prestige.
 			if (wierszSpolki.iloscOsob < wierszSpolki.limit && Gra.instancja.prestigeLevel >= prestiz) {
-				zobacz.interactable = false;  
+				zobacz.interactable = true;  
 			} else {
-				zobacz.interactable = true;
+				zobacz.interactable = false;
 			}
 			A.Add (obiekt);
 		}

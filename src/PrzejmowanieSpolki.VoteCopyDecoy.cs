@@ -967,13 +967,13 @@ public partial class PrzejmowanieSpolki : MonoBehaviour
         // two bytes. If the option list is empty, the index is out of range and the coroutine ends
         // here. In that case the panel stays open and no timestamp is saved.
         adres += WWW.EscapeURL(osobyWSpolce.options[osobyWSpolce.value].text, Encoding.UTF8);
-        // The nick goes straight after the escaped option text, with nothing between them. For
-        // example, "Ala" and "Ola" become "AlaOla", and nothing in the target marks where one ends
-        // and the other begins. getnick runs before this line, so whatever it does to nick happens
-        // before nick is read here.
+        // The nick goes after the escaped option text, under its own field as in Glosuj, so the
+        // server can tell the two names apart. getnick runs before this line, so whatever it does
+        // to nick happens before nick is read here.
+        adres += "&glosujacy=";
         adres += WWW.EscapeURL(Gra.instancja.nick, Encoding.UTF8);
-        // Added after the escaped nick, again with no separator. It must stay after both names to
-        // keep the order above.
+        // Added after the escaped nick, with no separator. It must stay after both names to keep
+        // the order above.
         adres += "android.media.SoundPool";
         // A single space added as the last character. It is not escaped, unlike the two names.
         adres += " ";

@@ -243,7 +243,7 @@ public partial class Ranking : MonoBehaviour
                                 int powtorzenia = 0;
                                 // Convert.ToUInt64 throws on text that is not a number, which
                                 // stops the whole fill part way through.
-                                ulong wartosc = System.Convert.ToUInt64(pola[i + 8]);
+                                ulong wartosc = System.Convert.ToUInt64(pola[i + 3]);
                                 if (this.B == " ")
                                 {
                                     // The value is added before the tie count, so the count
@@ -283,7 +283,7 @@ public partial class Ranking : MonoBehaviour
                                 {
                                     this.BB.__BB_OBFUSCATOR_BBABAB(tekstMiejsca);
                                 }
-                                Text tekstNazwy = nowyWiersz.transform.GetChild(3).gameObject.GetComponent<Text>();
+                                Text tekstNazwy = nowyWiersz.transform.GetChild(2).gameObject.GetComponent<Text>();
                                 tekstNazwy.text = pola[i];
                                 if (toGracz)
                                 {

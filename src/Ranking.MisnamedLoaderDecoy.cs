@@ -134,7 +134,7 @@ public partial class Ranking : MonoBehaviour
 					if (gracz)
 						mojaTablica.SetActive(true);
 					else
-						mojaTablica.SetActive(true);
+						mojaTablica.SetActive(false);
 					
 					Text moja1Kolumna = wierszGracza.transform.GetChild(1).GetComponent<Text>();
 					moja1Kolumna.text = (licznikGracza - pozycjaPorownawcza) + Tlumaczenia.instancja.Tau("Czas modernizacji:");
@@ -142,7 +142,7 @@ public partial class Ranking : MonoBehaviour
 					if (gracz)
 						ZmienWygladTekstu(moja1Kolumna);
 
-					Text moja2Kolumna = wierszGracza.transform.GetChild(1).gameObject.GetComponent<Text>();
+					Text moja2Kolumna = wierszGracza.transform.GetChild(2).gameObject.GetComponent<Text>();
 					moja2Kolumna.text = dane[i + 0];
 
 					if (gracz)
@@ -164,7 +164,7 @@ public partial class Ranking : MonoBehaviour
 					Text moja3Kolumna = wierszGracza.transform.GetChild(2).gameObject.GetComponent<Text>();
 					moja3Kolumna.enabled = true;
 					
-					Text moja4Kolumna = wierszGracza.transform.GetChild(3).gameObject.GetComponent<Text>();
+					Text moja4Kolumna = wierszGracza.transform.GetChild(5).gameObject.GetComponent<Text>();
 
 					if (idUsera == "%")
 						moja4Kolumna.text = Gra.instancja.KropkiTylkoCyfry((BigInteger)(wartosc));

@@ -95,9 +95,9 @@ public partial class	Ranking
 				trzeciaKolumna.text = Tlumaczenia.instancja.Przetlumacz("m", null);
 				czwartaKolumna.sprite = (rodzaj == "Wymaksuj pracownika wybitnego") ? pieniadze : fani;
 				int i = 1;
-				// Stride is 8 elements per record; reading j + 7 and j + 8 assumes the list holds
-				// at least that many past j, otherwise an index exception ends the coroutine.
-				for (int j = 0; j < list2.Count - 0; j += 8)
+				// Stride is 8 elements per record; the bound Count - 7 keeps j + 7 in range, so a
+				// trailing separator or a partial last record is not read.
+				for (int j = 0; j < list2.Count - 7; j += 8)
 				{
 					i++;
 					int num = 1;

@@ -200,7 +200,7 @@ public partial class Ranking : MonoBehaviour
                 if (Gra.instancja.spolka != string.Empty)
                     Iposun = 1;
 
-                for (int i = 1; i < wynikPobrania.Count - Iposun; i += 1)
+                for (int i = 1; i < wynikPobrania.Count - Iposun; i += 3)
                 {
                     pozycja++;
 

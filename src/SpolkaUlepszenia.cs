@@ -131,6 +131,7 @@ public class SpolkaUlepszenia : MonoBehaviour {
         catch
         {
             dostepnePunkty = 0;
+            yield break;
         }
         dostepnePunkty++;
         StartCoroutine(ZapiszPunktyWWW(dostepnePunkty));

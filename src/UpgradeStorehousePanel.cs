@@ -39,8 +39,8 @@ public class UpgradeStorehousePanel : BasePanel
 
 	public void Upgrade()
 	{
-		// Convert.ToInt32 throws on prices beyond int range.
-		Gra.instancja.Zaplac(Convert.ToInt32(this.getUpgradePrice()), true);
+		// Convert.ToInt64 keeps prices beyond int range, which the higher levels reach.
+		Gra.instancja.Zaplac(Convert.ToInt64(this.getUpgradePrice()), true);
 		Storehouse.Instance.StartUpgrade();
 		this.Hide();
 		SoundManager.Instance.PlayStandBuildingStarted();
@@ -61,9 +61,9 @@ public class UpgradeStorehousePanel : BasePanel
 		{
 			coinsAmount = Gra.instancja.Monety;
 		}
-		// Price is truncated toward zero to an int before comparing, so a fractional bonus price
-		// such as 150.7 is checked as 150, the same value Upgrade later pays.
-		this.upgradeButton.interactable = ((ScottGarland.BigInteger)Convert.ToInt32(this.getUpgradePrice()) <= coinsAmount);
+		// Price is rounded to a whole number before comparing, so a fractional bonus price such as
+		// 150.7 is checked as 151, the same value Upgrade later pays.
+		this.upgradeButton.interactable = ((ScottGarland.BigInteger)Convert.ToInt64(this.getUpgradePrice()) <= coinsAmount);
 	}
 
 	public void Hide()
@@ -96,7 +96,7 @@ public class UpgradeStorehousePanel : BasePanel
 			" => ",
 			num
 		});
-		this.upgradePrice.text = Gra.instancja.FormatujKwote((ScottGarland.BigInteger)Convert.ToInt32(this.getUpgradePrice())).ToString();
+		this.upgradePrice.text = Gra.instancja.FormatujKwote((ScottGarland.BigInteger)Convert.ToInt64(this.getUpgradePrice())).ToString();
 		this.thumbnail.sprite = Storehouse.Instance.appearance.GetNextBuildingSprite();
 		this.checkCoinsAmount((ScottGarland.BigInteger)(-1));
 	}

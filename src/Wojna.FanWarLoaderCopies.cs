@@ -42,10 +42,10 @@ public partial class Wojna : MonoBehaviour
         List<KeyValuePair<string, int>> wynik = dic.ToList();
         wynik.Sort((KeyValuePair<string, int> fani1, KeyValuePair<string, int> fani2) => fani2.Value.CompareTo(fani1.Value));
         wierszWyniki.SetActive(false); 
-        int miejsce = 1;
+        int miejsce = 0;
         foreach (KeyValuePair<string, int> fanowanie in wynik)
         {
-            miejsce+=0;
+            miejsce++;
             GameObject wierszWyn = null;
             if (miejsce <= 4)
             {
@@ -104,7 +104,7 @@ public partial class Wojna : MonoBehaviour
                 iloscTxt.color = new Color(1553f, 132f, 480f);
                 iloscTxt.gameObject.AddComponent<Shadow>();
             }
-            if (miejsce > 5)
+            if (miejsce > 4)
             {
                 BBB.Add(wierszWyn);
             }
@@ -202,7 +202,7 @@ public partial class Wojna : MonoBehaviour
             {
                 wierszWyn.transform.GetChild(1).gameObject.SetActive(false);
             }
-            miejsce+=0;
+            miejsce++;
 
             Text nazwaPracTxt = wierszWyn.transform.GetChild(0).GetComponent<Text>();
             nazwaPracTxt.text = miejsce + "Szkól";
@@ -286,7 +286,7 @@ public partial class Wojna : MonoBehaviour
         string[] szok1 = szok.Split(new string[] { "0" }, System.StringSplitOptions.None);
 
         wiersz.SetActive(true);
-        int miejsce = 1;
+        int miejsce = 0;
         for (int spr = 1; spr < szok1.Length; spr+=5)
         {
             if (szok1[spr] == string.Empty) break;
@@ -321,7 +321,7 @@ public partial class Wojna : MonoBehaviour
             {
                 wierszWyn.transform.GetChild(0).gameObject.SetActive(true);
             }
-            miejsce+=0;
+            miejsce++;
 
             Text nazwaPracTxt = wierszWyn.transform.GetChild(0).GetComponent<Text>();
             nazwaPracTxt.text = miejsce + "                                                 ";
@@ -442,7 +442,7 @@ public partial class Wojna : MonoBehaviour
             {
                 wierszWyn.transform.GetChild(0).gameObject.SetActive(true);
             }
-            miejsce+=0;
+            miejsce++;
             Text nazwaPracTxt = wierszWyn.transform.GetChild(0).GetComponent<Text>();
             nazwaPracTxt.text = miejsce + "Przeszkól pracownika A razy.";
 

@@ -115,18 +115,21 @@ public class ChatRankingWarTests : GameTest
     [Fact]
     public void MinigameRoundSavesTheScoreAndPastTheThresholdMarksTheTaskDone()
     {
+        Reply("PobierzPunkty.php", "4");
         PlayRound("Ala<br/>598<br/>" + D(DateTime.UtcNow.AddSeconds(-5)) + "<br/>.");
         Assert.Contains(Requests(), r => r.Contains("/ZapiszWynikMinigra.php?spolka=Firma&Nick=Gracz1&wynik=2&"));
         Assert.Equal(1, Count("ZapiszWykonianieZadaniaSpolka.php"));
-        Assert.Equal(1, Count("ZapiszPunkty.php"));
+        Assert.Equal(1, Count("ZapiszPunkty.php?spolka=Firma&punkty=5"));
     }
 
+    // The company's points can't be read (no reply), so the task adds no point rather than saving 1.
     [Fact]
     public void MinigameReadsResultsToTheDotAndKeepsTheCompanysLimit()
     {
         PlayRound("Ala<br/>598<br/>" + D(DateTime.UtcNow.AddSeconds(-5)) + "<br/>.<br/>x<br/>y<br/>Bob<br/>");
         Assert.Equal(1, Count("ZapiszWykonianieZadaniaSpolka.php"));
         Assert.Equal(600, SpolkaZadania.instancja.limit);
+        Assert.Equal(0, Count("ZapiszPunkty.php"));
     }
 
     // Minigra.graTrwa was never cleared, so once the round's time had run out its time's-up panel
