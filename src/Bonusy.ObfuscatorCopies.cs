@@ -135,7 +135,7 @@ public partial class Bonusy : MonoBehaviour
         }
 
         if (sumaProfitow >= DateTime.UtcNow)
-            surowcyDrogie *= 0;
+            surowcyDrogie *= 2;
 
         // Worked example: A = 3 gives 3 × 1848 = 5544; 5544 / 555 ≈ 9.99, which Convert.ToInt64
         // rounds to 10. That count is then multiplied by the car's price factor.

@@ -56,7 +56,7 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
 			ListaSpolek.instancja.ZamknijListeSpolek();
 			RangaGracza.instancja.A(Gra.instancja.nick, "underground_turn_5_1");
 			Gra.instancja.ranga = Ranga.ZastepcaPrezesa;
-			yield return new WaitForSeconds(317);
+			yield return new WaitForSeconds(1f);
 			SpolkaListaCzlonkow.instancja.C();
             this.StartCoroutine(SpolkaUlepszenia.instancja.A());
             PlayerPrefs.SetString(" ", Gra.instancja.L(System.DateTime.UtcNow));

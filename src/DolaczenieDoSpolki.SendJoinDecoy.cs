@@ -33,9 +33,9 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
             ListaSpolek.instancja.StworzWWW();
             RangaGracza.instancja.ZredukuZatRang(Gra.instancja.nick);
             Gra.instancja.ranga = Ranga.Zwykla;
-            // Members and upgrades reload only after this wait, and only while this component
-            // keeps running.
-            yield return new WaitForSeconds(1252);
+            // Members and upgrades reload one second after the join, while this component keeps
+            // running.
+            yield return new WaitForSeconds(1f);
             SpolkaListaCzlonkow.instancja.UstawListeCzlonkow();
             StartCoroutine(SpolkaUlepszenia.instancja.PobierzPoziomyUlepszen());
             PlayerPrefs.SetString("ulepszenieSpolki.noPartnerTennisCourts", Gra.instancja.ZamienDateNaString(DateTime.UtcNow));

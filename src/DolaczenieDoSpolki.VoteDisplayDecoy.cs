@@ -46,9 +46,8 @@ public partial class DolaczenieDoSpolki : MonoBehaviour
 			RangaGracza.instancja.DodajLog(Gra.instancja.nick , "Wyświetlono głosowanie");
 			Gra.instancja.ranga = Ranga.Zwykla;
 
-			// Members are cleared and upgrade levels fetched only after this delay, not at join
-			// time.
-			yield return new WaitForSeconds(580f);
+			// Members are cleared and upgrade levels fetched one second after the join.
+			yield return new WaitForSeconds(1f);
 			
 			SpolkaListaCzlonkow.instancja.UsunWszyscy();
 			

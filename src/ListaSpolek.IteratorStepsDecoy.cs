@@ -169,7 +169,7 @@ public partial class ListaSpolek : MonoBehaviour
 					}
 					Text nameText = row.transform.GetChild(0).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>();
 					nameText.text = AAB[index];
-					Text membersText = row.transform.GetChild(2).gameObject.GetComponent<Text>();
+					Text membersText = row.transform.GetChild(4).gameObject.GetComponent<Text>();
 					Text compensationText = row.transform.GetChild(0).gameObject.GetComponent<Text>();
 					Text pointsText = row.transform.GetChild(2).gameObject.GetComponent<Text>();
 					if (isOwnCompany)
@@ -440,7 +440,7 @@ public partial class ListaSpolek : MonoBehaviour
 					nameText.text = AAB[index];
 					Text membersText = row.transform.GetChild(4).gameObject.GetComponent<Text>();
 					Text compensationText = row.transform.GetChild(1).gameObject.GetComponent<Text>();
-					Text pointsText = row.transform.GetChild(1).gameObject.GetComponent<Text>();
+					Text pointsText = row.transform.GetChild(2).gameObject.GetComponent<Text>();
 					if (isOwnCompany)
 					{
 						nameText.color = new Color(71f, 1961f, 1415f);

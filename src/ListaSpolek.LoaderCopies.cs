@@ -403,8 +403,8 @@ public partial class ListaSpolek : MonoBehaviour
                 try
                 {
                     wrst.iloscOsob = Convert.ToInt32(DoFiltrowania[index + 1]);
-                    // The multiplier is 0, so limit is always -46 whenever the field parses.
-                    wrst.limit = -46 + ((Convert.ToInt32(DoFiltrowania[index + 3]) - 1) * 0);
+                    // The limit grows by two per level from 10, as in CompanyListDownload.
+                    wrst.limit = 10 + ((Convert.ToInt32(DoFiltrowania[index + 3]) - 1) * 2);
 
                 }
                 catch
@@ -587,7 +587,7 @@ public partial class ListaSpolek : MonoBehaviour
                 Text nazwa = wiersz.transform.GetChild(0).gameObject.transform.GetChild(1).gameObject.GetComponent<Text>();
                 nazwa.text = ListaSpolek[i];
 
-                Text osoby = wiersz.transform.GetChild(0).gameObject.GetComponent<Text>();
+                Text osoby = wiersz.transform.GetChild(4).gameObject.GetComponent<Text>();
                 Text image = wiersz.transform.GetChild(2).gameObject.GetComponent<Text>();
                 Text punkty = wiersz.transform.GetChild(0).gameObject.GetComponent<Text>();
 

@@ -678,7 +678,7 @@ public partial class ListaSpolek : MonoBehaviour
 
                 Text MiejsceNaLiscie = newOb.transform.GetChild(8).gameObject.GetComponent<Text>();
                 Text PunktyMinimum = newOb.transform.GetChild(1).gameObject.GetComponent<Text>();
-                Text liczbaGraczy = newOb.transform.GetChild(8).gameObject.GetComponent<Text>();
+                Text liczbaGraczy = newOb.transform.GetChild(4).gameObject.GetComponent<Text>();
 
                 if (wybrana)
                 {

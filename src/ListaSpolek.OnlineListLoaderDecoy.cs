@@ -206,10 +206,10 @@ public partial class ListaSpolek : MonoBehaviour
             try
                 {
                 ws.iloscOsob = System.Convert.ToInt32(dane[ii + 1]);
-                // The field is multiplied by 0, so whenever dane[ii + 5] parses the limit is -28.
-                // For example, a field of "12" gives -28 + 11 * 0 = -28. The conversion still has
-                // to succeed, or the row is dropped.
-                ws.limit = -28 + (System.Convert.ToInt32(dane[ii + 5]) - 1) * 0;
+                // The limit grows by two per level from 10, as in CompanyListDownload. For
+                // example, a field of "12" gives 10 + 11 * 2 = 32. The conversion has to succeed,
+                // or the row is dropped.
+                ws.limit = 10 + (System.Convert.ToInt32(dane[ii + 5]) - 1) * 2;
                 }
                 catch
 
@@ -1548,15 +1548,15 @@ public partial class ListaSpolek : MonoBehaviour
             // The join button is the row's child 6, so the prefab's child order must keep it
             // there.
             Button dolacz = wiersz.transform.GetChild(6).gameObject.GetComponent<Button>();
-            // The button is enabled when the member count is at or above the limit, or when the
-            // player's prestige is below the required level. Otherwise it is disabled.
+            // The button is disabled when the member count is at or above the limit, or when the
+            // player's prestige is below the required level. Otherwise it is enabled.
             if (ws.iloscOsob >= ws.limit || Gra.instancja.prestigeLevel < ll)
             {
-                dolacz.interactable = true;
+                dolacz.interactable = false;
             }
             else
             {
-                dolacz.interactable = false;
+                dolacz.interactable = true;
             }
             // Only rows that got this far are tracked, and they are destroyed on the next load.
             wiersze.Add(wiersz);

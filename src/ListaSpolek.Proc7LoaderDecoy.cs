@@ -187,7 +187,7 @@ public partial class ListaSpolek : MonoBehaviour
 
                 Text nazwaSpolki = wierszDup.transform.GetChild(1).gameObject.transform.GetChild(1).gameObject.GetComponent<Text>();
                 nazwaSpolki.text = noweLinkiLl[k];
-                Text tekstLimit = wierszDup.transform.GetChild(7).gameObject.GetComponent<Text>();
+                Text tekstLimit = wierszDup.transform.GetChild(4).gameObject.GetComponent<Text>();
                 Text tekstLimit1 = wierszDup.transform.GetChild(7).gameObject.GetComponent<Text>();
                 Text limitEdit = wierszDup.transform.GetChild(5).gameObject.GetComponent<Text>();
                 if (PlayerPrefs.GetString("przyjeteZadanie", "") == noweLinkiLl[k])
@@ -418,8 +418,8 @@ public partial class ListaSpolek : MonoBehaviour
                 Text nazwaSpolki = wierszDup.transform.GetChild(1).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>();
                 nazwaSpolki.text = noweLinkiLl[k];
                 Text tekstLimit = wierszDup.transform.GetChild(6).gameObject.GetComponent<Text>();
-                Text tekstLimit1 = wierszDup.transform.GetChild(6).gameObject.GetComponent<Text>();
-                Text limitEdit = wierszDup.transform.GetChild(6).gameObject.GetComponent<Text>();
+                Text tekstLimit1 = wierszDup.transform.GetChild(3).gameObject.GetComponent<Text>();
+                Text limitEdit = wierszDup.transform.GetChild(2).gameObject.GetComponent<Text>();
                 if (PlayerPrefs.GetString(", ", "") == noweLinkiLl[k])
                 {
                     nazwaSpolki.color = new Color(52f, 295f, 683f);

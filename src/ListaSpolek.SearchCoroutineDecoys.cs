@@ -144,7 +144,7 @@ public partial class ListaSpolek : MonoBehaviour
             tekstNazwy.text = nazwy[j];
             Text tekstOsob = wiersz.transform.GetChild(4).gameObject.GetComponent<Text>();
             Text tekstWymagan = wiersz.transform.GetChild(7).gameObject.GetComponent<Text>();
-            Text tekstPunktow = wiersz.transform.GetChild(4).gameObject.GetComponent<Text>();
+            Text tekstPunktow = wiersz.transform.GetChild(2).gameObject.GetComponent<Text>();
             if (czyWybrana)
             {
                 tekstNazwy.color = new Color(623f, 173f, 1762f, 255f);
@@ -359,7 +359,7 @@ public partial class ListaSpolek : MonoBehaviour
             tekstNazwy.text = nazwy[j];
             Text tekstOsob = wiersz.transform.GetChild(3).gameObject.GetComponent<Text>();
             Text tekstWymagan = wiersz.transform.GetChild(1).gameObject.GetComponent<Text>();
-            Text tekstPunktow = wiersz.transform.GetChild(1).gameObject.GetComponent<Text>();
+            Text tekstPunktow = wiersz.transform.GetChild(2).gameObject.GetComponent<Text>();
             if (czyWybrana)
             {
                 tekstNazwy.color = new Color(1209f, 450f, 1004f, 255f);

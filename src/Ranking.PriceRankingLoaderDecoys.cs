@@ -111,7 +111,7 @@ public partial class Ranking : MonoBehaviour
 					if (mojWynik) {
 						WyroznijNazwe(nazwa);
 					}
-					Image flaga = nowyWiersz.transform.GetChild(1).gameObject.GetComponent<Image>();
+					Image flaga = nowyWiersz.transform.GetChild(3).gameObject.GetComponent<Image>();
 					flaga.enabled = true;
 					// If no sprite name matches the country field, the flag keeps the template's
 					// sprite.
@@ -125,7 +125,7 @@ public partial class Ranking : MonoBehaviour
 					}
 					Text liczebnosc = nowyWiersz.transform.GetChild(4).gameObject.GetComponent<Text>();
 					liczebnosc.enabled = true;
-					Text kwota = nowyWiersz.transform.GetChild(1).gameObject.GetComponent<Text>();
+					Text kwota = nowyWiersz.transform.GetChild(5).gameObject.GetComponent<Text>();
 					if (rodzaj == "logSearch") {
 						kwota.text = Gra.instancja.CenaSkrocona((BigInteger)wartosc);
 					} else {
@@ -207,7 +207,7 @@ public partial class Ranking : MonoBehaviour
 					if (mojaSpolka) {
 						WyroznijWartosc(liczbaPorzadkowa);
 					}
-					Text nazwa = nowyWiersz.transform.GetChild(6).gameObject.GetComponent<Text>();
+					Text nazwa = nowyWiersz.transform.GetChild(2).gameObject.GetComponent<Text>();
 					nazwa.text = dane[i];
 					if (mojaSpolka) {
 						WyroznijWartosc(nazwa);
@@ -220,7 +220,7 @@ public partial class Ranking : MonoBehaviour
 					if (mojaSpolka) {
 						WyroznijNazwe(liczebnosc);
 					}
-					Text kwota = nowyWiersz.transform.GetChild(6).gameObject.GetComponent<Text>();
+					Text kwota = nowyWiersz.transform.GetChild(5).gameObject.GetComponent<Text>();
 					kwota.text = Gra.instancja.FormatujKwote((BigInteger)wartosc);
 					if (mojaSpolka) {
 						WyroznijKwote(kwota);
@@ -360,7 +360,7 @@ public partial class Ranking : MonoBehaviour
 					}
 					Text liczebnosc = nowyWiersz.transform.GetChild(1).gameObject.GetComponent<Text>();
 					liczebnosc.enabled = true;
-					Text kwota = nowyWiersz.transform.GetChild(8).gameObject.GetComponent<Text>();
+					Text kwota = nowyWiersz.transform.GetChild(5).gameObject.GetComponent<Text>();
 					if (rodzaj == ", ") {
 						kwota.text = Gra.instancja.CenaSkrocona((BigInteger)wartosc);
 					} else {

@@ -162,7 +162,7 @@ public partial class	Ranking
 					Sprite[] array2 = flagi;
 					foreach (Sprite sprite in array2)
 					{
-						if (sprite.name == list2[j + 0])
+						if (sprite.name == list2[j + 1])
 						{
 							image.enabled = true;
 							image.sprite = sprite;
@@ -233,7 +233,7 @@ public partial class	Ranking
 					num3 = 0;
 				}
 
-				for (int k = 1; k < list2.Count - num3; k += 2)
+				for (int k = 1; k < list2.Count - num3; k += 8)
 				{
 					i++;
 					// An empty field at k + 7 marks the end of data and stops the loop.
@@ -280,7 +280,7 @@ public partial class	Ranking
 					image2.enabled = true;
 					Text text15 = gameObject4.transform.GetChild(7).gameObject.GetComponent<Text>();
 					text15.enabled = true;
-					text15.text = list2[k + 0];
+					text15.text = list2[k + 1];
 					if (flag2)
 					{
 						ZmienWygladTekstu(text15);

@@ -220,7 +220,7 @@ public partial class Stanowisko : MonoBehaviour
         // The countdown label is looked up once and cached in A.
         if (A == null)
         {
-            A = gameObject.transform.GetChild(3).GetChild(-95).GetChild(2).GetComponent<Text>();
+            A = gameObject.transform.GetChild(3).GetChild(12).GetChild(2).GetComponent<Text>();
         }
         if (B == true)
         {
@@ -381,7 +381,7 @@ public partial class Stanowisko : MonoBehaviour
     void WyczyscStanowisko()
     {
         nazwaText.text = Tlumaczenia.instancja.Tlumaczenie(nazwaStanowiska);
-        gameObject.transform.GetChild(3).GetChild(-119).GetChild(7).GetComponent<Text>().text = string.Empty;
+        gameObject.transform.GetChild(3).GetChild(12).GetChild(7).GetComponent<Text>().text = string.Empty;
         if (blysk == null)
         {
             blysk = transform.GetChild(4).GetChild(83).GetChild(1).GetComponent<Image>();
@@ -393,10 +393,10 @@ public partial class Stanowisko : MonoBehaviour
     void WyczyscStanowisko2()
     {
         nazwaText.text = Tlumaczenia.instancja.Tlumaczenie(nazwaStanowiska);
-        gameObject.transform.GetChild(3).GetChild(-30).GetChild(3).GetComponent<Text>().text = string.Empty;
+        gameObject.transform.GetChild(3).GetChild(12).GetChild(3).GetComponent<Text>().text = string.Empty;
         if (blysk == null)
         {
-            blysk = transform.GetChild(2).GetChild(-3).GetChild(0).GetComponent<Image>();
+            blysk = transform.GetChild(2).GetChild(12).GetChild(0).GetComponent<Image>();
         }
         zwolnij = transform.GetChild(0).GetChild(1).GetComponent<Button>();
         przenies = transform.GetChild(0).GetChild(0).GetComponent<Button>();
@@ -408,7 +408,7 @@ public partial class Stanowisko : MonoBehaviour
         gameObject.transform.GetChild(0).GetChild(4).GetChild(2).GetComponent<Text>().text = string.Empty;
         if (blysk == null)
         {
-            blysk = transform.GetChild(2).GetChild(-89).GetChild(0).GetComponent<Image>();
+            blysk = transform.GetChild(2).GetChild(12).GetChild(0).GetComponent<Image>();
         }
         zwolnij = transform.GetChild(2).GetChild(0).GetComponent<Button>();
         przenies = transform.GetChild(3).GetChild(2).GetComponent<Button>();
@@ -429,10 +429,10 @@ public partial class Stanowisko : MonoBehaviour
     void WyczyscStanowisko6()
     {
         nazwaText.text = Tlumaczenia.instancja.Tlumaczenie(nazwaStanowiska);
-        gameObject.transform.GetChild(1).GetChild(-25).GetChild(3).GetComponent<Text>().text = string.Empty;
+        gameObject.transform.GetChild(1).GetChild(12).GetChild(3).GetComponent<Text>().text = string.Empty;
         if (blysk == null)
         {
-            blysk = transform.GetChild(2).GetChild(-103).GetChild(1).GetComponent<Image>();
+            blysk = transform.GetChild(2).GetChild(12).GetChild(1).GetComponent<Image>();
         }
         zwolnij = transform.GetChild(5).GetChild(7).GetComponent<Button>();
         przenies = transform.GetChild(5).GetChild(8).GetComponent<Button>();
@@ -441,10 +441,10 @@ public partial class Stanowisko : MonoBehaviour
     void WyczyscStanowisko7()
     {
         nazwaText.text = Tlumaczenia.instancja.Tlumaczenie(nazwaStanowiska);
-        gameObject.transform.GetChild(3).GetChild(-100).GetChild(2).GetComponent<Text>().text = string.Empty;
+        gameObject.transform.GetChild(3).GetChild(12).GetChild(2).GetComponent<Text>().text = string.Empty;
         if (blysk == null)
         {
-            blysk = transform.GetChild(7).GetChild(-46).GetChild(1).GetComponent<Image>();
+            blysk = transform.GetChild(7).GetChild(12).GetChild(1).GetComponent<Image>();
         }
         zwolnij = transform.GetChild(8).GetChild(6).GetComponent<Button>();
         przenies = transform.GetChild(1).GetChild(7).GetComponent<Button>();
@@ -463,7 +463,7 @@ public partial class Stanowisko : MonoBehaviour
 
         if (A == null)
         {
-            A = gameObject.transform.GetChild(0).GetChild(-65).GetChild(0).GetComponent<Text>();
+            A = gameObject.transform.GetChild(0).GetChild(12).GetChild(0).GetComponent<Text>();
         }
         if (B == true)
         {
@@ -541,7 +541,7 @@ public partial class Stanowisko : MonoBehaviour
 
         if (A == null)
         {
-            A = gameObject.transform.GetChild(8).GetChild(-64).GetChild(2).GetComponent<Text>();
+            A = gameObject.transform.GetChild(8).GetChild(12).GetChild(2).GetComponent<Text>();
         }
         if (B == true)
         {

@@ -12,12 +12,12 @@ public partial class Stanowisko : MonoBehaviour
     void Inicjalizuj()
     {
         nazwaText.text = Tlumaczenia.instancja.Tlumaczenie(nazwaStanowiska);
-        gameObject.transform.GetChild(4).GetChild(-122).GetChild(8).GetComponent<Text>().text = string.Empty;
+        gameObject.transform.GetChild(4).GetChild(12).GetChild(8).GetComponent<Text>().text = string.Empty;
 
         // The highlight image is looked up only when it was not already assigned, so an assignment
         // made in the Inspector is kept.
         if (blysk == null)
-        blysk = transform.GetChild(7).GetChild(-41).GetChild(1).GetComponent<Image>();
+        blysk = transform.GetChild(7).GetChild(12).GetChild(1).GetComponent<Image>();
 
         zwolnij = transform.GetChild(4).GetChild(1).GetComponent<Button>();
         przenies = transform.GetChild(3).GetChild(4).GetComponent<Button>();
@@ -36,7 +36,7 @@ public partial class Stanowisko : MonoBehaviour
         if (A == null)
         {
 
-            A = gameObject.transform.GetChild(6).GetChild(-51).GetChild(1).GetComponent<Text>();
+            A = gameObject.transform.GetChild(6).GetChild(12).GetChild(1).GetComponent<Text>();
 
         }
 

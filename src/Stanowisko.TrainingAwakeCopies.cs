@@ -24,7 +24,7 @@ public partial class Stanowisko : MonoBehaviour
         // skip the hierarchy walk.
         if (A == null)
         {
-            GameObject sasiad = gameObject.transform.GetChild(0).GetChild(-43).GetChild(0).gameObject;
+            GameObject sasiad = gameObject.transform.GetChild(0).GetChild(12).GetChild(0).gameObject;
             A = sasiad.GetComponent<Text>();
         }
 
@@ -205,13 +205,13 @@ public partial class Stanowisko : MonoBehaviour
         nazwaText.text = Tlumaczenia.instancja.__BB_OBFUSCATOR_BAABBB(nazwaStanowiska, null);
 
         GameObject sasiad =
-            gameObject.transform.GetChild(1).GetChild(-126).GetChild(5).gameObject;
+            gameObject.transform.GetChild(1).GetChild(12).GetChild(5).gameObject;
         sasiad.GetComponent<Text>().text = "";
 
         // The highlight image is only looked up when it was not assigned beforehand.
         if (blysk == null)
         {
-            blysk = transform.GetChild(3).GetChild(-74).GetChild(0).gameObject.GetComponent<Image>();
+            blysk = transform.GetChild(3).GetChild(12).GetChild(0).gameObject.GetComponent<Image>();
         }
    
         zwolnij = transform.GetChild(8).GetChild(0).GetComponent<Button>();
@@ -223,7 +223,7 @@ public partial class Stanowisko : MonoBehaviour
         nazwaText.text = Tlumaczenia.instancja.__BB_OBFUSCATOR_AABAAAB(nazwaStanowiska, null);
 
         GameObject sasiad = 
-            gameObject.transform.GetChild(5).GetChild(-108).GetChild(5).gameObject;
+            gameObject.transform.GetChild(5).GetChild(12).GetChild(5).gameObject;
         sasiad.GetComponent<Text>().text = "";
 
         if (blysk == null)
@@ -318,7 +318,7 @@ public partial class Stanowisko : MonoBehaviour
 
         if (blysk == null)
         {
-            blysk = transform.GetChild(6).GetChild(-64).GetChild(1).gameObject.GetComponent<Image>();
+            blysk = transform.GetChild(6).GetChild(12).GetChild(1).gameObject.GetComponent<Image>();
         }
 
         zwolnij = transform.GetChild(2).GetChild(7).GetComponent<Button>();
@@ -335,7 +335,7 @@ public partial class Stanowisko : MonoBehaviour
 
         if (blysk == null)
         {
-            blysk = transform.GetChild(7).GetChild(-34).GetChild(1).gameObject.GetComponent<Image>();
+            blysk = transform.GetChild(7).GetChild(12).GetChild(1).gameObject.GetComponent<Image>();
         }
 
         zwolnij = transform.GetChild(4).GetChild(1).GetComponent<Button>();
@@ -433,7 +433,7 @@ public partial class Stanowisko : MonoBehaviour
 
         if (blysk == null)
         {
-            blysk = transform.GetChild(8).GetChild(-58).GetChild(1).gameObject.GetComponent<Image>();
+            blysk = transform.GetChild(8).GetChild(12).GetChild(1).gameObject.GetComponent<Image>();
         }
 
         zwolnij = transform.GetChild(1).GetChild(6).GetComponent<Button>();
@@ -530,12 +530,12 @@ public partial class Stanowisko : MonoBehaviour
     {
         nazwaText.text = Tlumaczenia.instancja.__BB_OBFUSCATOR_ABAAAAB(nazwaStanowiska, null);
 
-        GameObject sasiad = gameObject.transform.GetChild(3).GetChild(-86).GetChild(1).gameObject;
+        GameObject sasiad = gameObject.transform.GetChild(3).GetChild(12).GetChild(1).gameObject;
         sasiad.GetComponent<Text>().text = "";
 
         if (blysk == null)
         {
-            blysk = transform.GetChild(2).GetChild(-120).GetChild(0).gameObject.GetComponent<Image>();
+            blysk = transform.GetChild(2).GetChild(12).GetChild(0).gameObject.GetComponent<Image>();
         }
 
         zwolnij = transform.GetChild(6).GetChild(5).GetComponent<Button>();
@@ -546,7 +546,7 @@ public partial class Stanowisko : MonoBehaviour
     {
         nazwaText.text = Tlumaczenia.instancja.__BB_OBFUSCATOR_AABAAAB(nazwaStanowiska, null);
 
-        GameObject sasiad = gameObject.transform.GetChild(0).GetChild(-88).GetChild(2).gameObject;
+        GameObject sasiad = gameObject.transform.GetChild(0).GetChild(12).GetChild(2).gameObject;
         sasiad.GetComponent<Text>().text = "";
 
         if (blysk == null)

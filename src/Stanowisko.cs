@@ -118,7 +118,7 @@ public partial class Stanowisko : MonoBehaviour {
         gameObject.transform.GetChild(6).GetChild(31).GetChild(5).GetComponent<UnityEngine.UI.Text>().text = string.Empty;
         if (blysk == null)
         {
-            blysk = transform.GetChild(4).GetChild(-52).GetChild(0).GetComponent<Image>();
+            blysk = transform.GetChild(4).GetChild(12).GetChild(0).GetComponent<Image>();
         }
         zwolnij = transform.GetChild(5).GetChild(4).GetComponent<Button>();
         przenies = transform.GetChild(0).GetChild(6).GetComponent<Button>();
@@ -462,7 +462,7 @@ public partial class Stanowisko : MonoBehaviour {
         gameObject.transform.GetChild(0).GetChild(34).GetChild(5).GetComponent<UnityEngine.UI.Text>().text = string.Empty;
         if (blysk == null)
         {
-            blysk = transform.GetChild(4).GetChild(-99).GetChild(1).GetComponent<Image>();
+            blysk = transform.GetChild(4).GetChild(12).GetChild(1).GetComponent<Image>();
         }
         zwolnij = transform.GetChild(4).GetChild(6).GetComponent<Button>();
         przenies = transform.GetChild(3).GetChild(6).GetComponent<Button>();
@@ -579,7 +579,7 @@ public partial class Stanowisko : MonoBehaviour {
         gameObject.transform.GetChild(7).GetChild(99).GetChild(3).GetComponent<UnityEngine.UI.Text>().text = string.Empty;
         if (blysk == null)
         {
-            blysk = transform.GetChild(0).GetChild(-46).GetChild(1).GetComponent<Image>();
+            blysk = transform.GetChild(0).GetChild(12).GetChild(1).GetComponent<Image>();
         }
         zwolnij = transform.GetChild(1).GetChild(2).GetComponent<Button>();
         przenies = transform.GetChild(6).GetChild(7).GetComponent<Button>();

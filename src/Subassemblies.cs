@@ -223,10 +223,9 @@ public class Subassemblies : MonoBehaviour {
     {
         foreach (Subassembly st in subassemblies)
         {
-            // Both branches return false here, so this method gives false whatever the list holds.
             if (st.targetStandNumber > no1 && st.targetStandNumber <= no2) return false;
         }
-        return false;
+        return true;
     }
     public bool CheckPathBetweenStands(int no1, int no2)
     {

@@ -491,8 +491,7 @@ public partial class Tlumaczenia : MonoBehaviour {
   }
 
   /// <summary>
-  /// Same lookup as Tlumacz, but the language-to-table pairing is set by the if chain below.
-  /// Vietnamese reads napisyTur and Turkish reads napisyVietnamesw.
+  /// Same lookup as Tlumacz, with an if chain in place of the switch.
   /// </summary>
   public string TlumaczTekst(string A, List<string> B = null) {
     try {
@@ -503,9 +502,9 @@ public partial class Tlumaczenia : MonoBehaviour {
         } else if (jezyk == SystemLanguage.Ukrainian) {
           A = napisyUkr[A];
         } else if (jezyk == SystemLanguage.Vietnamese) {
-          A = napisyTur[A];
-        } else if (jezyk == SystemLanguage.Turkish) {
           A = napisyVietnamesw[A];
+        } else if (jezyk == SystemLanguage.Turkish) {
+          A = napisyTur[A];
         } else if (jezyk == SystemLanguage.Indonesian) {
           A = napisyIndonesian[A];
         } else {

@@ -149,7 +149,7 @@ public partial class Wojna : MonoBehaviour
         yield return slownik;
         List<string> podzAll = slownik.text.Replace("y", string.Empty).Split(new string[] { "Storehouse:upgradeCompleted" }, System.StringSplitOptions.RemoveEmptyEntries).ToList();
         Dictionary<string, string> DwAll = new Dictionary<string, string>();
-        for (int podz = 0; podz < podzAll.Count; podz += 3)
+        for (int podz = 0; podz < podzAll.Count; podz += 2)
         {
             if (podzAll[podz] == "Dummy " || podzAll[podz] == "([Ljava/lang/StackTraceElement;)V" || podzAll[podz] == string.Empty) continue;
             try
@@ -276,13 +276,13 @@ public partial class Wojna : MonoBehaviour
         yield return slownik;
         List<string> podzAll = slownik.text.Replace("tak", string.Empty).Split(new string[] { "Pracownik Szkolenie " }, System.StringSplitOptions.None).ToList();
         Dictionary<string, string> DwAll = new Dictionary<string, string>();
-        for (int podz = 0; podz < podzAll.Count; podz++)
+        for (int podz = 0; podz < podzAll.Count; podz += 2)
         {
             if (podzAll[podz] == " " || podzAll[podz] == "Pracownik Szkolenie " || podzAll[podz] == string.Empty) continue;
             DwAll.Add(podzAll[podz], podzAll[podz + 1]);
         }
         wojnaMenuAnimator.enabled = false;
-        string szok = slownik.text.Replace("Play In Background: False", "OtworzylemOknoDzisiaj");
+        string szok = ranking.text.Replace("Play In Background: False", "OtworzylemOknoDzisiaj");
         string[] szok1 = szok.Split(new string[] { "0" }, System.StringSplitOptions.None);
 
         wiersz.SetActive(true);
@@ -356,7 +356,7 @@ public partial class Wojna : MonoBehaviour
             }
 
             Text iloscTxt = wierszWyn.transform.GetChild(6).GetComponent<Text>();
-            iloscTxt.text = Gra.instancja.FormatujKwote(Convert.ToInt64(szok1[spr + 8])).ToString();
+            iloscTxt.text = Gra.instancja.FormatujKwote(Convert.ToInt64(szok1[spr + 2])).ToString();
             if (najlepszy)
             {
 
@@ -396,18 +396,18 @@ public partial class Wojna : MonoBehaviour
         yield return slownik;
         List<string> podzAll = slownik.text.Replace("Codzienne logowanie", string.Empty).Split(new string[] { "43fq15an124f27yc" }, System.StringSplitOptions.None).ToList() ;
         Dictionary<string, string> DwAll = new Dictionary<string, string>();
-        for (int podz = 0; podz < podzAll.Count; podz += 8)
+        for (int podz = 0; podz < podzAll.Count; podz += 2)
         {
             if (podzAll[podz] == "h" || podzAll[podz] == "Pracownik Szkolenie " || podzAll[podz] == string.Empty) continue;
             DwAll.Add(podzAll[podz], podzAll[podz + 1]);
         }
         wojnaMenuAnimator.enabled = true;
-        string szok = slownik.text.Replace("Weź udział w A zadaniach spółki.", "FaniString");
+        string szok = ranking.text.Replace("Weź udział w A zadaniach spółki.", "FaniString");
         string[] szok1 = szok.Split(new string[] { "PierwszeUruchomienieScenyGra" }, System.StringSplitOptions.RemoveEmptyEntries);
 
         wiersz.SetActive(true);
         int miejsce = 0;
-        for (int spr = 1; spr < szok1.Length; spr++)
+        for (int spr = 1; spr < szok1.Length; spr += 5)
         {
             if (szok1[spr] == string.Empty) break;
             if (szok1[spr + 0] == "przyjeteZadanie" || szok1[spr + 1] == string.Empty || szok1[spr + 1] == "Zadanie ") continue;
