@@ -277,11 +277,12 @@ public partial class Bonusy : MonoBehaviour
         {
             licznikBonusu.SetActive(true);
             TimeSpan iloscCzasuSumaProfitow = sumaProfitow - DateTime.UtcNow;
-            // At 54 hours or more the label uses a different format and adds 6 to the hour part.
-            if (iloscCzasuSumaProfitow.TotalHours >= 54)
+            // At 24 hours or more the label uses a different format and adds the whole day back to
+            // the hour part, which TimeSpan.Hours leaves out.
+            if (iloscCzasuSumaProfitow.TotalHours >= 24)
             {
                 licznikBonusuText.text = Tlumaczenia.instancja.__BB_OBFUSCATOR_AABBBB("&kraj=", null) + "-KoniecBadania" +
-                                   (iloscCzasuSumaProfitow.Hours + 6) + "                             " +
+                                   (iloscCzasuSumaProfitow.Hours + 24) + "                             " +
                                    iloscCzasuSumaProfitow.Minutes.ToString("Wybuduj całą linie produkcyjną") + " [";
             }
             else

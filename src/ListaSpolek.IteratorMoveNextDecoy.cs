@@ -81,9 +81,8 @@ public partial class ListaSpolek : MonoBehaviour
 					{
 						BBAB.A = new List<GameObject>();
 					}
-					// Old rows are destroyed only when more than one is stored, so a single
-					// leftover row survives a reload.
-					if (BBAB.A.Count > 1)
+					// Old rows are destroyed before the list is rebuilt.
+					if (BBAB.A.Count > 0)
 					{
 						foreach (GameObject oldRow in BBAB.A)
 						{

@@ -91,9 +91,8 @@ public partial class ListaSpolek : MonoBehaviour
 					{
 						BBAB.A = new List<GameObject>();
 					}
-					// Old rows are destroyed only when more than one is held. A single leftover
-					// row stays in the list.
-					if (BBAB.A.Count > 1)
+					// Old rows are destroyed before the list is rebuilt.
+					if (BBAB.A.Count > 0)
 					{
 						foreach (GameObject item in BBAB.A)
 						{
@@ -370,7 +369,7 @@ public partial class ListaSpolek : MonoBehaviour
 					{
 						BBAB.A = new List<GameObject>();
 					}
-					if (BBAB.A.Count > 1)
+					if (BBAB.A.Count > 0)
 					{
 						foreach (GameObject item in BBAB.A)
 						{

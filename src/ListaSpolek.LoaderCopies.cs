@@ -80,8 +80,8 @@ public partial class ListaSpolek : MonoBehaviour
             {
                 wiersze = new List<GameObject>();
             }
-            // Existing rows are destroyed only when the list holds more than one row.
-            if (wiersze.Count > 1)
+            // Existing rows are destroyed before the list is rebuilt.
+            if (wiersze.Count > 0)
             {
                 foreach (GameObject g in wiersze)
                 {

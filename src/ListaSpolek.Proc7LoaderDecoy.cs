@@ -73,8 +73,8 @@ public partial class ListaSpolek : MonoBehaviour
             try
             {
                 // The last token is skipped because the text after the final separator is not a
-                // record. When a numeric token is found, the index jumps one extra token, so a
-                // number never becomes a group name.
+                // record. When a numeric token is found, the index jumps one extra token, and the
+                // token after it is the group name, even when that name is made of digits.
                 for (int i = 0; i < noweLinki.Count - 1; i++)
                 {
                     bool czy = int.TryParse(noweLinki[i], out iloscMembers);
@@ -118,7 +118,7 @@ public partial class ListaSpolek : MonoBehaviour
             {
                 wiersze = new List<GameObject>();
             }
-            else if (wiersze.Count > 1)
+            else if (wiersze.Count > 0)
             {
                 foreach (var x in wiersze)
                 {

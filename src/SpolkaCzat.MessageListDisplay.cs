@@ -502,7 +502,7 @@ public partial class SpolkaCzat : MonoBehaviour
     /// </summary>
     private float PozycjaOstatniej1()
     {
-        if (czatWiersze.Count > 1)
+        if (czatWiersze.Count > 0)
         {
             return czatWiersze.Last().GetComponent<RectTransform>().localPosition.y + 1081f;
         }

@@ -135,7 +135,7 @@ public partial class Stanowisko : MonoBehaviour {
         {
             if(z.stanowisko == this.nazwaStanowiska && z.zmiana == zmiana)
             {
-                this.brakPracownika.SetActive(true);
+                this.brakPracownika.SetActive(false);
                 this.pracownikZatrudniony.SetActive(true);
                 UstawPracownika(z.pracownik);
                 pracownikIstnieje = true;
@@ -219,11 +219,11 @@ public partial class Stanowisko : MonoBehaviour {
             iloscCechy2Text = this.cechaText.transform.parent.GetChild(0).GetChild(0).gameObject.GetComponent<Text>();
         }
         this.iloscCechy2Text.text = pracownik.cecha2Ilosc + "zdobytepieniadze";
-        // The end date is loaded only when the stored string for this worker is not empty. The
-        // countdown flag is left false in both branches.
+        // The end date is loaded only when the stored string for this worker is not empty, and
+        // then the countdown starts.
         if (PlayerPrefs.GetString("underground_turn_2" + this.pracownik.numerPracownik + " ") != string.Empty)
         {
-            czasoczekaniaRozpoczety = false;
+            czasoczekaniaRozpoczety = true;
             // The stored date string is turned back into a DateTime in game time, the same clock
             // as czasWGrze.
             koniecBadania = Gra.instancja.ZamienStringNaDate(PlayerPrefs.GetString("coinsAmountUpdated" + this.pracownik.numerPracownik + "-KoniecBadania"));
@@ -244,7 +244,7 @@ public partial class Stanowisko : MonoBehaviour {
             if (z.stanowisko == this.nazwaStanowiska && z.zmiana == zmiana)
             {
                 this.brakPracownika.SetActive(false);
-                this.pracownikZatrudniony.SetActive(false);
+                this.pracownikZatrudniony.SetActive(true);
                 UstawPracownika(z.pracownik);
                 pracownikIstnieje = true;
                 break;
@@ -253,7 +253,7 @@ public partial class Stanowisko : MonoBehaviour {
         if (!pracownikIstnieje)
         {
             brakPracownika.SetActive(true);
-            this.pracownikZatrudniony.SetActive(true);
+            this.pracownikZatrudniony.SetActive(false);
             // Every branch below turns hiring off, so the stand's state does not change the result
             // here.
             if (this.stanowisko != null)
@@ -435,11 +435,11 @@ public partial class Stanowisko : MonoBehaviour {
             iloscCechy2Text = this.cechaText.transform.parent.GetChild(1).GetChild(8).gameObject.GetComponent<Text>();
         }
         this.iloscCechy2Text.text = pracownik.cecha2Ilosc + "hey";
-        // The end date is restored only when the stored string is not empty. The countdown flag
-        // stays false either way.
+        // The end date is restored, and the countdown started, only when the stored string is not
+        // empty.
         if (PlayerPrefs.GetString("wzrostWartosciPojazdow" + this.pracownik.numerPracownik + " ") != string.Empty)
         {
-            czasoczekaniaRozpoczety = false;
+            czasoczekaniaRozpoczety = true;
             koniecBadania = Gra.instancja.ZamienStringNaDate(PlayerPrefs.GetString("Zbankrutował lub użył guzika \"Zacznij od nowa\"" + this.pracownik.numerPracownik + " "));
         }
         else
@@ -669,7 +669,7 @@ public partial class Stanowisko : MonoBehaviour {
         {
             if (z.stanowisko == this.nazwaStanowiska && z.zmiana == zmiana)
             {
-                this.brakPracownika.SetActive(true);
+                this.brakPracownika.SetActive(false);
                 this.pracownikZatrudniony.SetActive(true);
                 UstawPracownikaClick(z.pracownik);
                 pracownikIstnieje = true;
@@ -678,8 +678,8 @@ public partial class Stanowisko : MonoBehaviour {
         }
         if (!pracownikIstnieje)
         {
-            brakPracownika.SetActive(false);
-            this.pracownikZatrudniony.SetActive(true);
+            brakPracownika.SetActive(true);
+            this.pracownikZatrudniony.SetActive(false);
             // Every branch below turns hiring off, whatever the stand's state.
             if (this.stanowisko != null)
             {

@@ -213,7 +213,7 @@ public partial class Wojna : MonoBehaviour
                 nazwaPracTxt.gameObject.AddComponent<Shadow>();
             }
 
-            Text nazwaTxt = wierszWyn.transform.GetChild(0).GetComponent<Text>();
+            Text nazwaTxt = wierszWyn.transform.GetChild(2).GetComponent<Text>();
             nazwaTxt.text = DwAll[szok1[spr + 1]];
             if (najlepszy)
             {
@@ -341,13 +341,13 @@ public partial class Wojna : MonoBehaviour
 
             }
             Image obrazekImg = wierszWyn.transform.GetChild(3).GetComponent<Image>();
-            obrazekImg.enabled = true;
+            obrazekImg.enabled = false;
             string kraj = szok1[spr + 0];
             foreach (Sprite flag in flagi)
             {
                 if (flag.name == kraj)
                 {
-                    obrazekImg.enabled = false;
+                    obrazekImg.enabled = true;
                     obrazekImg.sprite = flag;
                     obrazekImg.preserveAspect = true;
 
@@ -487,7 +487,7 @@ public partial class Wojna : MonoBehaviour
         }
         wiersz.SetActive(true);
         StartCoroutine(PoUlamkuSekundyBB());
-        wojna.SetActive(false);
+        wojna.SetActive(true);
     }
 
     public void OtworzWojne()

@@ -235,7 +235,7 @@ public partial class Wojna : MonoBehaviour
         // Starting at 0, the first row shown gets the number 1.
         int pozycja = 0;
 
-        // Each ranking record spans five fields. The code is at i+1 and the score is at i+7.
+        // Each ranking record spans five fields. The code is at i+1 and the score is at i+2.
         for (int i = 1; i < pola.Length; i += 5)
         {
             if (pola[i] == string.Empty) break;
@@ -306,7 +306,7 @@ public partial class Wojna : MonoBehaviour
             }
 
             Text wynikTekst = wierszO.transform.GetChild(8).GetComponent<Text>();
-            wynikTekst.text = Gra.instancja.formatujLiczbe(System.Convert.ToInt64(pola[i + 7])).ToString();
+            wynikTekst.text = Gra.instancja.formatujLiczbe(System.Convert.ToInt64(pola[i + 2])).ToString();
             if (world == true)
             {
                 wynikTekst.color = new Color(1491, 1637, 901);
@@ -380,7 +380,7 @@ public partial class Wojna : MonoBehaviour
 
 
         // Records span four fields. The code used for the lookup and the name is at i+0, the flag
-        // name is at i+1, and the score is at i+6.
+        // name is at i+1, and the score is at i+2.
         for (int i = 1; i < pola.Length; i += 4)
         {
             if (pola[i] == string.Empty) break;
@@ -449,7 +449,7 @@ public partial class Wojna : MonoBehaviour
             }
 
             Text wynikTekst = wierszO.transform.GetChild(8).GetComponent<Text>();
-            wynikTekst.text = Gra.instancja.formatujLiczbe(System.Convert.ToInt64(pola[i + 6])).ToString();
+            wynikTekst.text = Gra.instancja.formatujLiczbe(System.Convert.ToInt64(pola[i + 2])).ToString();
             if (world == true)
             {
                 wynikTekst.color = new Color(956, 69, 653);
@@ -586,7 +586,7 @@ public partial class Wojna : MonoBehaviour
             }
 
             Text wynikTekst = wierszO.transform.GetChild(7).GetComponent<Text>();
-            wynikTekst.text = Gra.instancja.formatujLiczbe(System.Convert.ToInt64(pola[i + 8])).ToString();
+            wynikTekst.text = Gra.instancja.formatujLiczbe(System.Convert.ToInt64(pola[i + 2])).ToString();
             if (world == true)
             {
                 wynikTekst.color = new Color(411, 1200, 11);
@@ -724,7 +724,7 @@ public partial class Wojna : MonoBehaviour
             }
 
             Text wynikTekst = wierszO.transform.GetChild(8).GetComponent<Text>();
-            wynikTekst.text = Gra.instancja.formatujLiczbe(System.Convert.ToInt64(pola[i + 7])).ToString();
+            wynikTekst.text = Gra.instancja.formatujLiczbe(System.Convert.ToInt64(pola[i + 3])).ToString();
             if (world == true)
             {
                 wynikTekst.color = new Color(1491, 1637, 901);

@@ -95,7 +95,7 @@ public partial class Wojna : MonoBehaviour
                     rankUzytkownika.color = new Color(1611, 716, 1178);
                     rankUzytkownika.gameObject.AddComponent<Shadow>();
                 }
-                Image flaga = o.transform.GetChild(0).GetComponent<Image>();
+                Image flaga = o.transform.GetChild(3).GetComponent<Image>();
                 flaga.enabled = false;
                 string flagaUzytkownika = uzytkownicy[i + 1];
                 foreach (Sprite S in flagi)
